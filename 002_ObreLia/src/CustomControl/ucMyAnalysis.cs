@@ -1,0 +1,62 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.EntityFrameworkCore;
+using ObreLia.GraphRelatedFn;
+using ObreLia.Utility;
+using System.Windows.Forms.DataVisualization.Charting;
+
+
+namespace ObreLia.CustomControl
+{
+    public partial class ucMyAnalysis : UserControl
+    {
+
+        /// <summary>
+        /// All three views are built up front and kept in staticCl, so the link handlers reuse them
+        /// instead of creating new ones. Building the week view already queries the database for
+        /// the current week.
+        /// </summary>
+        public ucMyAnalysis()
+        {
+            InitializeComponent();
+            staticCl.ucAnalysisDayobj = new ucAnalysisDay();
+            staticCl.ucAnalysisMonthObj = new ucAnalysisMonth();
+            staticCl.ucAnalysisWeekObj = new ucAnalysisWeek();
+
+            // All three views share one panel. A link click brings the chosen one to the front.
+            flowLayoutPanel1.Controls.Add(staticCl.ucAnalysisDayobj);
+            flowLayoutPanel1.Controls.Add(staticCl.ucAnalysisWeekObj);
+            flowLayoutPanel1.Controls.Add(staticCl.ucAnalysisMonthObj);
+
+            // Sets the starting highlight of linkLabel2. Each handler then sets all three labels
+            // so only one colour pattern is shown at a time.
+            linkLabel2.BackColor = Color.White;
+        }
+        private void linkLabel3_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+        {
+            staticCl.ucAnalysisMonthObj.BringToFront();
+            linkLabel2.BackColor = Color.Lavender;
+            linkLabel1.BackColor = Color.Lavender;
+            linkLabel3.BackColor = Color.White;
+
+        }
+
+        private void linkLabel1_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+        {
+            staticCl.ucAnalysisDayobj.BringToFront();
+
+            linkLabel2.BackColor = Color.White;
+            linkLabel1.BackColor = Color.Lavender;
+            linkLabel3.BackColor = Color.Lavender;
+        }
+
+        private void linkLabel2_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
+        {
+            staticCl.ucAnalysisWeekObj.BringToFront();
+          
+            linkLabel2.BackColor = Color.Lavender;
+            linkLabel1.BackColor = Color.White;
+            linkLabel3.BackColor = Color.Lavender;
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+
+namespace ObreLia.Model
+{
+    public partial class ProductivityClassificationHardCoded
+    {
+		/// <summary>
+		/// Empty constructor, so the stored text, number and time start at their defaults. The time
+		/// starts as null.
+		/// </summary>
+		public ProductivityClassificationHardCoded()
+		{
+		}
+        
+        private string storedText;
+        private int storedNumber;
+        /// <summary>
+        /// Nullable, so "no time recorded" is kept apart from DateTime.MinValue.
+        /// </summary>
+        private DateTime? storedTime;
+        private static nint[] stateTable;
+        private static string GetStoredText(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target)
+        {
+            string result = target.storedText;
+            branch = 0;
+            return result;
+        }
+        private static int GetStoredNumber(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target)
+        {
+            int result = target.storedNumber;
+            // This getter reports branch 2, where every other accessor in this class reports 0.
+            branch = 2;
+            return result;
+        }
+        private static void SetStoredText(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, string value)
+        {
+            target.storedText = value;
+            branch = 0;
+        }
+        private static DateTime? GetStoredTime(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target)
+        {
+            DateTime? result = target.storedTime;
+            branch = 0;
+            return result;
+        }
+        private static void SetStoredTime(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, DateTime? value)
+        {
+            target.storedTime = value;
+            branch = 0;
+        }
+        private static void SetStoredNumber(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, int value)
+        {
+            target.storedNumber = value;
+            branch = 0;
+        }
+        /// <summary>
+        /// Runs once, before the type is first used. An exception here makes the type unusable for
+        /// the process.
+        /// </summary>
+        static ProductivityClassificationHardCoded()
+        {
+            VTBOOLNoValueProp();
+        }
+    }
+}
