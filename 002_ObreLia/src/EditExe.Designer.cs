@@ -178,7 +178,6 @@ partial class EditExe
         // 
         txtCat.Location = new Point(169, 31);
         txtCat.Name = "txtCat";
-        txtCat.PlaceholderText = "Category";
         txtCat.Size = new Size(335, 23);
         txtCat.TabIndex = 17;
         txtCat.TextChanged += txtProd_Enter;

@@ -55,7 +55,7 @@ public partial class EditExe : Form
         flpFreqCategory.Controls.Clear();
         // Each chip gets only the category Id as text and this form, so it can call back into
         // RefreshUI.
-        foreach (var userCategory in dbContext.categoryClassificationByUser)
+        foreach (var userCategory in dbContext.CategoryClassificationByUsers)
         {
             flpFreqCategory.Controls.Add(new ucUserCategory(userCategory.Id.ToString(), this));
         }

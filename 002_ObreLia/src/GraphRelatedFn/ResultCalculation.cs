@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ObreLia.GraphRelatedFn.GetArgCallSiteActivationAttributes;
-using ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter;
+using static ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter;
 using ObreLia.Model;
 using WrappedObjectLdcIM;
 
@@ -205,7 +205,7 @@ namespace ObreLia.GraphRelatedFn
             var grouped = results.GroupBy(Selectors.MonthKeySelector ?? (Selectors.MonthKeySelector = Selectors.Instance.TargetSitegetInherited)).Select(Selectors.MonthSummarySelector ?? (Selectors.MonthSummarySelector = Selectors.Instance.PrincipalPermissionS)).ToList();
             // This list is created empty and is what MonthlyReturn hands back. The grouped
             // summaries are only reached through monthEnumerator.
-            var created = new List<IsUsedUpShortInlineI<int, int, int, int, double>>();
+            var created = new List<ModelResult>();
             monthlyResults = created;
 
             var started = grouped.GetEnumerator();

@@ -1,13 +1,9 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using ObreLia.CustomControl;
-using ObreLia.model;
 using ObreLia.Model;
-using utility;
-using static ObreLia.GraphRelatedFn.DataQueryForGraph;
-using static ObreLia.GraphRelatedFn.RenderChart;
 using static ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics;
-using static ObreLia.Utility.DelegateHelper;
+using static ObreLia.DelegateHelper;
 using static ObreLia.Utility.ProgramCommonFn;
 using static ObreLia.Utility.utilityEnc;
 

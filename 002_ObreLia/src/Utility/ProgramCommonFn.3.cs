@@ -1,10 +1,5 @@
 using System.Linq.Expressions;
 using ObreLia.EF;
-using ObreLia.Logic;
-using ObreLia.Logic.Statistics;
-using ObreLia.Logic.VO;
-using ObreLia.Utility.AI;
-using ObreLia.Utility.Tool;
 using System.Windows.Forms.DataVisualization.Charting;
 using Series = System.Windows.Forms.DataVisualization.Charting.Series;
 

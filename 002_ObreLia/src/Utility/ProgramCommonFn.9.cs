@@ -96,7 +96,7 @@ namespace ObreLia.Utility
 		static ProgramCommonFn() => EventTokencNamedArgs();
 
 		[Serializable]
-		private sealed class CharCapacitySymDocumentType
+		private sealed partial class CharCapacitySymDocumentType
 		{
 			public static CharCapacitySymDocumentType FullTrustAssembliessetNumberDecimalDigits;
 			public static Func<ClassifiedMinutes, int> ReferenceToTextBufferAttributeString;
@@ -164,7 +164,7 @@ namespace ObreLia.Utility
 			static GetChannelSinkPropertiesDynamicBase() => PermissionSetEnumeratorInternalNativeRVA();
 		}
 
-		private sealed class ArrayTypeInfoOidKeyType
+		private sealed partial class ArrayTypeInfoOidKeyType
 		{
 			public DateTime AccessEntriesApplicationException;
 			private static nint[] handles;
@@ -185,7 +185,7 @@ namespace ObreLia.Utility
 			static ArrayTypeInfoOidKeyType() => EncodedArrayTypeBind();
 		}
 
-		private sealed class getLargeObjectHeapCompactionModeTimeSpanStandardStyles
+		private sealed partial class getLargeObjectHeapCompactionModeTimeSpanStandardStyles
 		{
 			public DateTime SerializableAttributeAuthenticationType;
 			private static nint[] handles;
@@ -240,7 +240,7 @@ namespace ObreLia.Utility
 			static WindowgetIsCOMObject() => setCurrencyNegativePatterngetContextProperties();
 		}
 
-		private sealed class PushigetIsAttached
+		private sealed partial class PushigetIsAttached
 		{
 			public string ReplaceStringMacrosDeleteOnClose;
 			private static nint[] handles;
@@ -274,7 +274,7 @@ namespace ObreLia.Utility
 			static PushigetIsAttached() => LIBFLAGFHASDISKIMAGEGetParentToken();
 		}
 
-		private sealed class CurrentEnableEditAndContinue
+		private sealed partial class CurrentEnableEditAndContinue
 		{
 			public DateTime IStringableHelpergetPermissionType;
 			public DateTime CFBltS;

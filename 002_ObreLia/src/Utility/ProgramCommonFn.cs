@@ -4,12 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
 using ObreLia.EF;
-using static ObreLia.DBModule.DBModuleFn;
-using static ObreLia.GraphRelatedFn;
-using static ObreLia.TextBoxFn;
-using static ObreLia.Calendar.Iteration.FourDFn;
+using ObreLia.GraphRelatedFn;
 using System.Linq.Expressions;
-using ObreLia.Calendar.Iteration;
 using static ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.CatchTypegetOSX;
 
 namespace ObreLia.Utility

@@ -254,7 +254,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static System.Data.DataTable StrongNameKeyInstallGetDateTimeFormats(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
-            DbSet<ExeDetail> exeDetails = context.exeDetails;
+            DbSet<ExeDetail> exeDetails = context.ExeDetails;
             System.Type exeDetailType = typeof(ExeDetail);
             char[] parameterName = new char[1];
             object boxed = parameterName;

@@ -19,6 +19,11 @@ internal sealed class ProductivityRecord<T0, T1, T2>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private readonly T2 recordTs;
 
+    public ProductivityRecord(T0 id, T1 productivityClassification, T2 recordTs)
+    {
+        this.id = id; this.productivityClassification = productivityClassification; this.recordTs = recordTs;
+    }
+
     public T2 RecordTs => recordTs;
 
     [DebuggerHidden]

@@ -27,6 +27,11 @@ internal sealed class TaskbarRecord<T0, T1, T2, T3, T4>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private readonly T4 roundedRecordTs;
 
+    public TaskbarRecord(T0 id, T1 appInTaskbarCount, T2 appInTaskbarUniqueCount, T3 recordTs, T4 roundedRecordTs)
+    {
+        this.id = id; this.appInTaskbarCount = appInTaskbarCount; this.appInTaskbarUniqueCount = appInTaskbarUniqueCount; this.recordTs = recordTs; this.roundedRecordTs = roundedRecordTs;
+    }
+
     public T4 RoundedRecordTs => roundedRecordTs;
 
     [DebuggerHidden]

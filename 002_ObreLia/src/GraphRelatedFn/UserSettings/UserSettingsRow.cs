@@ -38,6 +38,11 @@ internal sealed class UserSettingsRow<T0, T1, T2, T3, T4, T5, T6, T7, T8>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private readonly T8 minTotalHrPerMonthLimit;
 
+    public UserSettingsRow(T0 id, T1 maxApplicationCount, T2 clubSameNameApplications, T3 productivityPercentMinLimit, T4 minTotHrPerDayLimit, T5 flashMotivational, T6 loggedUserEmail, T7 minTotalHrPerWeekLimit, T8 minTotalHrPerMonthLimit)
+    {
+        this.id = id; this.maxApplicationCount = maxApplicationCount; this.clubSameNameApplications = clubSameNameApplications; this.productivityPercentMinLimit = productivityPercentMinLimit; this.minTotHrPerDayLimit = minTotHrPerDayLimit; this.flashMotivational = flashMotivational; this.loggedUserEmail = loggedUserEmail; this.minTotalHrPerWeekLimit = minTotalHrPerWeekLimit; this.minTotalHrPerMonthLimit = minTotalHrPerMonthLimit;
+    }
+
     public T5 FlashMotivational => flashMotivational;
 
     [DebuggerHidden]
