@@ -11,6 +11,14 @@ public class myDbContext : DbContext
 
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
     {
+        // OBRELIA_LICENCE_DB names the SQLite file that stands in for the licence server.
+        var licenceDb = System.Environment.GetEnvironmentVariable("OBRELIA_LICENCE_DB");
+        if (!string.IsNullOrEmpty(licenceDb))
+        {
+            optionsBuilder.UseSqlite("Data Source=" + licenceDb);
+            return;
+        }
+
         var connString =
             @"Server=db.example;Port=3333;Database=appdb;Uid=dbuser;Pwd=<password>;";
 

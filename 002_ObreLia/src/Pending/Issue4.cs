@@ -21,3 +21,12 @@ namespace ObreLia.Utility
         public static void TrackMinute() => throw new NotImplementedException("issue 4");
     }
 }
+
+namespace ObreLia.Utility
+{
+    public partial class ProgramCommonFn
+    {
+        /// <summary>Sets and clears staticCl.ScreenLockInForce as the session is locked and unlocked.</summary>
+        public static void WatchSessionLock() => throw new NotImplementedException("issue 4");
+    }
+}

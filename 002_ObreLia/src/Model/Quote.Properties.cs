@@ -1,0 +1,42 @@
+namespace ObreLia.Model
+{
+    /// <summary>A motivational quote as the quotes file holds it.</summary>
+    public unsafe partial class Quote
+    {
+        public string QuoteText { get => GetValue(0); set => SetValue(1, value); }
+
+        public string Author { get => GetValue(2); set => SetValue(3, value); }
+
+        public string Source { get => GetValue(4); set => SetValue(5, value); }
+
+        public string Topic { get => GetValue(6); set => SetValue(7, value); }
+
+        /// <summary>Runs an accessor from its entry state; its one step reports an exit code and ends it.</summary>
+        private string GetValue(int state)
+        {
+            int branch = -1, reserved = 0;
+            return ((delegate*<ref int, ref int, ref int, Quote, string>)stateTable[state])(ref state, ref branch, ref reserved, this);
+        }
+
+        private void SetValue(int state, string value)
+        {
+            int branch = -1, reserved = 0;
+            ((delegate*<ref int, ref int, ref int, Quote, string, void>)stateTable[state])(ref state, ref branch, ref reserved, this, value);
+        }
+
+        private static void GenerateManifestsetUseAttribute()
+        {
+            stateTable = new nint[]
+            {
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetFirstText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetFirstText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetSecondText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetSecondText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetThirdText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetThirdText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetFourthText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetFourthText,
+            };
+        }
+    }
+}
