@@ -90,7 +90,7 @@ namespace ObreLia.CustomControl
             // Components are disposed before the base Dispose runs, matching the usual Windows
             // Forms designer pattern.
             e.components.Dispose();
-            e.Dispose(d);
+            e.DisposeControl(d);
 
             b = 0;
         }
@@ -279,7 +279,7 @@ namespace ObreLia.CustomControl
 
         private static void DisposeBase(ref int a, ref int b, ref int c, bool d, UcMyGoals e)
         {
-            e.Dispose(d);
+            e.DisposeControl(d);
 
             b = 0;
         }
@@ -444,6 +444,66 @@ namespace ObreLia.CustomControl
 
         private static void SkipStepE(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
         {
+            b = 0;
+        }
+
+        private static void ResetMaxApplicationCountAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        {
+            // An emptied box gets loggedUser's default for MaxApplicationCount.
+            TextBox r = d;
+            r.Text = "10";
+            int x = d.SelectionStart;
+            f = x;
+            d.Text = string.Concat(d.Text.Where(CharFilters.FilterD ?? (CharFilters.FilterD = CharFilters.Instance.IsAllowedCharD)));
+            d.SelectionStart = f;
+            h.debounceTimer.Stop();
+            h.debounceTimer.Start();
+
+            b = 0;
+        }
+
+        private static void ResetProductivityPercentAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        {
+            // An emptied box gets loggedUser's default for ProductivityPercentMinLimit.
+            TextBox r = d;
+            r.Text = "50";
+            int x = d.SelectionStart;
+            f = x;
+            d.Text = string.Concat(d.Text.Where(CharFilters.FilterE ?? (CharFilters.FilterE = CharFilters.Instance.IsAllowedCharE)));
+            d.SelectionStart = f;
+            h.debounceTimer.Stop();
+            h.debounceTimer.Start();
+
+            b = 0;
+        }
+
+        private static void ResetHoursPerWeekAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        {
+            // An emptied box gets loggedUser's default for MinTotalHrPerWeekLimit.
+            TextBox r = d;
+            r.Text = "30";
+            int x = d.SelectionStart;
+            f = x;
+            d.Text = string.Concat(d.Text.Where(CharFilters.FilterC ?? (CharFilters.FilterC = CharFilters.Instance.IsAllowedCharC)));
+            d.SelectionStart = f;
+            h.debounceTimer.Stop();
+            h.debounceTimer.Start();
+
+            b = 0;
+        }
+
+        private static void ResetHoursPerMonthAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        {
+            // An emptied box gets loggedUser's default for MinTotalHrPerMonthLimit.
+            TextBox r = d;
+            r.Text = "120";
+            int x = d.SelectionStart;
+            f = x;
+            d.Text = string.Concat(d.Text.Where(CharFilters.FilterB ?? (CharFilters.FilterB = CharFilters.Instance.IsAllowedCharB)));
+            d.SelectionStart = f;
+            h.debounceTimer.Stop();
+            h.debounceTimer.Start();
+
             b = 0;
         }
 
@@ -789,6 +849,55 @@ namespace ObreLia.CustomControl
 
                 b = 27;
                 c = 25;
+            }
+
+            private static void SaveAndShowSaved(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            {
+                // The valid goals go into the shared logged-in user, which keeps its other fields,
+                // and that row is written back.
+                loggedUser r = staticCl.loggedUserObj;
+                r.MaxApplicationCount = Convert.ToInt32(f.txtMaxApplicationCount.Text);
+                r.ProductivityPercentMinLimit = Convert.ToInt32(f.txtProductivityPercentMin.Text);
+                r.MinTotHrPerDayLimit = Convert.ToInt32(f.txtMinHoursPerDay.Text);
+                r.MinTotalHrPerWeekLimit = Convert.ToInt32(f.txtMinHoursPerWeek.Text);
+                r.MinTotalHrPerMonthLimit = Convert.ToInt32(f.txtMinHoursPerMonth.Text);
+                r.FlashMotivational = f.chkFlashMotivational.Checked;
+                k.DbContext.LoggedUsers.Update(r);
+                k.DbContext.SaveChanges();
+                g = DateTime.Now;
+                f.lblStatus.Text = "Goals saved at " + g.ToString("T");
+                // The status stays for a moment before it is cleared.
+                i = Task.Delay(2000).GetAwaiter();
+                int n;
+                if (i.IsCompleted) n = 1; else
+                {
+                    n = 0;
+                }
+
+                int s = n * 2 + 10;
+                a = s;
+            }
+
+            private static void ShowWhyRefused(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            {
+                // Nothing is saved; the status shows the validator's messages for the same values.
+                f.lblStatus.Text = "Goals not saved: " + ValidationHelper.IsValidEntity(new loggedUser
+                {
+                    MaxApplicationCount = Convert.ToInt32(f.txtMaxApplicationCount.Text),
+                    ProductivityPercentMinLimit = Convert.ToInt32(f.txtProductivityPercentMin.Text),
+                    MinTotHrPerDayLimit = Convert.ToInt32(f.txtMinHoursPerDay.Text),
+                    MinTotalHrPerWeekLimit = Convert.ToInt32(f.txtMinHoursPerWeek.Text),
+                    MinTotalHrPerMonthLimit = Convert.ToInt32(f.txtMinHoursPerMonth.Text)
+                }).Item2;
+                i = Task.Delay(2000).GetAwaiter();
+                int n;
+                if (i.IsCompleted) n = 1; else
+                {
+                    n = 0;
+                }
+
+                int s = n * 2 + 14;
+                a = s;
             }
 
             static SaveGoalsStateMachine() => InitStateHandles();

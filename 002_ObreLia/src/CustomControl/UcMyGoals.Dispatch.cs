@@ -1,0 +1,234 @@
+using ObreLia.Model;
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+
+namespace ObreLia.CustomControl
+{
+    public unsafe partial class UcMyGoals
+    {
+        public UcMyGoals()
+        {
+            InitializeComponent();
+            // The timer exists before LoadMyData sets the first Text: every TextChanged restarts it.
+            debounceTimer = new Timer(components) { Interval = 1000 };
+            debounceTimer.Tick += DebounceTimer_Tick;
+            controlMap = new Dictionary<string, Control>
+            {
+                [nameof(loggedUser.MaxApplicationCount)] = txtMaxApplicationCount,
+                [nameof(loggedUser.ProductivityPercentMinLimit)] = txtProductivityPercentMin,
+                [nameof(loggedUser.MinTotHrPerDayLimit)] = txtMinHoursPerDay,
+                [nameof(loggedUser.MinTotalHrPerWeekLimit)] = txtMinHoursPerWeek,
+                [nameof(loggedUser.MinTotalHrPerMonthLimit)] = txtMinHoursPerMonth,
+            };
+        }
+
+        /// <summary>Runs a one-step handler (Load, debounce tick, checkbox) from its state; code 0 returns.</summary>
+        private void RunHandler(int a)
+        {
+            int b, c = 0;
+            do { b = -1; ((delegate*<ref int, ref int, ref int, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, this); } while (b != 0);
+        }
+
+        /// <summary>Runs a box's TextChanged chain (cast, empty check, default or filter) from its entry state.</summary>
+        private void RunBoxHandler(int a, object sender)
+        {
+            int b, c = 0, caret = 0;
+            TextBox box = null;
+            object scratch = null;
+            do { b = -1; ((delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, ref box, ref scratch, ref caret, sender, this); } while (b != 0);
+        }
+
+        private void txtMaxApplicationCount_TextChanged(object sender, EventArgs e) => RunBoxHandler(2, sender);
+
+        private void txtProductivityPercentMin_TextChanged(object sender, EventArgs e) => RunBoxHandler(7, sender);
+
+        private void txtMinHoursPerDay_TextChanged(object sender, EventArgs e) => RunBoxHandler(12, sender);
+
+        private void txtMinHoursPerWeek_TextChanged(object sender, EventArgs e) => RunBoxHandler(17, sender);
+
+        private void txtMinHoursPerMonth_TextChanged(object sender, EventArgs e) => RunBoxHandler(22, sender);
+
+        private void UcMyGoals_Load(object sender, EventArgs e) => RunHandler(1);
+
+        private void DebounceTimer_Tick(object sender, EventArgs e) => RunHandler(27);
+
+        private void chkFlashMotivational_CheckedChanged(object sender, EventArgs e) => RunHandler(28);
+
+        public void LoadMyData()
+        {
+            int a = 29, b, c = 0, value = 0;
+            loggedUser user = null;
+            do { b = -1; ((delegate*<ref int, ref int, ref int, ref loggedUser, ref int, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, ref user, ref value, this); } while (b != 0);
+        }
+
+        private void SaveGoals()
+        {
+            int a = 30, b, c = 0;
+            SaveGoalsStateMachine machine = default;
+            do { b = -1; ((delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, ref machine, this); } while (b != 0);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            int a = 32, b, c = 0;
+            do { b = -1; ((delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, disposing, this); } while (b != 0);
+        }
+
+        /// <summary>The base control's Dispose, for the static dispose steps (a call to Dispose would re-enter the override).</summary>
+        private void DisposeControl(bool disposing) => base.Dispose(disposing);
+
+        /// <summary>
+        /// States: 0 free (the constructor is written plainly), 1 Load, 2-26 the five boxes (entries
+        /// 2/7/12/17/22), 27 debounce tick, 28 checkbox, 29 LoadMyData, 30 SaveGoals, 31 an empty
+        /// method nothing calls, 32-35 Dispose.
+        /// </summary>
+        private static void InitStateHandles()
+        {
+            StateHandles = new nint[36];
+            StateHandles[1] = (nint)(delegate*<ref int, ref int, ref int, UcMyGoals, void>)&LoadAndClearFocus;
+            StateHandles[2] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FirstBoxCastSender;
+            StateHandles[3] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepA;
+            StateHandles[4] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FirstBoxCheckEmpty;
+            StateHandles[5] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetMaxApplicationCountAndRestartTimer;
+            StateHandles[6] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&StripAndRestartTimerA;
+            StateHandles[7] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SecondBoxCastSender;
+            StateHandles[8] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepB;
+            StateHandles[9] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SecondBoxCheckEmpty;
+            StateHandles[10] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetProductivityPercentAndRestartTimer;
+            StateHandles[11] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&StripAndRestartTimerB;
+            StateHandles[12] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ThirdBoxCastSender;
+            StateHandles[13] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepC;
+            StateHandles[14] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ThirdBoxCheckEmpty;
+            StateHandles[15] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetToDefaultAndRestartTimer;
+            StateHandles[16] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&StripAndRestartTimerC;
+            StateHandles[17] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FourthBoxCastSender;
+            StateHandles[18] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepD;
+            StateHandles[19] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FourthBoxCheckEmpty;
+            StateHandles[20] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetHoursPerWeekAndRestartTimer;
+            StateHandles[21] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&StripAndRestartTimerD;
+            StateHandles[22] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FifthBoxCastSender;
+            StateHandles[23] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepE;
+            StateHandles[24] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FifthBoxCheckEmpty;
+            StateHandles[25] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetHoursPerMonthAndRestartTimer;
+            StateHandles[26] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&StripAndRestartTimerE;
+            StateHandles[27] = (nint)(delegate*<ref int, ref int, ref int, UcMyGoals, void>)&StopTimerAndSave;
+            StateHandles[28] = (nint)(delegate*<ref int, ref int, ref int, UcMyGoals, void>)&RestartDebounceTimer;
+            StateHandles[29] = (nint)(delegate*<ref int, ref int, ref int, ref loggedUser, ref int, UcMyGoals, void>)&FillFromLoggedUser;
+            StateHandles[30] = (nint)(delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, UcMyGoals, void>)&StartSaveStateMachine;
+            StateHandles[31] = (nint)(delegate*<ref int, ref int, ref int, void>)&SkipStep;
+            StateHandles[32] = (nint)(delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)&CheckDisposing;
+            StateHandles[33] = (nint)(delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)&CheckComponents;
+            StateHandles[34] = (nint)(delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)&DisposeComponents;
+            StateHandles[35] = (nint)(delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)&DisposeBase;
+        }
+
+        private sealed partial class CharFilters
+        {
+            /// <summary>Runs InitInstance (state 0) until it returns with its code 2.</summary>
+            static CharFilters()
+            {
+                MethodHandles = new nint[] { (nint)(delegate*<ref int, ref int, ref int, void>)&InitInstance };
+                int a = 0, b, c = 0;
+                do { b = -1; ((delegate*<ref int, ref int, ref int, void>)MethodHandles[a])(ref a, ref b, ref c); } while (b != 2);
+            }
+
+            // The boxes are read back with Convert.ToInt32, so each keeps the ASCII digits only.
+            internal bool IsAllowedCharA(char c) => c >= '0' && c <= '9';
+
+            internal bool IsAllowedCharB(char c) => c >= '0' && c <= '9';
+
+            internal bool IsAllowedCharC(char c) => c >= '0' && c <= '9';
+
+            internal bool IsAllowedCharD(char c) => c >= '0' && c <= '9';
+
+            internal bool IsAllowedCharE(char c) => c >= '0' && c <= '9';
+        }
+
+        private partial struct SaveGoalsStateMachine
+        {
+            /// <summary>
+            /// Runs from state 0. Codes: 26 returns, 27 leaves to state c (running the using's
+            /// finally, 18-21, when leaving the inner try 4-17), 30 ends the finally. An exception in
+            /// the outer try (1-22) runs the finally first if it came from the inner try, then the
+            /// catch step 23.
+            /// </summary>
+            public void MoveNext()
+            {
+                int a = 0, b, c = 0, e = 0, target = 0;
+                UcMyGoals f = null;
+                DateTime g = default;
+                object h = null;
+                TaskAwaiter i = default;
+                Exception d = null, j = null, pending = null;
+                while (true)
+                {
+                    int at = a;
+                    b = -1;
+                    try
+                    {
+                        ((delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)StateHandles[a])(ref a, ref b, ref c, d, ref e, ref f, ref g, ref h, ref i, ref j, ref this);
+                    }
+                    catch (Exception x) when (at >= 1 && at <= 22)
+                    {
+                        if (at >= 4 && at <= 17) { pending = x; a = 18; }
+                        else { d = x; a = 23; }
+                        continue;
+                    }
+                    if (b == 26) return;
+                    if (b == 27)
+                    {
+                        if (at >= 4 && at <= 17 && (c < 4 || c > 17)) { target = c; a = 18; }
+                        else a = c;
+                    }
+                    else if (b == 30)
+                    {
+                        if (pending != null) { d = pending; pending = null; a = 23; }
+                        else a = target;
+                    }
+                }
+            }
+
+            public void SetStateMachine(IAsyncStateMachine stateMachine)
+            {
+                int a = 26, b, c = 0;
+                do { b = -1; ((delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, IAsyncStateMachine, void>)StateHandles[a])(ref a, ref b, ref c, ref this, stateMachine); } while (b != 0);
+            }
+
+            /// <summary>States 0-25 MoveNext (9 and 13 written for the valid and invalid paths), 26 SetStateMachine.</summary>
+            private static void InitStateHandles()
+            {
+                StateHandles = new nint[27];
+                StateHandles[0] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&LoadLocals;
+                StateHandles[1] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnResumeState;
+                StateHandles[2] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&CreateDbContext;
+                StateHandles[3] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToState4;
+                StateHandles[4] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnStateZero;
+                StateHandles[5] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnStateOne;
+                StateHandles[6] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnLoadingComplete;
+                StateHandles[7] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToAfterSaveB;
+                StateHandles[8] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ValidateInput;
+                StateHandles[9] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&SaveAndShowSaved;
+                StateHandles[10] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&AwaitFirst;
+                StateHandles[11] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ResumeAndRefreshUi;
+                StateHandles[12] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ClearStatusAndRefreshUi;
+                StateHandles[13] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ShowWhyRefused;
+                StateHandles[14] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&AwaitSecond;
+                StateHandles[15] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ResumeAndClearStatus;
+                StateHandles[16] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ClearStatusAfterAwait;
+                StateHandles[17] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToAfterSaveA;
+                StateHandles[18] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnStateSign;
+                StateHandles[19] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnDbContextNull;
+                StateHandles[20] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&DisposeDbContext;
+                StateHandles[21] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToDisposeEnd;
+                StateHandles[22] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ReleaseDbContext;
+                StateHandles[23] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&CompleteWithException;
+                StateHandles[24] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&CompleteSuccess;
+                StateHandles[25] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToReturn;
+                StateHandles[26] = (nint)(delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, IAsyncStateMachine, void>)&SetBuilderStateMachine;
+            }
+        }
+    }
+}
