@@ -40,7 +40,6 @@ namespace ObreLia.CustomControl
             lnkDaily.TabIndex = 0;
             lnkDaily.TabStop = true;
             lnkDaily.Text = "Daily";
-            lnkDaily.TextAlign = ContentAlignment.MiddleCenter;
             lnkDaily.LinkClicked += lnkDaily_LinkClicked;
             // 
             // lnkWeekly
@@ -52,7 +51,6 @@ namespace ObreLia.CustomControl
             lnkWeekly.TabIndex = 1;
             lnkWeekly.TabStop = true;
             lnkWeekly.Text = "Weekly";
-            lnkWeekly.TextAlign = ContentAlignment.MiddleCenter;
             lnkWeekly.LinkClicked += lnkWeekly_LinkClicked;
             // 
             // lnkMonthly
@@ -64,7 +62,6 @@ namespace ObreLia.CustomControl
             lnkMonthly.TabIndex = 2;
             lnkMonthly.TabStop = true;
             lnkMonthly.Text = "Monthly";
-            lnkMonthly.TextAlign = ContentAlignment.MiddleCenter;
             lnkMonthly.LinkClicked += lnkMonthly_LinkClicked;
             // 
             // pnlResults
