@@ -147,7 +147,7 @@ namespace ObreLia.Utility
 			}
 		}
 
-		private sealed class GetChannelSinkPropertiesDynamicBase
+		private sealed partial class GetChannelSinkPropertiesDynamicBase
 		{
 			public DateTime WindowsRuntimegetId;
 			public DateTime SystemThreadingSpinLockDebugViewEndOffset;
@@ -204,7 +204,7 @@ namespace ObreLia.Utility
 			static getLargeObjectHeapCompactionModeTimeSpanStandardStyles() => RequestedExecutionLevelIsSoapActionValidForMethodBase();
 		}
 
-		private sealed class getNewLinegetDefaultGrantSet
+		private sealed partial class getNewLinegetDefaultGrantSet
 		{
 			public DateTime CharSetNotSpecTraceLoggingDataCollector;
 			public DateTime SerializedStoreCapsLockOn;
@@ -221,7 +221,7 @@ namespace ObreLia.Utility
 			static getNewLinegetDefaultGrantSet() => ForkJoinOperationTypeAwaitTaskContinuationScheduled();
 		}
 
-		private sealed class WindowgetIsCOMObject
+		private sealed partial class WindowgetIsCOMObject
 		{
 			public ProductiveNeutral AsyncWaitHandleIsSurrogate;
 			private static nint[] handles;
@@ -291,7 +291,7 @@ namespace ObreLia.Utility
 			static CurrentEnableEditAndContinue() => DependentOSDataRedirectionProxy();
 		}
 
-		private sealed class AddRangeDefaultEncoder
+		private sealed partial class AddRangeDefaultEncoder
 		{
 			public DateTime ProcessorValidRelatedActivityId;
 			private static nint[] handles;

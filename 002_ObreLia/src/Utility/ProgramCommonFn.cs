@@ -44,9 +44,8 @@ namespace ObreLia.Utility
             chart.ChartAreas[0].AxisY.Minimum = 0;
             // Ten units of headroom are added above the largest plotted value before rounding up,
             // so the tallest bar never touches the top edge. Example: maxValue 42.3 gives a
-            // maximum of Math.Ceiling(52.3) = 53. If no point raised maxValue it is still
-            // double.MinValue here and the maximum comes out far below the zero minimum.
-            chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(maxValue + 10);
+            // maximum of Math.Ceiling(52.3) = 53. With no category (no point) the maximum is 10.
+            chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(Math.Max(maxValue, 0) + 10);
             // Handler 5 with branch 152 chooses where execution resumes after the axis range is
             // set.
             handlerState = 5;
@@ -65,8 +64,8 @@ namespace ObreLia.Utility
         private static void AccessDeniedCallbackObjectAssemblyRequestEntry(ref int state, ref int handlerState, ref int branchState, Exception exception, ref ProgramCommonFn.CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime date, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dateListEnumerator, ref ProgramCommonFn.AddRangeDefaultEncoder nameClosure, ref ProgramCommonFn.ArgumentOutOfRangeSmallCapacityCapiNative dateClosure, ref IEnumerable<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> rowQuery, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double value, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Only the first series is marked as date-typed; the X axis settings below assume the
-            // points were added with DateTime X values.
-            chart.Series[0].XValueType = ChartValueType.DateTime;
+            // points were added with DateTime X values. With no category there is no series to mark.
+            if (chart.Series.Count != 0) chart.Series[0].XValueType = ChartValueType.DateTime;
             // One gridline and label per calendar day, matching the one-point-per-day filling of
             // the series.
             chart.ChartAreas[0].AxisX.Interval = 1;
