@@ -43,8 +43,8 @@ namespace ObreLia.CustomControl
                 daysToSubtract = 6;
             else
                 daysToSubtract = (int)dt.DayOfWeek - 1;
-            // The time of day from dt is kept, so the start is not moved to midnight.
-            DateTime startOfWeek = dt.Subtract(TimeSpan.FromDays(daysToSubtract));
+            // The start is the Monday at midnight, so the first hours of the week are included.
+            DateTime startOfWeek = dt.Date.Subtract(TimeSpan.FromDays(daysToSubtract));
             return startOfWeek;
         }
 
@@ -56,7 +56,8 @@ namespace ObreLia.CustomControl
             // Calculate the end of the week by adding 6 days to the start of the week
             DateTime endOfWeek1 = startOfWeek.AddDays(6);
 
-            // Monday plus 6 days gives the Sunday of the same week, carrying the same time of day.
+            // Monday plus 6 days gives the Sunday of the same week, at midnight; the reads take
+            // the range by whole days, so Sunday is counted to its end.
             return endOfWeek1;
         }
 
