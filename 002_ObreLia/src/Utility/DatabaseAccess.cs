@@ -43,7 +43,9 @@ namespace ObreLia.Utility
         public static List<SingleRunMetrics> GetSumForEachApp(DateTime start, DateTime end, string[] apps)
         {
             using var db = new NirvanaDbContext();
-            return RowsInRange(db, start, end).Where(a => apps.Contains(a.ExeName)).ToList()
+            var names = apps.ToList();
+            return RowsInRange(db, start, end).Where(a => names.Contains(a.ExeName))
+                .Select(a => new { a.ExeName, a.RoundedRecordTs, a.ProductivityClassification }).ToList()
                 .GroupBy(a => new { a.ExeName, a.RoundedRecordTs.Date, a.ProductivityClassification })
                 .Select(g => new SingleRunMetrics
                              {
@@ -60,7 +62,8 @@ namespace ObreLia.Utility
         {
             using var db = new NirvanaDbContext();
             var runs = new List<AppDBSchema>();
-            foreach (var row in RowsInRange(db, start, end).OrderBy(a => a.RoundedRecordTs).ThenBy(a => a.Id).ToList())
+            foreach (var row in RowsInRange(db, start, end).OrderBy(a => a.RoundedRecordTs).ThenBy(a => a.Id)
+                                                    .Select(a => new { a.ExeName, a.RoundedRecordTs }).ToList())
             {
                 var last = runs.LastOrDefault();
                 if (last != null && last.AppName == row.ExeName && last.Start.AddMinutes(last.Minutes) == row.RoundedRecordTs)
