@@ -43,6 +43,7 @@ namespace ObreLia.Utility
         public static List<SingleRunMetrics> GetSumForEachApp(DateTime start, DateTime end, string[] apps)
         {
             using var db = new NirvanaDbContext();
+            // A list: an array's Contains in the query binds to the span overload, which EF cannot evaluate.
             var names = apps.ToList();
             return RowsInRange(db, start, end).Where(a => names.Contains(a.ExeName))
                 .Select(a => new { a.ExeName, a.RoundedRecordTs, a.ProductivityClassification }).ToList()
