@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using ObreLia.EF;
 using ObreLia.GraphRelatedFn;
 using ObreLia.Model;
+using ObreLia.Utility;
 using System;
 using System.Resources;
 using System.Timers;
@@ -41,6 +42,40 @@ public partial class ucAnalysisDay : UserControl
     private System.Windows.Forms.Label lblAverageTime;
     private System.Windows.Forms.Label lblAverageTimeCaption;
 
+    public ucAnalysisDay()
+    {
+        InitializeComponent();
+        selectedDate = DateTime.Today;
+        tmr5Min = new System.Timers.Timer(300000);
+        tmr5Min.Elapsed += Tmr5Min_Elapsed;
+        tmr5Min.Start();
+        LoadMyData();
+    }
+
+    /// <summary>Fills the date label, the three charts and the totals for selectedDate.</summary>
+    private void LoadMyData()
+    {
+        DateTime day = selectedDate.Date;
+        lblDate.Text = day.ToString("dddd, d MMMM yyyy");
+        chartMain.Series.Clear();
+        ProgramCommonFn.LoadDailyTaskbarChart(day, day, ref chartMain);
+        chartProductivity.Series.Clear();
+        ProgramCommonFn.LoadDailyProductivityChart(day, day, ref chartProductivity);
+        chartCategory.Series.Clear();
+        ProgramCommonFn.LoadDailyCategoryChart(day, day, ref chartCategory);
+        (string total, string average) = GraphFn.getTotalTimeWorkedAndAvgTime(day, day);
+        lblTotalTimeWorked.Text = total;
+        lblAverageTime.Text = average;
+        (string productive, string nonProductive) = GraphFn.GetProductiveAndNonProductiveTime(day, day);
+        lblProductiveTime.Text = productive;
+        lblNonProductiveTime.Text = nonProductive;
+    }
+
+    private void picRefresh_Click(object sender, EventArgs e)
+    {
+        LoadMyData();
+    }
+
     private void picNavigation_MouseEnter(object sender, EventArgs e)
     {
         Cursor = Cursors.Hand;
@@ -66,12 +101,11 @@ public partial class ucAnalysisDay : UserControl
     }
 
     /// <summary>
-    /// Fires on a timer thread, so LoadMyData runs off the UI thread and any control updates inside
-    /// it need marshalling to the UI.
+    /// Fires on a timer thread, so the reload is marshalled to the UI thread.
     /// </summary>
     private void Tmr5Min_Elapsed(object sender, ElapsedEventArgs e)
     {
-        LoadMyData();
+        BeginInvoke(new Action(LoadMyData));
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using ObreLia.EF;
 using ObreLia.GraphRelatedFn;
 using ObreLia.Model;
+using ObreLia.Utility;
 using System;
 using System.ComponentModel;
 using System.Timers;
@@ -41,6 +42,37 @@ public partial class ucAnalysisMonth : UserControl
     private System.Windows.Forms.PictureBox picRefresh;
     private System.Windows.Forms.PictureBox picCalendar;
 
+    public ucAnalysisMonth()
+    {
+        InitializeComponent();
+        tmr5Min = new System.Timers.Timer(300000);
+        tmr5Min.Elapsed += Tmr5Min_Elapsed;
+        tmr5Min.Start();
+    }
+
+    /// <summary>Fills the month label, the three charts and the totals for startDate..endDate, the last day included.</summary>
+    private void LoadMyData()
+    {
+        lblMonth.Text = startDate.ToString("MMMM yyyy");
+        chartMain.Series.Clear();
+        ProgramCommonFn.LoadDailyTaskbarChart(startDate, endDate, ref chartMain);
+        chartProductivity.Series.Clear();
+        ProgramCommonFn.LoadDailyProductivityChart(startDate, endDate, ref chartProductivity);
+        chartCategory.Series.Clear();
+        ProgramCommonFn.LoadDailyCategoryChart(startDate, endDate, ref chartCategory);
+        (string total, string average) = GraphFn.getTotalTimeWorkedAndAvgTime(startDate, endDate);
+        lblTotalTimeWorked.Text = total;
+        lblAverageTime.Text = average;
+        (string productive, string nonProductive) = GraphFn.GetProductiveAndNonProductiveTime(startDate, endDate);
+        lblProductiveTime.Text = productive;
+        lblNonProductiveTime.Text = nonProductive;
+    }
+
+    private void picRefresh_Click(object sender, EventArgs e)
+    {
+        LoadMyData();
+    }
+
     private void ucAnalysisMonth_Load(object sender, EventArgs e)
     {
         DateTime now = DateTime.Now;
@@ -78,11 +110,11 @@ public partial class ucAnalysisMonth : UserControl
     }
 
     /// <summary>
-    /// Runs on a timer thread, so LoadMyData must marshal any control updates to the UI thread.
+    /// Runs on a timer thread, so the reload is marshalled to the UI thread.
     /// </summary>
     private void Tmr5Min_Elapsed(object sender, ElapsedEventArgs e)
     {
-        LoadMyData();
+        BeginInvoke(new Action(LoadMyData));
     }
 
     /// <summary>
