@@ -139,6 +139,7 @@ namespace ObreLia.GraphRelatedFn
             }
         }
 
+        /// <summary>The total time worked over the range (its last day included) and the average per day worked, as texts such as "5h 12m".</summary>
         public static Tuple<string, string> getTotalTimeWorkedAndAvgTime(DateTime start, DateTime end)
         {
             TextRangeClosure closure = null;
