@@ -12,12 +12,15 @@ namespace ObreLia.Tests
     {
         private static readonly DateTime Monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
 
-        /// <summary>Adds one tracked minute per time given, all of one application and class.</summary>
+        /// <summary>Adds one tracked minute per time given, all of one application and class, as the tracker does.</summary>
         private static void Track(string app, string productivity, params DateTime[] minutes)
         {
             using var db = new NirvanaDbContext();
             foreach (var minute in minutes)
+            {
                 db.ActiveApplications.Add(new ActiveApplication { ExeName = app, RecordTs = minute, RoundedRecordTs = minute, ProductivityClassification = productivity });
+                db.TaskbarCounts.Add(new TaskbarCount { AppInTaskbarCount = 1, AppInTaskbarUniqueCount = 1, RecordTs = minute, RoundedRecordTs = minute });
+            }
             db.SaveChanges();
         }
 
@@ -42,7 +45,8 @@ namespace ObreLia.Tests
             var perApp = Private<Chart>(view, "chartCP1").Series[0].Points;
             Assert.Equal(new[] { "editor.exe", "chat.exe" }, perApp.Select(p => p.AxisLabel));
             Assert.Equal(new[] { 90d, 10d }, perApp.Select(p => p.YValues[0]));
-            Assert.Equal(GraphFn.getTotalTimeWorkedAndAvgTime(Monday, Monday.AddDays(6)).Item1, Private<Label>(view, "lblTotal").Text);
+            Assert.Equal("1h 40m", Private<Label>(view, "lblTotal").Text);
+            Assert.Equal("0h 50m", Private<Label>(view, "lblAvgDaily").Text);
             Assert.Equal("1h 30m", Private<Label>(view, "lblCalendar").Text);
             Assert.Equal("0h 10m", Private<Label>(view, "lblSM").Text);
             Assert.Equal("0h 0m", Private<Label>(view, "lblConference").Text);
