@@ -52,6 +52,11 @@ partial class EditExe
         flpPanel2 = new FlowLayoutPanel();
         flpPanelHost = new FlowLayoutPanel();
         panel1 = new Panel();
+        flowLayoutPanel1.SuspendLayout();
+        flpPanel1.SuspendLayout();
+        flpPanel2.SuspendLayout();
+        flpPanelHost.SuspendLayout();
+        panel1.SuspendLayout();
         SuspendLayout();
         // 
         // label1
@@ -73,6 +78,7 @@ partial class EditExe
         cboProdType.Name = "cboProdType";
         cboProdType.Size = new Size(181, 23);
         cboProdType.TabIndex = 1;
+        cboProdType.DrawItem += cboProdType_DrawItem;
         // 
         // CategoryByUser
         // 
@@ -180,7 +186,7 @@ partial class EditExe
         txtCat.Name = "txtCat";
         txtCat.Size = new Size(335, 23);
         txtCat.TabIndex = 17;
-        txtCat.TextChanged += txtProd_Enter;
+        txtCat.TextChanged += txtCat_TextChanged;
         // 
         // btnAddCategory
         // 
@@ -197,7 +203,7 @@ partial class EditExe
         flpFreqUse.BackColor = SystemColors.Window;
         flpFreqUse.BorderStyle = BorderStyle.FixedSingle;
         flpFreqUse.FlowDirection = FlowDirection.LeftToRight;
-        flpFreqUse.Location = new Point(12, 76);
+        flpFreqUse.Location = new Point(12, 148);
         flpFreqUse.Name = "flpFreqUse";
         flpFreqUse.Size = new Size(592, 45);
         flpFreqUse.TabIndex = 22;
@@ -209,56 +215,89 @@ partial class EditExe
         flpFreqCategory.BackColor = SystemColors.Window;
         flpFreqCategory.BorderStyle = BorderStyle.FixedSingle;
         flpFreqCategory.FlowDirection = FlowDirection.LeftToRight;
-        flpFreqCategory.Location = new Point(12, 127);
+        flpFreqCategory.Location = new Point(12, 198);
         flpFreqCategory.Name = "flpFreqCategory";
-        flpFreqCategory.Size = new Size(592, 230);
+        flpFreqCategory.Size = new Size(592, 145);
         flpFreqCategory.TabIndex = 23;
         // 
         // label2
         // 
+        label2.AutoSize = true;
         label2.Name = "label2";
         // 
         // label3
         // 
+        label3.AutoSize = true;
         label3.Name = "label3";
         // 
         // label4
         // 
+        label4.AutoSize = true;
         label4.Name = "label4";
         // 
         // label6
         // 
+        label6.AutoSize = true;
         label6.Name = "label6";
         // 
         // linkLabel1
         // 
+        linkLabel1.AutoSize = true;
         linkLabel1.Name = "linkLabel1";
         // 
         // btnCategory
         // 
+        btnCategory.Location = new Point(96, 61);
         btnCategory.Name = "btnCategory";
+        btnCategory.Size = new Size(75, 23);
+        btnCategory.Text = "Category";
         btnCategory.UseVisualStyleBackColor = true;
         btnCategory.Click += btnCategory_Click;
         // 
         // flowLayoutPanel1
         // 
+        flowLayoutPanel1.AutoSize = true;
+        flowLayoutPanel1.Controls.Add(label2);
+        flowLayoutPanel1.Controls.Add(label3);
+        flowLayoutPanel1.Controls.Add(label4);
+        flowLayoutPanel1.Controls.Add(label6);
+        flowLayoutPanel1.Controls.Add(linkLabel1);
         flowLayoutPanel1.Name = "flowLayoutPanel1";
         // 
         // flpPanel1
         // 
+        flpPanel1.Controls.Add(labExeName);
+        flpPanel1.Controls.Add(txtCustomName);
+        flpPanel1.Location = new Point(96, 6);
         flpPanel1.Name = "flpPanel1";
+        flpPanel1.Size = new Size(506, 24);
+        flpPanel1.WrapContents = false;
         // 
         // flpPanel2
         // 
+        flpPanel2.AutoSize = true;
+        flpPanel2.Controls.Add(lbl1);
+        flpPanel2.Controls.Add(lbl2);
         flpPanel2.Name = "flpPanel2";
         // 
         // flpPanelHost
         // 
+        flpPanelHost.Controls.Add(flpPanel2);
+        flpPanelHost.Controls.Add(flowLayoutPanel1);
+        flpPanelHost.FlowDirection = FlowDirection.TopDown;
+        flpPanelHost.Location = new Point(12, 348);
         flpPanelHost.Name = "flpPanelHost";
+        flpPanelHost.Size = new Size(365, 85);
         // 
         // panel1
         // 
+        panel1.Controls.Add(lblCategory);
+        panel1.Controls.Add(CategoryByUser);
+        panel1.Controls.Add(txtCat);
+        panel1.Controls.Add(btnAddCategory);
+        panel1.Location = new Point(0, 86);
         panel1.Name = "panel1";
+        panel1.Size = new Size(618, 58);
         // 
         // EditExe
         // 
@@ -267,29 +306,14 @@ partial class EditExe
         ClientSize = new Size(618, 439);
         Controls.Add(flpFreqCategory);
         Controls.Add(flpFreqUse);
-        Controls.Add(btnAddCategory);
-        Controls.Add(txtCat);
-        Controls.Add(lbl2);
-        Controls.Add(lbl1);
-        Controls.Add(lblCategory);
         Controls.Add(label7);
         Controls.Add(label5);
         Controls.Add(chkIngoreApp);
-        Controls.Add(txtCustomName);
-        Controls.Add(labExeName);
         Controls.Add(btnOK);
-        Controls.Add(CategoryByUser);
         Controls.Add(cboProdType);
         Controls.Add(label1);
-        Controls.Add(label2);
-        Controls.Add(label3);
-        Controls.Add(label4);
-        Controls.Add(label6);
-        Controls.Add(linkLabel1);
         Controls.Add(btnCategory);
-        Controls.Add(flowLayoutPanel1);
         Controls.Add(flpPanel1);
-        Controls.Add(flpPanel2);
         Controls.Add(flpPanelHost);
         Controls.Add(panel1);
         FormBorderStyle = FormBorderStyle.None;
@@ -300,6 +324,16 @@ partial class EditExe
         StartPosition = FormStartPosition.CenterParent;
         Text = "Configure";
         Load += EditExe_Load;
+        flowLayoutPanel1.ResumeLayout(false);
+        flowLayoutPanel1.PerformLayout();
+        flpPanel1.ResumeLayout(false);
+        flpPanel1.PerformLayout();
+        flpPanel2.ResumeLayout(false);
+        flpPanel2.PerformLayout();
+        flpPanelHost.ResumeLayout(false);
+        flpPanelHost.PerformLayout();
+        panel1.ResumeLayout(false);
+        panel1.PerformLayout();
         ResumeLayout(false);
         PerformLayout();
     }
@@ -312,7 +346,7 @@ partial class EditExe
     private System.Windows.Forms.Label lblCategory;
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.ComboBox cboProdType;
-    private System.Windows.Forms.ComboBox CategoryByUser;
+    internal System.Windows.Forms.ComboBox CategoryByUser;
     private System.Windows.Forms.Label labExeName;
     private System.Windows.Forms.Label txtCustomName;
     private System.Windows.Forms.CheckBox chkIngoreApp;
@@ -323,7 +357,7 @@ partial class EditExe
     private System.Windows.Forms.FlowLayoutPanel flpPanel1;
     private System.Windows.Forms.Label lbl1;
     private System.Windows.Forms.FlowLayoutPanel flpFreqCategory;
-    private System.Windows.Forms.TextBox txtCat;
+    internal System.Windows.Forms.TextBox txtCat;
     private System.Windows.Forms.Button btnAddCategory;
     private System.Windows.Forms.Button btnCategory;
     private System.Windows.Forms.Label label3;

@@ -9,8 +9,7 @@ namespace ObreLia;
 public partial class EditExe : Form
 {
     /// <summary>
-    /// Never assigned in the code shown, so it must be set before the form loads or Load throws on
-    /// its first read.
+    /// Found by exeDetailId when the form loads; the row that OK saves.
     /// </summary>
     private ExeDetail exeDetail;
 
@@ -21,9 +20,15 @@ public partial class EditExe : Form
         InitializeComponent();
     }
 
+    public EditExe(int exeDetailId) : this()
+    {
+        this.exeDetailId = exeDetailId;
+    }
+
     private void EditExe_Load(object sender, EventArgs e)
     {
         using var dbContext = new NirvanaDbContext();
+        exeDetail = dbContext.ExeDetails.Find(exeDetailId);
 
         // Data sources are cleared before the labels are filled and rebound after, so each load
         // binds the current shared lists.
@@ -53,11 +58,11 @@ public partial class EditExe : Form
 
 
         flpFreqCategory.Controls.Clear();
-        // Each chip gets only the category Id as text and this form, so it can call back into
+        // Each chip gets the category name as text and this form, so it can call back into
         // RefreshUI.
         foreach (var userCategory in dbContext.CategoryClassificationByUsers)
         {
-            flpFreqCategory.Controls.Add(new ucUserCategory(userCategory.Id.ToString(), this));
+            flpFreqCategory.Controls.Add(new ucUserCategory(userCategory.CategoryClassification, this));
         }
     }
 
@@ -81,11 +86,14 @@ public partial class EditExe : Form
     {
         using var dbContext = new NirvanaDbContext();
 
-        // Throws if nothing is selected; SelectedItem is null when neither load nor the user
-        // picked an entry.
-        exeDetail.ProductivityClassification = cboProdType.SelectedItem.ToString();
-        exeDetail.CategoryClassificationByUser = CategoryByUser.SelectedItem.ToString();
+        // SelectedItem is null when neither load nor the user picked an entry (e.g. no category
+        // exists yet); the class or category is then stored as null.
+        exeDetail.ProductivityClassification = cboProdType.SelectedItem?.ToString();
+        exeDetail.CategoryClassificationByUser = CategoryByUser.SelectedItem?.ToString();
         exeDetail.IgnoreThisApp = chkIngoreApp.Checked;
+        // Update writes every column, so the custom name is stored as loaded.
+        dbContext.ExeDetails.Update(exeDetail);
+        dbContext.SaveChanges();
         Close();
     }
 
@@ -114,7 +122,7 @@ public partial class EditExe : Form
 
     private void txtProd_Enter(object sender, EventArgs e)
     {
-        // Also wired to txtCat.TextChanged, which sends the text box itself as sender.
+        // No control in the designer is wired to this handler.
         var textBox = sender as TextBox;
         if (textBox == null)
         {
@@ -125,6 +133,38 @@ public partial class EditExe : Form
         // Keeps only ASCII digits, so typing "ab12" leaves "12".
         textBox.Text = string.Concat(textBox.Text.Where(char.IsAsciiDigit));
         textBox.SelectionStart = selectionStart;
+    }
+
+    private void txtCat_TextChanged(object sender, EventArgs e)
+    {
+        RefreshUI();
+    }
+
+    private void cboProdType_DrawItem(object sender, DrawItemEventArgs e)
+    {
+        e.DrawBackground();
+        // Index is -1 for the edit part when nothing is selected.
+        if (e.Index >= 0)
+        {
+            TextRenderer.DrawText(e.Graphics, cboProdType.GetItemText(cboProdType.Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
+
+        e.DrawFocusRectangle();
+    }
+
+    /// <summary>Binds the category combo and chips to staticCl.liCategoryByUser again, selects the named one, and reruns RefreshUI.</summary>
+    public void ShowCategories(string selected)
+    {
+        CategoryByUser.DataSource = null;
+        CategoryByUser.DataSource = staticCl.liCategoryByUser;
+        CategoryByUser.SelectedIndex = CategoryByUser.FindStringExact(selected);
+        flpFreqCategory.Controls.Clear();
+        foreach (var category in staticCl.liCategoryByUser)
+        {
+            flpFreqCategory.Controls.Add(new ucUserCategory(category, this));
+        }
+
+        RefreshUI();
     }
 
     private void btnAddCategory_Click(object sender, EventArgs e)

@@ -1,0 +1,42 @@
+using ObreLia.EF;
+using ObreLia.Model;
+
+namespace ObreLia.CustomControl
+{
+    /// <summary>
+    /// Settings: the applications the tracker has recorded, each opened in EditExe to classify it.
+    /// </summary>
+    public partial class ucSettings : UserControl
+    {
+        public ucSettings()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>Reads ExeDetails again each time the screen is shown, so newly tracked applications appear.</summary>
+        private void ucSettings_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+            {
+                LoadExeDetails();
+            }
+        }
+
+        private void LoadExeDetails()
+        {
+            using var dbContext = new NirvanaDbContext();
+            dgvExe.DataSource = dbContext.ExeDetails.ToList();
+        }
+
+        /// <summary>Opens EditExe owned by the main window for the chosen row, then lists the stored values.</summary>
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            if (dgvExe.CurrentRow?.DataBoundItem is ExeDetail exeDetail)
+            {
+                using var editExe = new EditExe(exeDetail.Id);
+                editExe.ShowDialog(FindForm());
+                LoadExeDetails();
+            }
+        }
+    }
+}
