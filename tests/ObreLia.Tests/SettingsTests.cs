@@ -32,7 +32,8 @@ namespace ObreLia.Tests
         {
             using var db = new NirvanaDbContext();
             var exeDetail = new ExeDetail { ExeName = "gedit", CustomName = "Editor", ProductivityClassification = "Personal", CategoryClassificationByUser = "Work" };
-            db.ExeDetails.Add(exeDetail);
+            // The second row is as tracking records one: only its name, the other columns NULL.
+            db.ExeDetails.AddRange(exeDetail, new ExeDetail { ExeName = "firefox" });
             db.CategoryClassificationByUsers.AddRange(categories.Select(c => new CategoryClassificationByUser { CategoryClassification = c }));
             db.SaveChanges();
             return exeDetail.Id;
@@ -51,7 +52,7 @@ namespace ObreLia.Tests
             host.Controls.Add(settings);
             host.Show();
             var grid = Get<DataGridView>(settings, "dgvExe");
-            Assert.Equal("gedit", grid.Rows[0].Cells["ExeName"].Value);
+            Assert.Equal(new object[] { "gedit", "firefox" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ExeName"].Value).ToArray());
 
             object[] loaded = null;
             Exception failure = null;

@@ -1,3 +1,5 @@
+// The string columns are nullable (_15may); with nullable annotations on, EF Core would take them as required and fail reading a NULL.
+#nullable disable
 namespace ObreLia.Model
 {
     /// <summary>
