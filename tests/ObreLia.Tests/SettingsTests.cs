@@ -92,6 +92,23 @@ namespace ObreLia.Tests
                 new object[] { stored.ProductivityClassification, stored.CategoryClassificationByUser, stored.IgnoreThisApp, stored.CustomName });
         }
 
+        // OK is the dialog's only exit, so it must store and close before any category exists.
+        [Fact]
+        public void Ok_WithNoCategoryYet_StoresNoneAndCloses()
+        {
+            using var database = new TestDatabase();
+            staticCl.liCategoryByUser = new List<string>();
+            var id = AddApplication();
+            using var editExe = new EditExe(id);
+            editExe.Show();
+
+            Get<Button>(editExe, "btnOK").PerformClick();
+
+            Assert.False(editExe.Visible);
+            using var db = new NirvanaDbContext();
+            Assert.Null(db.ExeDetails.Find(id).CategoryClassificationByUser);
+        }
+
         // Form1.AddNewUserCategory (the start issue) does the saving; here its part is done by hand
         // and then EditExe.ShowCategories, which it calls, is checked.
         [Fact]
