@@ -142,13 +142,14 @@ namespace ObreLia.Utility
             lastInput.MobilePhoneUnsafeOnCompleted = size;
             MagicNumberGetRange(ref lastInput);
             // Environment.TickCount is the 32-bit signed tick count, so it goes negative after
-            // about 24.9 days of uptime.
+            // about 24.9 days of uptime; the difference below is taken in unsigned 32 bits, as
+            // dwTime is, so it stays right across that point and the 49.7-day wrap.
             long now = System.Environment.TickCount;
             ulong lastTick = lastInput.HashPropertyCTS;
             lastInputTick = lastTick;
             // Both ticks are in milliseconds since boot, so their difference is the idle time in
             // milliseconds.
-            ulong idleMilliseconds = (ulong)(now - (long)lastInputTick);
+            ulong idleMilliseconds = unchecked((uint)now - (uint)lastInputTick);
             ulong idleSeconds = idleMilliseconds / 1000ul;
             ulong idleMinutes = idleSeconds / 60ul;
             // Integer division has already truncated the value, so 59 s of idle time reports 0
@@ -826,6 +827,132 @@ namespace ObreLia.Utility
             string value = text;
             exit = 0;
             return value;
+        }
+
+        /// <summary>
+        /// Family B's body: the names of all tracked applications become staticCl.liExe.
+        /// </summary>
+        private static void LoadExeNamesIntoList(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
+        {
+            staticCl.liExe = context.ExeDetails.Select(e => e.ExeName).ToList();
+            exit = 1;
+            resume = 15;
+        }
+
+        private static string CreateProcessorEnumerator(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Management.ManagementObject managementObject, ref System.Exception caught)
+        {
+            enumerator = new ManagementObjectSearcher("SELECT ProcessorId FROM Win32_Processor").Get().GetEnumerator();
+            next = 18;
+            return null;
+        }
+
+        private static string TakeProcessor(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Management.ManagementObject managementObject, ref System.Exception caught)
+        {
+            managementObject = (ManagementObject)enumerator.Current;
+            next = 20;
+            return null;
+        }
+
+        private static string ReadProcessorId(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Management.ManagementObject managementObject, ref System.Exception caught)
+        {
+            result = managementObject["ProcessorId"].ToString();
+            next = 21;
+            return null;
+        }
+
+        private static string CatchProcessorError(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Management.ManagementObject managementObject, ref System.Exception caught)
+        {
+            caught = error;
+            exit = 5;
+            resume = 28;
+            return null;
+        }
+
+        private static string CreateBaseBoardEnumerator(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            enumerator = new ManagementObjectSearcher("SELECT SerialNumber FROM Win32_BaseBoard").Get().GetEnumerator();
+            next = 31;
+            return null;
+        }
+
+        private static string ReadBaseBoardSerial(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            result = enumerator.Current["SerialNumber"].ToString();
+            next = 33;
+            return null;
+        }
+
+        private static string CatchBaseBoardError(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            caught = error;
+            exit = 3;
+            resume = 40;
+            return null;
+        }
+
+        private static string CreateBiosEnumerator(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            enumerator = new ManagementObjectSearcher("SELECT SerialNumber FROM Win32_BIOS").Get().GetEnumerator();
+            next = 52;
+            return null;
+        }
+
+        private static string ReadBiosSerial(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            result = enumerator.Current["SerialNumber"].ToString();
+            next = 54;
+            return null;
+        }
+
+        private static string CatchBiosError(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            caught = error;
+            exit = 4;
+            resume = 61;
+            return null;
+        }
+
+        private static string CreateDiskDriveEnumerator(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            enumerator = new ManagementObjectSearcher("SELECT SerialNumber FROM Win32_DiskDrive").Get().GetEnumerator();
+            next = 64;
+            return null;
+        }
+
+        private static string ReadDiskDriveSerial(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            result = enumerator.Current["SerialNumber"].ToString();
+            next = 66;
+            return null;
+        }
+
+        private static string CatchDiskDriveError(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Exception caught)
+        {
+            caught = error;
+            exit = 6;
+            resume = 73;
+            return null;
+        }
+
+        /// <summary>
+        /// Appends the next hash byte as two lowercase hex digits and moves on to the loop test.
+        /// </summary>
+        private static string AppendHashByte(ref int next, ref int exit, ref int resume, System.Exception error, ref string input, ref SHA256 sha, ref byte[] inputBytes, ref System.Text.StringBuilder builder, ref byte[] hashBytes, ref int index, ref byte current, ref object buffer, ref string hash, string first, string second, string third, string fourth)
+        {
+            current = hashBytes[index];
+            builder.Append(current.ToString("x2"));
+            index++;
+            next = 44;
+            return null;
+        }
+
+        /// <summary>
+        /// Text longer than 495 characters goes to state 75, which cuts it; the rest to state 76.
+        /// </summary>
+        private static string CheckTextLength(ref int next, ref int exit, ref int resume, ref object buffer, ref string text)
+        {
+            next = ((text.Length > 495) ? 0 : 1) + 75;
+            return null;
         }
     }
 }
