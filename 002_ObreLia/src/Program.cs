@@ -33,7 +33,6 @@ namespace ObreLia
                 db.Database.Migrate();
                 staticCl.liProductivityType = db.ProductivityClassificationHardCodeds.OrderBy(p => p.Id).Select(p => p.ProductivityClassification).ToList();
                 staticCl.liCategoryByUser = db.CategoryClassificationByUsers.Select(c => c.CategoryClassification).ToList();
-                staticCl.liExe = db.ExeDetails.Select(e => e.ExeName).ToList();
                 staticCl.loggedUserObj = db.LoggedUsers.FirstOrDefault();
                 if (staticCl.loggedUserObj == null)
                 {
@@ -43,6 +42,7 @@ namespace ObreLia
                 }
             }
 
+            UtilityFn.LoadExeNames();
             var quotesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "quotes.json");
             staticCl.liMotivationQuotes = JsonConvert.DeserializeObject<List<Quote>>(File.ReadAllText(quotesFile))
                 .Select(q => q.QuoteText + " (" + q.Author + ")").ToList();

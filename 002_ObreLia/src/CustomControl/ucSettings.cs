@@ -1,5 +1,5 @@
-using ObreLia.EF;
-using ObreLia.Model;
+using System.Data;
+using ObreLia.Utility;
 
 namespace ObreLia.CustomControl
 {
@@ -24,16 +24,15 @@ namespace ObreLia.CustomControl
 
         private void LoadExeDetails()
         {
-            using var dbContext = new NirvanaDbContext();
-            dgvExe.DataSource = dbContext.ExeDetails.ToList();
+            dgvExe.DataSource = UtilityFn.GetExeDetailsTable();
         }
 
         /// <summary>Opens EditExe owned by the main window for the chosen row, then lists the stored values.</summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            if (dgvExe.CurrentRow?.DataBoundItem is ExeDetail exeDetail)
+            if (dgvExe.CurrentRow?.DataBoundItem is DataRowView row)
             {
-                using var editExe = new EditExe(exeDetail.Id);
+                using var editExe = new EditExe((int)row["Id"]);
                 editExe.ShowDialog(FindForm());
                 LoadExeDetails();
             }
