@@ -26,12 +26,20 @@ namespace ObreLia.Tests
         private static void SetField(object view, string name, object value) => view.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, value);
         private static void Call(object view, string name, params object[] args) => view.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, args);
         private static string Text(object view, string label) => Field<Label>(view, label).Text;
-        private static double[] Ys(object view, string chart, int series = 0) => Field<Chart>(view, chart).Series[series].Points.Select(p => p.YValues[0]).ToArray();
+        private static double[] Ys(object view, string chart, string series) => Field<Chart>(view, chart).Series[series].Points.Select(p => p.YValues[0]).ToArray();
+
+        private static void AddCategories(params string[] names)
+        {
+            using var db = new NirvanaDbContext();
+            db.CategoryClassificationByUsers.AddRange(names.Select(name => new CategoryClassificationByUser { CategoryClassification = name }));
+            db.SaveChanges();
+        }
 
         [Fact]
         public void DayView_LoadMyData_ShowsTheSelectedDayAndMovesByADay()
         {
             using var database = new TestDatabase();
+            AddCategories("Work", "Mail");
             Track(Day.AddHours(9), apps: 4);
             Track(Day.AddHours(9).AddMinutes(1), apps: 6);
             Track(Day.AddHours(17.5), apps: 2, productivity: "Unproductive", category: "Mail");
@@ -39,7 +47,7 @@ namespace ObreLia.Tests
             using var host = new Form();
             var view = new ucAnalysisDay();
             host.Controls.Add(view);
-            host.CreateControl();
+            host.Show();
 
             SetField(view, "selectedDate", Day);
             Call(view, "LoadMyData");
@@ -47,10 +55,10 @@ namespace ObreLia.Tests
             Assert.Equal(Day.ToString("dddd, d MMMM yyyy"), Text(view, "lblDate"));
             Assert.Equal(new[] { "0h 3m", "0h 3m", "0h 2m", "0h 1m" },
                 new[] { "lblTotalTimeWorked", "lblAverageTime", "lblProductiveTime", "lblNonProductiveTime" }.Select(l => Text(view, l)));
-            Assert.Equal(new[] { 4d }, Ys(view, "chartMain"));
-            Assert.Contains(2d, Field<Chart>(view, "chartProductivity").Series.SelectMany(s => s.Points).Select(p => p.YValues[0]));
-            var categories = Field<Chart>(view, "chartCategory").Series;
-            Assert.Equal(new[] { 1d, 2d }, new[] { categories["Mail"], categories["Work"] }.Select(s => s.Points.Single().YValues[0]));
+            Assert.Equal(new[] { 4d }, Ys(view, "chartMain", "Apps in taskbar"));
+            Assert.Equal(new[] { 2d }, Ys(view, "chartProductivity", "Highly-productive"));
+            Assert.Equal(new[] { 1d }, Ys(view, "chartProductivity", "Unproductive"));
+            Assert.Equal(new[] { 2d, 1d }, new[] { "Work", "Mail" }.Select(c => Ys(view, "chartCategory", c).Single()));
 
             Call(view, "picNext_Click", null, EventArgs.Empty);
             Assert.Equal(Day.AddDays(1).ToString("dddd, d MMMM yyyy"), Text(view, "lblDate"));
@@ -61,6 +69,7 @@ namespace ObreLia.Tests
             var timerThread = new Thread(() => Call(view, "Tmr5Min_Elapsed", null, null));
             timerThread.Start();
             timerThread.Join();
+            Assert.Equal("0h 1m", Text(view, "lblTotalTimeWorked"));
             Application.DoEvents();
             Assert.Equal("0h 2m", Text(view, "lblTotalTimeWorked"));
         }
@@ -69,6 +78,7 @@ namespace ObreLia.Tests
         public void MonthView_LoadMyData_CoversTheWholeMonthAndMovesByAMonth()
         {
             using var database = new TestDatabase();
+            AddCategories("Work");
             Track(new DateTime(2024, 2, 1, 9, 0, 0), apps: 2);
             Track(new DateTime(2024, 2, 1, 9, 1, 0), apps: 4);
             Track(new DateTime(2024, 2, 29, 18, 0, 0), apps: 5, productivity: "Personal");
@@ -82,16 +92,16 @@ namespace ObreLia.Tests
             Assert.Equal(new DateTime(2024, 2, 1).ToString("MMMM yyyy"), Text(view, "lblMonth"));
             Assert.Equal(new[] { "0h 3m", "0h 1m", "0h 2m", "0h 1m" },
                 new[] { "lblTotalTimeWorked", "lblAverageTime", "lblProductiveTime", "lblNonProductiveTime" }.Select(l => Text(view, l)));
-            var main = Ys(view, "chartMain");
+            var main = Ys(view, "chartMain", "Apps in taskbar");
             Assert.Equal(29, main.Length);
             Assert.Equal(3d, main[0]);
             Assert.Equal(5d, main[28]);
-            Assert.Equal(3d, Field<Chart>(view, "chartCategory").Series["Work"].Points.Sum(p => p.YValues[0]));
+            Assert.Equal(3d, Ys(view, "chartCategory", "Work").Sum());
 
             Call(view, "picPrevious_Click", null, EventArgs.Empty);
             Assert.Equal(new DateTime(2024, 1, 1).ToString("MMMM yyyy"), Text(view, "lblMonth"));
             Assert.Equal("0h 0m", Text(view, "lblTotalTimeWorked"));
-            Assert.Equal(31, Ys(view, "chartMain").Length);
+            Assert.Equal(31, Ys(view, "chartMain", "Apps in taskbar").Length);
         }
 
         [Theory]
