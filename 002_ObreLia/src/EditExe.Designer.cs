@@ -303,6 +303,7 @@ partial class EditExe
         // 
         AutoScaleDimensions = new SizeF(7F, 15F);
         AutoScaleMode = AutoScaleMode.Font;
+        Font = new Font("Segoe UI", 9F);
         ClientSize = new Size(618, 439);
         Controls.Add(flpFreqCategory);
         Controls.Add(flpFreqUse);

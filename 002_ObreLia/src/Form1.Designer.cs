@@ -103,6 +103,7 @@ namespace ObreLia
             // 
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(1200, 760);
+            Font = new Font("Segoe UI", 9F);
             Controls.Add(pnlScreen);
             Controls.Add(pnlNavigation);
             Name = "Form1";

@@ -32,21 +32,18 @@ namespace ObreLia.CustomControl
             linkLabel1.Name = "linkLabel1";
             linkLabel1.Size = new Size(80, 24);
             linkLabel1.Text = "Day";
-            linkLabel1.TextAlign = ContentAlignment.MiddleCenter;
             linkLabel1.LinkClicked += linkLabel1_LinkClicked;
             linkLabel2.BackColor = Color.Lavender;
             linkLabel2.Location = new Point(95, 8);
             linkLabel2.Name = "linkLabel2";
             linkLabel2.Size = new Size(80, 24);
             linkLabel2.Text = "Week";
-            linkLabel2.TextAlign = ContentAlignment.MiddleCenter;
             linkLabel2.LinkClicked += linkLabel2_LinkClicked;
             linkLabel3.BackColor = Color.Lavender;
             linkLabel3.Location = new Point(180, 8);
             linkLabel3.Name = "linkLabel3";
             linkLabel3.Size = new Size(80, 24);
             linkLabel3.Text = "Month";
-            linkLabel3.TextAlign = ContentAlignment.MiddleCenter;
             linkLabel3.LinkClicked += linkLabel3_LinkClicked;
             //
             // flowLayoutPanel1

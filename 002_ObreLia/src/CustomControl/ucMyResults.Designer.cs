@@ -76,6 +76,7 @@ namespace ObreLia.CustomControl
             // 
             AutoScaleDimensions = new SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
+            Font = new Font("Segoe UI", 9F);
             BackColor = Color.White;
             Controls.Add(pnlResults);
             Controls.Add(lnkMonthly);

@@ -99,6 +99,7 @@ namespace ObreLia.CustomControl
             // 
             AutoScaleDimensions = new SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
+            Font = new Font("Segoe UI", 9F);
             Controls.Add(dgvResults);
             Name = "ucMyResultsWeekly";
             Size = new Size(880, 506);

@@ -55,11 +55,12 @@ namespace ObreLia.CustomControl
             // 
             AutoScaleDimensions = new SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
+            Font = new Font("Segoe UI", 9F);
             Controls.Add(btnEdit);
             Controls.Add(dgvExe);
             Name = "ucSettings";
             Size = new Size(800, 450);
-            VisibleChanged += ucSettings_VisibleChanged;
+            ParentChanged += ucSettings_ParentChanged;
             ((System.ComponentModel.ISupportInitialize)dgvExe).EndInit();
             ResumeLayout(false);
         }

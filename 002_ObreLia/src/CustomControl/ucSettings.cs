@@ -13,10 +13,10 @@ namespace ObreLia.CustomControl
             InitializeComponent();
         }
 
-        /// <summary>Reads ExeDetails again each time the screen is shown, so newly tracked applications appear.</summary>
-        private void ucSettings_VisibleChanged(object sender, EventArgs e)
+        /// <summary>Reads ExeDetails again each time the main window puts the screen up, so newly tracked applications appear.</summary>
+        private void ucSettings_ParentChanged(object sender, EventArgs e)
         {
-            if (Visible)
+            if (Parent != null)
             {
                 LoadExeDetails();
             }

@@ -31,16 +31,14 @@ namespace ObreLia.CustomControl
             lblCategoryName.BorderStyle = BorderStyle.FixedSingle;
             lblCategoryName.Cursor = Cursors.Hand;
             lblCategoryName.Location = new Point(0, 0);
+            lblCategoryName.MinimumSize = new Size(0, 21);
             lblCategoryName.Name = "lblCategoryName";
-            lblCategoryName.Padding = new Padding(4);
             lblCategoryName.Size = new Size(60, 25);
             lblCategoryName.TabIndex = 0;
             lblCategoryName.Click += lblCategoryName_Click;
             // 
             // ucUserCategory
             // 
-            AutoScaleDimensions = new SizeF(7F, 15F);
-            AutoScaleMode = AutoScaleMode.Font;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Controls.Add(lblCategoryName);
