@@ -213,6 +213,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 if (double.IsNaN(area.AxisX.Maximum)) pane.XAxis.Scale.Max = allX[allX.Length - 1] + 0.5;
             }
             pane.AxisChange(e.Graphics);
+            // AxisChange picks its own date unit, so the day unit that the interval asks for is set after it.
+            if (dates && area.AxisX.Interval > 0 && area.AxisX.IntervalType == DateTimeIntervalType.Days)
+                pane.XAxis.Scale.MajorUnit = pane.XAxis.Scale.MinorUnit = Z.DateUnit.Day;
             AddValueLabels(pane, drawn);
             pane.Draw(e.Graphics);
         }
@@ -228,9 +231,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (!double.IsNaN(from.Maximum)) axis.Scale.Max = from.Maximum;
             if (from.Interval <= 0 || dates && from.IntervalType != DateTimeIntervalType.Days) return;
             axis.Scale.MajorStep = axis.Scale.MinorStep = from.Interval;
-            if (!dates) return;
-            axis.Scale.MajorUnit = axis.Scale.MinorUnit = Z.DateUnit.Day;
-            axis.Scale.Format = "d-MMM";
+            if (dates) axis.Scale.Format = "d-MMM";
         }
 
         // The value of each point of a series that asks for it, written above its column or line point.
