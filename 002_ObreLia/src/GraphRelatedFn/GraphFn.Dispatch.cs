@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
 using ObreLia.EF;
 using ObreLia.Model;
+using ObreLia.Utility;
 
 namespace ObreLia.GraphRelatedFn
 {
@@ -322,56 +322,6 @@ namespace ObreLia.GraphRelatedFn
             return new($"{productive / 60}h {productive % 60}m", $"{other / 60}h {other % 60}m");
         }
 
-        /// <summary>
-        /// Where the dispatchers stand in the protected regions: a leave runs the finally states of
-        /// the regions left, innermost first, then goes to the resume state; an exception runs the
-        /// finally states of every region round its state, then is thrown again.
-        /// </summary>
-        private struct Unwinding
-        {
-            private readonly (int First, int Last, int Finally)[] regions;
-            private int[] pending;
-            private int index;
-            private int target;
-            private ExceptionDispatchInfo? thrown;
-
-            public Unwinding((int First, int Last, int Finally)[] regions)
-            {
-                this.regions = regions;
-                pending = new int[0];
-                index = 0;
-                target = 0;
-                thrown = null;
-            }
-
-            private int[] FinallyStates(int at, int to) =>
-                regions.Where(r => at >= r.First && at <= r.Last && !(to >= r.First && to <= r.Last)).Select(r => r.Finally).ToArray();
-
-            public bool Protects(int at) => thrown == null && FinallyStates(at, -1).Length > 0;
-
-            public int Leave(int at, int resume)
-            {
-                pending = FinallyStates(at, resume);
-                index = 0;
-                target = resume;
-                return EndFinally();
-            }
-
-            public int Unwind(int at, Exception exception)
-            {
-                thrown = ExceptionDispatchInfo.Capture(exception);
-                pending = FinallyStates(at, -1);
-                index = 0;
-                return EndFinally();
-            }
-
-            public int EndFinally()
-            {
-                if (index < pending.Length) return pending[index++];
-                thrown?.Throw();
-                return target;
-            }
-        }
 
         private sealed partial class DayClosure
         {
