@@ -400,81 +400,22 @@ namespace ObreLia.Utility
         }
 
         /// <summary>The base board's serial number (states 29-40; leave 3, end of finally 4).</summary>
-        private static string CMSFILEWRITABLETYPEAPPLICATIONDATAPOLICYCREATEPRIVILEGE()
-        {
-            int next = 29, exit = -1, resume = 0, afterFinally = 0;
-            object buffer = null;
-            string result = null;
-            ManagementObjectCollection.ManagementObjectEnumerator enumerator = null;
-            Exception caught = null, error = null;
-            while (true)
-            {
-                int state = next;
-                exit = -1;
-                string value;
-                try
-                {
-                    value = ((WmiStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref caught);
-                }
-                catch (Exception thrown) when (state >= 30 && state <= 38)
-                {
-                    error = thrown;
-                    afterFinally = 39;
-                    next = state >= 31 && state <= 34 ? 35 : 39;
-                    continue;
-                }
-                if (exit == 0)
-                    return value;
-                if (exit == 3)
-                {
-                    afterFinally = resume;
-                    next = state >= 31 && state <= 34 ? 35 : resume;
-                }
-                else if (exit == 4)
-                    next = afterFinally;
-            }
-        }
+        private static string CMSFILEWRITABLETYPEAPPLICATIONDATAPOLICYCREATEPRIVILEGE() => RunWmiLookup(29, 3, 4);
 
         /// <summary>The BIOS serial number (states 50-61; leave 4, end of finally 2).</summary>
-        private static string DeclareLocalsetShadowCopyFiles()
-        {
-            int next = 50, exit = -1, resume = 0, afterFinally = 0;
-            object buffer = null;
-            string result = null;
-            ManagementObjectCollection.ManagementObjectEnumerator enumerator = null;
-            Exception caught = null, error = null;
-            while (true)
-            {
-                int state = next;
-                exit = -1;
-                string value;
-                try
-                {
-                    value = ((WmiStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref caught);
-                }
-                catch (Exception thrown) when (state >= 51 && state <= 59)
-                {
-                    error = thrown;
-                    afterFinally = 60;
-                    next = state >= 52 && state <= 55 ? 56 : 60;
-                    continue;
-                }
-                if (exit == 0)
-                    return value;
-                if (exit == 4)
-                {
-                    afterFinally = resume;
-                    next = state >= 52 && state <= 55 ? 56 : resume;
-                }
-                else if (exit == 2)
-                    next = afterFinally;
-            }
-        }
+        private static string DeclareLocalsetShadowCopyFiles() => RunWmiLookup(50, 4, 2);
 
         /// <summary>The disk drive's serial number (states 62-73; leave 6, end of finally 4).</summary>
-        private static string getLeaseManagerPollTimeGetComponentPayloadPath()
+        private static string getLeaseManagerPollTimeGetComponentPayloadPath() => RunWmiLookup(62, 6, 4);
+
+        /// <summary>
+        /// Runs a WMI look-up whose steps keep no ManagementObject, from its entry state: its try is
+        /// entry+1..entry+9 with the catch step at entry+10, its foreach entry+2..entry+5 with the finally
+        /// at entry+6; leave and end-finally are the family's own codes.
+        /// </summary>
+        private static string RunWmiLookup(int entry, int leave, int endFinally)
         {
-            int next = 62, exit = -1, resume = 0, afterFinally = 0;
+            int next = entry, exit = -1, resume = 0, afterFinally = 0;
             object buffer = null;
             string result = null;
             ManagementObjectCollection.ManagementObjectEnumerator enumerator = null;
@@ -484,25 +425,26 @@ namespace ObreLia.Utility
                 int state = next;
                 exit = -1;
                 string value;
+                bool inForeach = state >= entry + 2 && state <= entry + 5;
                 try
                 {
                     value = ((WmiStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref caught);
                 }
-                catch (Exception thrown) when (state >= 63 && state <= 71)
+                catch (Exception thrown) when (state >= entry + 1 && state <= entry + 9)
                 {
                     error = thrown;
-                    afterFinally = 72;
-                    next = state >= 64 && state <= 67 ? 68 : 72;
+                    afterFinally = entry + 10;
+                    next = inForeach ? entry + 6 : entry + 10;
                     continue;
                 }
                 if (exit == 0)
                     return value;
-                if (exit == 6)
+                if (exit == leave)
                 {
                     afterFinally = resume;
-                    next = state >= 64 && state <= 67 ? 68 : resume;
+                    next = inForeach ? entry + 6 : resume;
                 }
-                else if (exit == 4)
+                else if (exit == endFinally)
                     next = afterFinally;
             }
         }
