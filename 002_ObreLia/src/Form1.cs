@@ -99,7 +99,8 @@ namespace ObreLia
             }
 
             staticCl.liCategoryByUser.Add(category.CategoryClassification);
-            foreach (var editExe in OwnedForms.OfType<EditExe>())
+            // Mono keeps OwnedForms empty for a dialog shown with an owner, so the open forms are searched.
+            foreach (var editExe in Application.OpenForms.OfType<EditExe>().Where(f => f.Owner == this).ToList())
             {
                 editExe.ShowCategories(category.CategoryClassification);
             }

@@ -39,17 +39,25 @@ namespace ObreLia.Tests
         }
 
         [Fact]
-        public void AddNewUserCategory_SavesAndListsTheCategory()
+        public void AddNewUserCategory_SavesListsAndShowsTheCategoryInTheEditExeThatAsked()
         {
             using var database = new TestDatabase();
+            using (var db = new NirvanaDbContext())
+            {
+                db.ExeDetails.Add(new ExeDetail { ExeName = "gedit" });
+                db.SaveChanges();
+            }
             Program.LoadStartData();
             using var form = new Form1();
+            using var editExe = new EditExe(1) { Owner = form };
+            editExe.Show();
 
             form.AddNewUserCategory(new CategoryClassificationByUser { CategoryClassification = "Reading", RoundedRecordTs = DateTime.Today });
 
             Assert.Contains("Reading", staticCl.liCategoryByUser);
-            using var db = new NirvanaDbContext();
-            Assert.Equal("Reading", Assert.Single(db.CategoryClassificationByUsers).CategoryClassification);
+            Assert.Equal("Reading", ((ComboBox)editExe.Controls.Find("CategoryByUser", true)[0]).SelectedItem);
+            using var saved = new NirvanaDbContext();
+            Assert.Equal("Reading", Assert.Single(saved.CategoryClassificationByUsers).CategoryClassification);
         }
     }
 }
