@@ -49,13 +49,22 @@ namespace ObreLia.Tests
             }
             Program.LoadStartData();
             using var form = new Form1();
-            using var editExe = new EditExe(1) { Owner = form };
-            editExe.Show();
+            using var editExe = new EditExe(1);
+            object shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                form.AddNewUserCategory(new CategoryClassificationByUser { CategoryClassification = "Reading", RoundedRecordTs = DateTime.Today });
+                shown = ((ComboBox)editExe.Controls.Find("CategoryByUser", true)[0]).SelectedItem;
+                editExe.Close();
+            };
+            timer.Start();
 
-            form.AddNewUserCategory(new CategoryClassificationByUser { CategoryClassification = "Reading", RoundedRecordTs = DateTime.Today });
+            editExe.ShowDialog(form);
 
             Assert.Contains("Reading", staticCl.liCategoryByUser);
-            Assert.Equal("Reading", ((ComboBox)editExe.Controls.Find("CategoryByUser", true)[0]).SelectedItem);
+            Assert.Equal("Reading", shown);
             using var saved = new NirvanaDbContext();
             Assert.Equal("Reading", Assert.Single(saved.CategoryClassificationByUsers).CategoryClassification);
         }
