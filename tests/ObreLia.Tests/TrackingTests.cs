@@ -11,6 +11,8 @@ namespace ObreLia.Tests
     {
         private static readonly string ThisApp = Process.GetCurrentProcess().ProcessName;
 
+        public TrackingTests() => ResetLists();
+
         /// <summary>Runs TrackMinute with a window of this process shown, never idle unless asked.</summary>
         private static void TrackWithWindow(int minIdleTime = int.MaxValue, bool locked = false)
         {
