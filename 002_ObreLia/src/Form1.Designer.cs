@@ -22,6 +22,7 @@ namespace ObreLia
             lblMyResults = new Label();
             lblSettings = new Label();
             pnlScreen = new Panel();
+            lblStatus = new Label();
             trayMenu = new ContextMenuStrip(components);
             mnuOpen = new ToolStripMenuItem();
             mnuExit = new ToolStripMenuItem();
@@ -82,6 +83,14 @@ namespace ObreLia
             pnlScreen.Dock = DockStyle.Fill;
             pnlScreen.Name = "pnlScreen";
             // 
+            // lblStatus
+            // 
+            lblStatus.Dock = DockStyle.Bottom;
+            lblStatus.Name = "lblStatus";
+            lblStatus.Padding = new Padding(8, 0, 0, 0);
+            lblStatus.Size = new Size(1200, 24);
+            lblStatus.TextAlign = ContentAlignment.MiddleLeft;
+            // 
             // trayMenu
             // 
             trayMenu.Items.AddRange(new ToolStripItem[] { mnuOpen, mnuExit });
@@ -106,6 +115,7 @@ namespace ObreLia
             Font = new Font("Segoe UI", 9F);
             Controls.Add(pnlScreen);
             Controls.Add(pnlNavigation);
+            Controls.Add(lblStatus);
             Name = "Form1";
             Text = "ObreLia";
             FormClosing += Form1_FormClosing;
@@ -121,6 +131,7 @@ namespace ObreLia
         private Label lblMyResults;
         private Label lblSettings;
         private Panel pnlScreen;
+        private Label lblStatus;
         private ContextMenuStrip trayMenu;
         private ToolStripMenuItem mnuOpen;
         private ToolStripMenuItem mnuExit;

@@ -34,9 +34,9 @@ namespace ObreLia
             ProgramCommonFn.WatchSessionLock();
             staticCl.tmr1Min = StartTimer(60 * 1000, ProgramCommonFn.TrackMinute);
             staticCl.tmr10MinUpdate = StartTimer(10 * 60 * 1000, () => BeginInvoke(UiUpdater.RefreshUiDelegate));
-            staticCl.tmr4hrsLicChk = StartTimer(4 * 60 * 60 * 1000, Program.CheckLicence);
+            staticCl.tmr4hrsLicChk = StartTimer(4 * 60 * 60 * 1000, CheckLicence);
             staticCl.tmrMotivationalQuotes = StartTimer(30 * 60 * 1000, () => BeginInvoke(new Action(ShowNextQuote)));
-            Task.Run(Program.CheckLicence);
+            Task.Run(CheckLicence);
             staticCl.LoadingComplete = true;
         }
 
@@ -46,6 +46,19 @@ namespace ObreLia
             timer.Elapsed += (s, a) => work();
             timer.Start();
             return timer;
+        }
+
+        /// <summary>Runs the licence check off the UI thread, then puts its line up in lblStatus; a failed check leaves the label.</summary>
+        private void CheckLicence()
+        {
+            Program.CheckLicence();
+            BeginInvoke(new DelegateHelper.UpdateMessageToLblStatus(ShowMessage));
+        }
+
+        private void ShowMessage()
+        {
+            lblStatus.Text = staticCl.MessageToShow;
+            staticCl.dtLastTimeStatusShown = DateTime.Now;
         }
 
         /// <summary>Recomputes the results against the current goals and shows them again.</summary>

@@ -50,12 +50,20 @@ namespace ObreLia
         }
 
         /// <summary>
-        /// Asks the licence library for this machine's trial or licence state and keeps the answer.
-        /// The program holds no licence key, so the library takes its trial path.
+        /// Asks the licence library for this machine's trial or licence state and keeps the answer
+        /// and the line the main window shows for it (none for a paid user). The program holds no
+        /// licence key, so the library takes its trial path. A check that fails changes nothing.
         /// </summary>
         public static void CheckLicence()
         {
             staticCl.TypeOfUserGetDetailsResponse = ModelObreLia.chLic.GetDetails(string.Empty);
+            staticCl.MessageToShow = staticCl.TypeOfUserGetDetailsResponse switch
+            {
+                "tryenabled" => "Your free trial is available.",
+                "tryinprogress" => "Your free trial is in progress.",
+                "tryexpired" => "Your free trial has expired.",
+                _ => string.Empty,
+            };
         }
     }
 }

@@ -1,5 +1,4 @@
-using System.IO;
-using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
 using ModelObreLia;
 using ObreLia.Utility;
 
@@ -8,29 +7,9 @@ namespace ObreLia.Tests
     /// <summary>The trial and licence states against a fresh stand-in licence database.</summary>
     public sealed class LicenceTests : IDisposable
     {
-        private readonly string path = Path.Combine(Path.GetTempPath(), "obrelia-licence-" + Guid.NewGuid().ToString("N") + ".db");
+        private readonly LicenceStandIn licence = new LicenceStandIn();
 
-        public LicenceTests()
-        {
-            var script = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(script, "stubs", "LicenceServer", "licence.sql")))
-            {
-                script = Path.GetDirectoryName(script);
-            }
-
-            using var connection = new SqliteConnection("Data Source=" + path);
-            connection.Open();
-            using var command = connection.CreateCommand();
-            command.CommandText = File.ReadAllText(Path.Combine(script, "stubs", "LicenceServer", "licence.sql"));
-            command.ExecuteNonQuery();
-            Environment.SetEnvironmentVariable("OBRELIA_LICENCE_DB", path);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("OBRELIA_LICENCE_DB", null);
-            File.Delete(path);
-        }
+        public void Dispose() => licence.Dispose();
 
         private static void RegisterTrial(int daysAgo)
         {
@@ -40,13 +19,33 @@ namespace ObreLia.Tests
         }
 
         [Fact]
-        public void TheProgramsCheck_KeepsTheStandInsAnswer()
+        public void TheProgramsCheck_KeepsTheStandInsAnswer_AndTheMainWindowShowsItsLine()
         {
+            using var database = new TestDatabase();
             staticCl.TypeOfUserGetDetailsResponse = "";
+            staticCl.dtLastTimeStatusShown = DateTime.MinValue;
 
-            Program.CheckLicence();
+            using var window = new MainWindow();
 
             Assert.Equal("tryenabled", staticCl.TypeOfUserGetDetailsResponse);
+            Assert.Equal("Your free trial is available.", window.Find<Label>("lblStatus").Text);
+            Assert.True(staticCl.dtLastTimeStatusShown > DateTime.Now.AddMinutes(-1));
+        }
+
+        [Fact]
+        public void AFailedCheck_LeavesTheAnswerAndItsLine()
+        {
+            RegisterTrial(8);
+            Program.CheckLicence();
+            using (var db = new myDbContext())
+            {
+                db.Database.ExecuteSqlRaw("DROP TABLE KANirvana_UsageRegistrations");
+            }
+
+            Assert.ThrowsAny<Exception>(Program.CheckLicence);
+
+            Assert.Equal("tryexpired", staticCl.TypeOfUserGetDetailsResponse);
+            Assert.Equal("Your free trial has expired.", staticCl.MessageToShow);
         }
 
         [Theory]
