@@ -58,29 +58,40 @@ namespace ObreLia.Tests
         }
 
         [Fact]
-        public void MyGoals_ShowsTheGoalsAndSavesTheTypedOnesAfterThePause()
+        public void MyGoals_FirstOpenedFromTheStart_SavesNothing_ThenSavesTheTypedGoalsAfterThePause()
         {
             using var database = new TestDatabase();
-            WithGoals(true, (goals, refreshes) =>
-            {
-                Assert.Equal(new[] { "10", "50", "6", "30", "120" },
-                    new[] { "txtMaxApplicationCount", "txtProductivityPercentMin", "txtMinHoursPerDay", "txtMinHoursPerWeek", "txtMinHoursPerMonth" }
-                        .Select(n => Field<TextBox>(goals, n).Text));
-                Field<TextBox>(goals, "txtMaxApplicationCount").Text = "12";
-                Field<TextBox>(goals, "txtProductivityPercentMin").Text = "70";
-                Field<TextBox>(goals, "txtMinHoursPerDay").Text = "8";
-                Field<TextBox>(goals, "txtMinHoursPerWeek").Text = "40";
-                Field<TextBox>(goals, "txtMinHoursPerMonth").Text = "160";
-                Field<CheckBox>(goals, "chkFlashMotivational").Checked = true;
+            using var licence = new LicenceStandIn();
+            using (var db = new NirvanaDbContext()) { db.LoggedUsers.Add(new loggedUser { LoggedUserEmail = "a@b.c" }); db.SaveChanges(); }
+            using var window = new MainWindow();
+            int refreshes = 0;
+            var refresh = UiUpdater.RefreshUiDelegate;
+            UiUpdater.RefreshUiDelegate = () => { refreshes++; refresh(); };
 
-                SaveAndWait(goals, "Goals saved");
+            window.Click("lblMyGoals");
+            var goals = staticCl.ucMyGoalsObj;
+            var label = Field<Label>(goals, "lblStatus");
+            // Past the pause: the first fill shows no status.
+            MainWindow.PumpWhile(() => label.Text == "", 1.5);
+            Assert.Equal("", label.Text);
+            Assert.Equal(new[] { "10", "50", "6", "30", "120" },
+                new[] { "txtMaxApplicationCount", "txtProductivityPercentMin", "txtMinHoursPerDay", "txtMinHoursPerWeek", "txtMinHoursPerMonth" }
+                    .Select(n => Field<TextBox>(goals, n).Text));
 
-                var saved = Stored();
-                Assert.Equal((12, 70, 8, 40, 160, true, "a@b.c"), (saved.MaxApplicationCount, saved.ProductivityPercentMinLimit,
-                    saved.MinTotHrPerDayLimit, saved.MinTotalHrPerWeekLimit, saved.MinTotalHrPerMonthLimit, saved.FlashMotivational, saved.LoggedUserEmail));
-                Assert.Equal(8, staticCl.loggedUserObj.MinTotHrPerDayLimit);
-                Assert.Equal(1, refreshes());
-            });
+            Field<TextBox>(goals, "txtMaxApplicationCount").Text = "12";
+            Field<TextBox>(goals, "txtProductivityPercentMin").Text = "70";
+            Field<TextBox>(goals, "txtMinHoursPerDay").Text = "8";
+            Field<TextBox>(goals, "txtMinHoursPerWeek").Text = "40";
+            Field<TextBox>(goals, "txtMinHoursPerMonth").Text = "160";
+            Field<CheckBox>(goals, "chkFlashMotivational").Checked = true;
+
+            SaveAndWait(goals, "Goals saved");
+
+            var saved = Stored();
+            Assert.Equal((12, 70, 8, 40, 160, true, "a@b.c"), (saved.MaxApplicationCount, saved.ProductivityPercentMinLimit,
+                saved.MinTotHrPerDayLimit, saved.MinTotalHrPerWeekLimit, saved.MinTotalHrPerMonthLimit, saved.FlashMotivational, saved.LoggedUserEmail));
+            Assert.Equal(8, staticCl.loggedUserObj.MinTotHrPerDayLimit);
+            Assert.Equal(1, refreshes);
         }
 
         [Theory]
@@ -101,18 +112,28 @@ namespace ObreLia.Tests
         }
 
         [Fact]
-        public void OutOfRangeValue_IsRefusedWithTheReasonAndNotSaved()
+        public void OutOfRangeValue_IsRefusedWithTheReasonOnItsBox_AndNotSaved_UntilAValidOneClearsTheMark()
         {
             using var database = new TestDatabase();
             WithGoals(true, (goals, refreshes) =>
             {
-                Field<TextBox>(goals, "txtMinHoursPerDay").Text = "25";
+                var errorProvider = Field<ErrorProvider>(goals, "errorProvider");
+                var txtMinHoursPerDay = Field<TextBox>(goals, "txtMinHoursPerDay");
+                txtMinHoursPerDay.Text = "25";
 
                 Assert.Contains("MinTotHrPerDayLimit", SaveAndWait(goals, "Goals not saved: "));
 
+                Assert.Contains("MinTotHrPerDayLimit", errorProvider.GetError(txtMinHoursPerDay));
+                Assert.Equal("", errorProvider.GetError(Field<TextBox>(goals, "txtMinHoursPerWeek")));
                 Assert.Equal(6, Stored().MinTotHrPerDayLimit);
                 Assert.Equal(6, staticCl.loggedUserObj.MinTotHrPerDayLimit);
                 Assert.Equal(0, refreshes());
+
+                txtMinHoursPerDay.Text = "7";
+                SaveAndWait(goals, "Goals saved");
+
+                Assert.Equal("", errorProvider.GetError(txtMinHoursPerDay));
+                Assert.Equal(7, Stored().MinTotHrPerDayLimit);
             });
         }
 

@@ -51,7 +51,12 @@ namespace ObreLia.CustomControl
 
         private void txtMinHoursPerMonth_TextChanged(object sender, EventArgs e) => RunBoxHandler(22, sender);
 
-        private void UcMyGoals_Load(object sender, EventArgs e) => RunHandler(1);
+        /// <summary>Fills the boxes; their TextChanged started the pause, which is stopped: the first fill saves nothing.</summary>
+        private void UcMyGoals_Load(object sender, EventArgs e)
+        {
+            RunHandler(1);
+            debounceTimer.Stop();
+        }
 
         private void DebounceTimer_Tick(object sender, EventArgs e) => RunHandler(27);
 

@@ -5,6 +5,7 @@ using ObreLia.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -866,6 +867,7 @@ namespace ObreLia.CustomControl
                 k.DbContext.SaveChanges();
                 g = DateTime.Now;
                 f.lblStatus.Text = "Goals saved at " + g.ToString("T");
+                f.errorProvider.Clear();
                 // The status stays for a moment before it is cleared.
                 i = Task.Delay(2000).GetAwaiter();
                 int n;
@@ -880,15 +882,24 @@ namespace ObreLia.CustomControl
 
             private static void ShowWhyRefused(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
             {
-                // Nothing is saved; the status shows the validator's messages for the same values.
-                f.lblStatus.Text = "Goals not saved: " + ValidationHelper.IsValidEntity(new loggedUser
+                // Nothing is saved; the status shows the validator's messages for the same values,
+                // and each box whose goal fails its annotation is marked with its reason.
+                var refused = new loggedUser
                 {
                     MaxApplicationCount = Convert.ToInt32(f.txtMaxApplicationCount.Text),
                     ProductivityPercentMinLimit = Convert.ToInt32(f.txtProductivityPercentMin.Text),
                     MinTotHrPerDayLimit = Convert.ToInt32(f.txtMinHoursPerDay.Text),
                     MinTotalHrPerWeekLimit = Convert.ToInt32(f.txtMinHoursPerWeek.Text),
                     MinTotalHrPerMonthLimit = Convert.ToInt32(f.txtMinHoursPerMonth.Text)
-                }).Item2;
+                };
+                f.lblStatus.Text = "Goals not saved: " + ValidationHelper.IsValidEntity(refused).Item2;
+                var results = new List<ValidationResult>();
+                Validator.TryValidateObject(refused, new ValidationContext(refused), results, true);
+                foreach (var goal in f.controlMap)
+                {
+                    f.errorProvider.SetError(goal.Value, string.Join("\n", results.Where(r => r.MemberNames.Contains(goal.Key)).Select(r => r.ErrorMessage)));
+                }
+
                 i = Task.Delay(2000).GetAwaiter();
                 int n;
                 if (i.IsCompleted) n = 1; else
