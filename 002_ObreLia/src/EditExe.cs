@@ -122,7 +122,6 @@ public partial class EditExe : Form
 
     private void txtProd_Enter(object sender, EventArgs e)
     {
-        // No control in the designer is wired to this handler.
         var textBox = sender as TextBox;
         if (textBox == null)
         {

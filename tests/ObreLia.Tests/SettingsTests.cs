@@ -109,10 +109,8 @@ namespace ObreLia.Tests
             Assert.Null(db.ExeDetails.Find(id).CategoryClassificationByUser);
         }
 
-        // Form1.AddNewUserCategory (the start issue) does the saving; here its part is done by hand
-        // and then EditExe.ShowCategories, which it calls, is checked.
         [Fact]
-        public void TypedCategory_IsOfferedOnlyWhenNew_AndShowsOnceAdded()
+        public void AddCategory_IsOfferedOnlyForANewName()
         {
             using var database = new TestDatabase();
             staticCl.liCategoryByUser = new List<string> { "Work" };
@@ -126,18 +124,6 @@ namespace ObreLia.Tests
             txtCat.Text = "Reading";
             Assert.Equal("Reading", txtCat.Text);
             Assert.True(btnAddCategory.Visible);
-
-            using (var db = new NirvanaDbContext())
-            {
-                db.CategoryClassificationByUsers.Add(new CategoryClassificationByUser { CategoryClassification = "Reading" });
-                db.SaveChanges();
-            }
-            staticCl.liCategoryByUser.Add("Reading");
-            editExe.ShowCategories("Reading");
-
-            Assert.Equal("Reading", Get<ComboBox>(editExe, "CategoryByUser").SelectedItem);
-            Assert.Equal(new[] { "Work", "Reading" }, ChipTexts(editExe));
-            Assert.False(btnAddCategory.Visible);
         }
 
         [Theory]

@@ -9,7 +9,7 @@ using ObreLia.Utility;
 
 namespace ObreLia.GraphRelatedFn
 {
-    /// <summary>The init method, the dispatchers and the steps no file held, for GraphFn's families.</summary>
+    /// <summary>The init method, the dispatchers and the remaining steps of GraphFn's families.</summary>
     public static unsafe partial class GraphFn
     {
         // Protected regions of the families with a try: first state, last state, finally entry; innermost first.

@@ -10,7 +10,7 @@ using DayValue = ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistic
 
 namespace ObreLia.Utility
 {
-    /// <summary>The init methods, the dispatchers and the steps no file held, for ProgramCommonFn's chart and week families.</summary>
+    /// <summary>The init methods, the dispatchers and the remaining steps of ProgramCommonFn's chart and week families.</summary>
     public unsafe partial class ProgramCommonFn
     {
         // Protected regions (first state, last state, finally entry), innermost first; the exit codes of each family.
@@ -378,7 +378,7 @@ namespace ObreLia.Utility
             }
         }
 
-        // ---- Family A: the steps no file held ----
+        // ---- Family A: the remaining steps ----
 
         private static void QueryTaskbarDays(ref int state, ref int code, ref int branch, Exception exception, ref GetChannelSinkPropertiesDynamicBase closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayValue> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<DayValue> secondValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -442,7 +442,7 @@ namespace ObreLia.Utility
             code = TaskbarEndFinally;
         }
 
-        // ---- Family B: the steps no file held ----
+        // ---- Family B: the remaining steps ----
 
         private static void QueryClassifiedMinutes(ref int state, ref int code, ref int branch, Exception exception, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral item, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref WindowgetIsCOMObject itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref PushigetIsAttached labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -545,7 +545,7 @@ namespace ObreLia.Utility
 
         private static void EndProductivityFinally(ref int state, ref int code, ref int branch, Exception exception, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral item, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref WindowgetIsCOMObject itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref PushigetIsAttached labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart) => code = ProductivityEndFinally;
 
-        // ---- Family C: the steps no file held ----
+        // ---- Family C: the remaining steps ----
 
         private static void QueryCategoryNames(ref int state, ref int code, ref int branch, Exception exception, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -617,7 +617,7 @@ namespace ObreLia.Utility
 
         private static void EndCategoryFinally(ref int state, ref int code, ref int branch, Exception exception, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart) => code = CategoryEndFinally;
 
-        // ---- Family D: the entry and the returns no file held ----
+        // ---- Family D: the entry and the returns ----
 
         // The week is counted on its Thursday: the day number of that Thursday in its year...
         private static int TakeThursdayDayNumber(ref int state, ref int code, ref int branch, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
