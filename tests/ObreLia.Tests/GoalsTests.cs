@@ -45,8 +45,7 @@ namespace ObreLia.Tests
             Tick(goals);
             var shown = label.Text;
             Assert.StartsWith(status, shown);
-            var until = DateTime.Now.AddSeconds(10);
-            while (label.Text != "" && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(20); }
+            MainWindow.PumpWhile(() => label.Text != "", 10);
             Assert.Equal("", label.Text);
             return shown;
         }
