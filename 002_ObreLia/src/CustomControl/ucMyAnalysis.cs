@@ -28,9 +28,9 @@ namespace ObreLia.CustomControl
             flowLayoutPanel1.Controls.Add(staticCl.ucAnalysisWeekObj);
             flowLayoutPanel1.Controls.Add(staticCl.ucAnalysisMonthObj);
 
-            // Sets the starting highlight of linkLabel2. Each handler then sets all three labels
-            // so only one colour pattern is shown at a time.
-            linkLabel2.BackColor = Color.White;
+            // Sets the starting highlight of linkLabel1, the Day view's link. Each handler then sets
+            // all three labels so only one colour pattern is shown at a time.
+            linkLabel1.BackColor = Color.White;
             ShowView(staticCl.ucAnalysisDayobj);
         }
 
@@ -54,8 +54,8 @@ namespace ObreLia.CustomControl
             staticCl.ucAnalysisDayobj.BringToFront();
             ShowView(staticCl.ucAnalysisDayobj);
 
-            linkLabel2.BackColor = Color.White;
-            linkLabel1.BackColor = Color.Lavender;
+            linkLabel2.BackColor = Color.Lavender;
+            linkLabel1.BackColor = Color.White;
             linkLabel3.BackColor = Color.Lavender;
         }
 
@@ -64,8 +64,8 @@ namespace ObreLia.CustomControl
             staticCl.ucAnalysisWeekObj.BringToFront();
             ShowView(staticCl.ucAnalysisWeekObj);
           
-            linkLabel2.BackColor = Color.Lavender;
-            linkLabel1.BackColor = Color.White;
+            linkLabel2.BackColor = Color.White;
+            linkLabel1.BackColor = Color.Lavender;
             linkLabel3.BackColor = Color.Lavender;
         }
     }
