@@ -41,6 +41,9 @@ namespace ObreLia.Tests
             Track("old.exe", "Unproductive", Minutes(Monday.AddDays(-1).AddHours(12), 5));
 
             using var view = new ucAnalysisWeek();
+            // The five-minute check that the year's log exists runs from the start.
+            Assert.True(ucAnalysisWeek.tmr5Min.Enabled);
+            ucAnalysisWeek.tmr5Min.Stop();
 
             var perApp = Private<Chart>(view, "chartCP1").Series[0].Points;
             Assert.Equal(new[] { "editor.exe", "chat.exe" }, perApp.Select(p => p.AxisLabel));

@@ -93,6 +93,7 @@ namespace ObreLia.CustomControl
             tmr5Min = new System.Timers.Timer(300000); // 5 mins
            // Hook up the Elapsed event for the timer.
             tmr5Min.Elapsed += this.tmr5Min_Timer;
+            tmr5Min.Start();
         }
 
         // Move to previous week
