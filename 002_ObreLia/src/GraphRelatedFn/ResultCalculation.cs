@@ -83,9 +83,8 @@ namespace ObreLia.GraphRelatedFn
             result.ProdMins = productiveMinutes;
             // Integer division would give 0 for any partial day, so the numerator is cast to
             // double first. Floor rounds down, so 119 of 240 minutes is 49.58 and becomes 49, not
-            // 50. If totalMinutes is zero, the double division yields NaN or infinity, and the int
-            // cast of that is not a meaningful percent.
-            result.ProdPercent = (int)Math.Floor((((double)productiveMinutes) / totalMinutes) * 100);
+            // 50. No minutes at all give 0.
+            result.ProdPercent = totalMinutes == 0 ? 0 : (int)Math.Floor((((double)productiveMinutes) / totalMinutes) * 100);
             // A strict greater-than on the raw ratio, not on the floored percent: exactly half
             // (120 of 240) fails. A 0.509 ratio passes even though ProdPercent shows 50.
             result.ProductivityPass = ((double)productiveMinutes / totalMinutes) > 0.5;
