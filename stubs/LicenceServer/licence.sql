@@ -1,4 +1,4 @@
--- Stand-in for the licence server: the tables that 001_ModelObreLia's myDbContext reads, and no subscription,
+-- Stand-in for the licence server: the tables that ModelObreLia's myDbContext reads, and no subscription,
 -- so it never answers paiduser. Create it with: sqlite3 licence.db < stubs/LicenceServer/licence.sql
 
 CREATE TABLE "KANirvana_PaddleSubscriptions" (
