@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ObreLia.GraphRelatedFn.GetArgCallSiteActivationAttributes;
 using ObreLia.Model;
-using WeekRow = ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.MngdNativeArrayMarshalerImportAsArm<System.DateTime, int, int, double>;
-using MonthRow = WrappedObjectLdcIM.IsUsedUpShortInlineI<int, int, int, int, double>;
+using WeekRow = ObreLia.GraphRelatedFn.WeekTotals<System.DateTime, int, int, double>;
+using MonthRow = ObreLia.GraphRelatedFn.MonthTotals<int, int, int, int, double>;
 
 namespace ObreLia.GraphRelatedFn
 {
@@ -198,17 +197,17 @@ namespace ObreLia.GraphRelatedFn
                 return ((delegate*<ref int, ref int, ref int, IGrouping<DateTime, ModelResult>, WeekRow>)stateTable[state])(ref state, ref exit, ref resume, g);
             }
 
-            internal ExplicitLayoutFUNCSTATIC<int, int> TargetSitegetInherited(ModelResult r)
+            internal YearMonth<int, int> TargetSitegetInherited(ModelResult r)
             {
                 int state = 3, exit = -1, resume = 0;
                 DateTime stamp = default;
-                return ((delegate*<ref int, ref int, ref int, ref DateTime, ModelResult, ExplicitLayoutFUNCSTATIC<int, int>>)stateTable[state])(ref state, ref exit, ref resume, ref stamp, r);
+                return ((delegate*<ref int, ref int, ref int, ref DateTime, ModelResult, YearMonth<int, int>>)stateTable[state])(ref state, ref exit, ref resume, ref stamp, r);
             }
 
-            internal MonthRow PrincipalPermissionS(IGrouping<ExplicitLayoutFUNCSTATIC<int, int>, ModelResult> g)
+            internal MonthRow PrincipalPermissionS(IGrouping<YearMonth<int, int>, ModelResult> g)
             {
                 int state = 4, exit = -1, resume = 0;
-                return ((delegate*<ref int, ref int, ref int, IGrouping<ExplicitLayoutFUNCSTATIC<int, int>, ModelResult>, MonthRow>)stateTable[state])(ref state, ref exit, ref resume, g);
+                return ((delegate*<ref int, ref int, ref int, IGrouping<YearMonth<int, int>, ModelResult>, MonthRow>)stateTable[state])(ref state, ref exit, ref resume, g);
             }
 
             internal int AddressKindErrors(ModelResult r) => SelectNumber(5, r);
@@ -232,8 +231,8 @@ namespace ObreLia.GraphRelatedFn
                     (nint)(delegate*<ref int, ref int, ref int, void>)&InitializeInstance,
                     (nint)(delegate*<ref int, ref int, ref int, ref DateTime, ref DateTime, ModelResult, DateTime>)&GetWeekStart,
                     (nint)(delegate*<ref int, ref int, ref int, IGrouping<DateTime, ModelResult>, WeekRow>)&SummarizeWeek,
-                    (nint)(delegate*<ref int, ref int, ref int, ref DateTime, ModelResult, ExplicitLayoutFUNCSTATIC<int, int>>)&GetMonthKey,
-                    (nint)(delegate*<ref int, ref int, ref int, IGrouping<ExplicitLayoutFUNCSTATIC<int, int>, ModelResult>, MonthRow>)&SummarizeMonth,
+                    (nint)(delegate*<ref int, ref int, ref int, ref DateTime, ModelResult, YearMonth<int, int>>)&GetMonthKey,
+                    (nint)(delegate*<ref int, ref int, ref int, IGrouping<YearMonth<int, int>, ModelResult>, MonthRow>)&SummarizeMonth,
                     (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&SelectMonthTotMins,
                     (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&SelectMonthProdMins,
                     (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&SelectMonthOpenApps,

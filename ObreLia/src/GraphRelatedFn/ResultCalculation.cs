@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ObreLia.GraphRelatedFn.GetArgCallSiteActivationAttributes;
-using static ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter;
 using ObreLia.Model;
-using WrappedObjectLdcIM;
 
 namespace ObreLia.GraphRelatedFn
 {
@@ -25,14 +22,14 @@ namespace ObreLia.GraphRelatedFn
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> WeeklyContinue(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>>.Enumerator weekEnumerator, ref MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyContinue(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             nextState = 17;
 
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> MonthlyContinue(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<IsUsedUpShortInlineI<int, int, int, int, double>>.Enumerator monthEnumerator, ref IsUsedUpShortInlineI<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyContinue(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthTotals<int, int, int, int, double>>.Enumerator monthEnumerator, ref MonthTotals<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             nextState = 10;
 
@@ -54,7 +51,7 @@ namespace ObreLia.GraphRelatedFn
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> MonthlyReturn(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<IsUsedUpShortInlineI<int, int, int, int, double>>.Enumerator monthEnumerator, ref IsUsedUpShortInlineI<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyReturn(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthTotals<int, int, int, int, double>>.Enumerator monthEnumerator, ref MonthTotals<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             // The monthly path returns this list, not the grouped summaries that the enumerator
             // walked.
@@ -63,7 +60,7 @@ namespace ObreLia.GraphRelatedFn
             return (returned);
         }
 
-        private static List<ModelResult> WeeklyLeave(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>>.Enumerator weekEnumerator, ref MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyLeave(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             // Sets both the exit code and the state that runs the cleanup step, so the week
             // enumerator is disposed before the weekly list is returned.
@@ -95,7 +92,7 @@ namespace ObreLia.GraphRelatedFn
             return (result);
         }
 
-        private static List<ModelResult> MonthlyMoveNext(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<IsUsedUpShortInlineI<int, int, int, int, double>>.Enumerator monthEnumerator, ref IsUsedUpShortInlineI<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyMoveNext(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthTotals<int, int, int, int, double>>.Enumerator monthEnumerator, ref MonthTotals<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             // Maps MoveNext to the next step: true gives 9 (process the current month), false
             // gives 11 (leave the loop). A single expression keeps the branch inside the state
@@ -106,7 +103,7 @@ namespace ObreLia.GraphRelatedFn
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> WeeklyMoveNext(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>>.Enumerator weekEnumerator, ref MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyMoveNext(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             // true gives 16 (handle the current week) and false gives 18 (leave the loop), so an
             // empty week list goes straight to the exit path.
@@ -116,7 +113,7 @@ namespace ObreLia.GraphRelatedFn
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> WeeklyBegin(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>>.Enumerator weekEnumerator, ref MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyBegin(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             // Groups daily records by the start of their week and collapses each group into one
             // summary tuple. The selectors are created once and cached in static fields by ??=, so
@@ -145,7 +142,7 @@ namespace ObreLia.GraphRelatedFn
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> MonthlyLeave(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<IsUsedUpShortInlineI<int, int, int, int, double>>.Enumerator monthEnumerator, ref IsUsedUpShortInlineI<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyLeave(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthTotals<int, int, int, int, double>>.Enumerator monthEnumerator, ref MonthTotals<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             exitState = 4;
             // Leaving the monthly loop passes through cleanup first. The null return is ignored
@@ -191,14 +188,14 @@ namespace ObreLia.GraphRelatedFn
             return (result);
         }
 
-        private static List<ModelResult> WeeklyDispose(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>>.Enumerator weekEnumerator, ref MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyDispose(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             weekEnumerator.Dispose();
             exitState = 2;
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> MonthlyBegin(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<IsUsedUpShortInlineI<int, int, int, int, double>>.Enumerator monthEnumerator, ref IsUsedUpShortInlineI<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyBegin(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthTotals<int, int, int, int, double>>.Enumerator monthEnumerator, ref MonthTotals<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             // Groups by a (year, month) key so the same month in different years stays apart.
             var grouped = results.GroupBy(Selectors.MonthKeySelector ?? (Selectors.MonthKeySelector = Selectors.Instance.TargetSitegetInherited)).Select(Selectors.MonthSummarySelector ?? (Selectors.MonthSummarySelector = Selectors.Instance.PrincipalPermissionS)).ToList();
@@ -215,14 +212,14 @@ namespace ObreLia.GraphRelatedFn
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> MonthlyDispose(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<IsUsedUpShortInlineI<int, int, int, int, double>>.Enumerator monthEnumerator, ref IsUsedUpShortInlineI<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyDispose(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthTotals<int, int, int, int, double>>.Enumerator monthEnumerator, ref MonthTotals<int, int, int, int, double> currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             monthEnumerator.Dispose();
             exitState = 3;
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
 
-        private static List<ModelResult> WeeklyReturn(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>>.Enumerator weekEnumerator, ref MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyReturn(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             var returned = weeklyResults;
             exitState = 0;
@@ -238,16 +235,16 @@ namespace ObreLia.GraphRelatedFn
         private sealed partial class Selectors
         {
             public static Selectors Instance;
-            public static Func<ModelResult, ExplicitLayoutFUNCSTATIC<int, int>> MonthKeySelector;
+            public static Func<ModelResult, YearMonth<int, int>> MonthKeySelector;
             public static Func<ModelResult, int> MonthTotalSelector;
             public static Func<ModelResult, int> MonthProductiveSelector;
             public static Func<ModelResult, int> MonthOpenAppSelector;
-            public static Func<IGrouping<ExplicitLayoutFUNCSTATIC<int, int>, ModelResult>, IsUsedUpShortInlineI<int, int, int, int, double>> MonthSummarySelector;
+            public static Func<IGrouping<YearMonth<int, int>, ModelResult>, MonthTotals<int, int, int, int, double>> MonthSummarySelector;
             public static Func<ModelResult, DateTime> WeekKeySelector;
             public static Func<ModelResult, int> WeekTotalSelector;
             public static Func<ModelResult, int> WeekProductiveSelector;
             public static Func<ModelResult, int> WeekOpenAppSelector;
-            public static Func<IGrouping<DateTime, ModelResult>, MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>> WeekSummarySelector;
+            public static Func<IGrouping<DateTime, ModelResult>, WeekTotals<DateTime, int, int, double>> WeekSummarySelector;
             private static nint[] stateTable;
             private static int SelectMonthProdMins(ref int nextState, ref int exitState, ref int finallyState, ModelResult result)
             {
@@ -277,12 +274,12 @@ namespace ObreLia.GraphRelatedFn
                 return (value);
             }
 
-            private static IsUsedUpShortInlineI<int, int, int, int, double> SummarizeMonth(ref int nextState, ref int exitState, ref int finallyState, IGrouping<ExplicitLayoutFUNCSTATIC<int, int>, ModelResult> group)
+            private static MonthTotals<int, int, int, int, double> SummarizeMonth(ref int nextState, ref int exitState, ref int finallyState, IGrouping<YearMonth<int, int>, ModelResult> group)
             {
                 // Sums total and productive minutes over the month and averages open-app counts.
                 // Average over an empty group would throw, but GroupBy never yields an empty
                 // group. Example: three days of 2, 3 and 4 apps average to 3.0.
-                var summary = new IsUsedUpShortInlineI<int, int, int, int, double>(group.Key.Year, group.Key.Month, group.Sum(MonthTotalSelector ?? (MonthTotalSelector = Instance.AddressKindErrors)), group.Sum(MonthProductiveSelector ?? (MonthProductiveSelector = Instance.GetTypeInfoTraceLoggingTypeInfo)), group.Average(MonthOpenAppSelector ?? (MonthOpenAppSelector = Instance.ISymbolVariableUTFMarshaler)));
+                var summary = new MonthTotals<int, int, int, int, double>(group.Key.Year, group.Key.Month, group.Sum(MonthTotalSelector ?? (MonthTotalSelector = Instance.AddressKindErrors)), group.Sum(MonthProductiveSelector ?? (MonthProductiveSelector = Instance.GetTypeInfoTraceLoggingTypeInfo)), group.Average(MonthOpenAppSelector ?? (MonthOpenAppSelector = Instance.ISymbolVariableUTFMarshaler)));
                 exitState = 0;
                 return (summary);
             }
@@ -301,10 +298,10 @@ namespace ObreLia.GraphRelatedFn
                 return (value);
             }
 
-            private static MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> SummarizeWeek(ref int nextState, ref int exitState, ref int finallyState, IGrouping<DateTime, ModelResult> group)
+            private static WeekTotals<DateTime, int, int, double> SummarizeWeek(ref int nextState, ref int exitState, ref int finallyState, IGrouping<DateTime, ModelResult> group)
             {
                 // Same shape as the monthly summary, keyed by the week-start date.
-                var summary = new MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double>(group.Key, group.Sum(WeekTotalSelector ?? (WeekTotalSelector = Instance.InstalledUICultureCreatePermission)), group.Sum(WeekProductiveSelector ?? (WeekProductiveSelector = Instance.BinaryLengthFastResourceComparer)), group.Average(WeekOpenAppSelector ?? (WeekOpenAppSelector = Instance.innerTaskgetDataPointer)));
+                var summary = new WeekTotals<DateTime, int, int, double>(group.Key, group.Sum(WeekTotalSelector ?? (WeekTotalSelector = Instance.InstalledUICultureCreatePermission)), group.Sum(WeekProductiveSelector ?? (WeekProductiveSelector = Instance.BinaryLengthFastResourceComparer)), group.Average(WeekOpenAppSelector ?? (WeekOpenAppSelector = Instance.innerTaskgetDataPointer)));
                 exitState = 0;
                 return (summary);
             }
@@ -334,14 +331,14 @@ namespace ObreLia.GraphRelatedFn
             /// The same timestamp is read twice; both reads give identical values, so year and
             /// month always come from one date.
             /// </summary>
-            private static ExplicitLayoutFUNCSTATIC<int, int> GetMonthKey(ref int nextState, ref int exitState, ref int finallyState, ref DateTime stamp, ModelResult result)
+            private static YearMonth<int, int> GetMonthKey(ref int nextState, ref int exitState, ref int finallyState, ref DateTime stamp, ModelResult result)
             {
                 var value = result.dt;
                 stamp = value;
                 int year = stamp.Year;
                 value = result.dt;
                 stamp = value;
-                var key = new ExplicitLayoutFUNCSTATIC<int, int>(year, stamp.Month);
+                var key = new YearMonth<int, int>(year, stamp.Month);
                 exitState = 0;
                 return (key);
             }
@@ -364,7 +361,7 @@ namespace ObreLia.GraphRelatedFn
             /// Recomputes a record's week start exactly as GetWeekStart does and compares it to the
             /// summary key. Both must stay in step, or records would stop matching their own week.
             /// </summary>
-            private static bool IsSameWeek(ref int nextState, ref int exitState, ref int finallyState, ref DateTime day, ref DateTime stamp, MngdNativeArrayMarshalerImportAsArm<DateTime, int, int, double> week, WeekMatch match)
+            private static bool IsSameWeek(ref int nextState, ref int exitState, ref int finallyState, ref DateTime day, ref DateTime stamp, WeekTotals<DateTime, int, int, double> week, WeekMatch match)
             {
                 var weekStart = week.WeekStart;
                 var value = match.Result.dt;

@@ -2,7 +2,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using ObreLia.CustomControl;
 using ObreLia.Model;
-using static ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics;
+using ObreLia.GraphRelatedFn;
 using static ObreLia.DelegateHelper;
 using static ObreLia.Utility.ProgramCommonFn;
 using static ObreLia.Utility.utilityEnc;

@@ -18,9 +18,9 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext dbContext,
             ref object result, ref Series series1, ref Series series2, ref Series series3, ref Series series4,
-            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> query,
+            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query,
             ref List<ProductiveNeutral> entries, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> matchedRows, ref string[] names,
+            ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<DayProductivityMinutes<DateTime, string, int>> matchedRows, ref string[] names,
             ref int index, ref PushigetIsAttached nameClosure, ref string name, ref ProductiveNeutral currentEntry, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate, 
             ref Chart chart)
@@ -55,8 +55,8 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref GetChannelSinkPropertiesDynamicBase closure, ref NirvanaDbContext dbContext,
             ref object result, ref Series series1, ref Series series2,
-            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
+            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<DayTabCount<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate, 
             ref Chart chart)
         {
@@ -82,8 +82,8 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref GetChannelSinkPropertiesDynamicBase closure, ref NirvanaDbContext dbContext,
             ref object result, ref Series series1, ref Series series2,
-            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
+            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<DayTabCount<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate, 
             ref Chart chart)
         {
@@ -101,8 +101,8 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref GetChannelSinkPropertiesDynamicBase closure, ref NirvanaDbContext dbContext,
             ref object result, ref Series series1, ref Series series2,
-            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
+            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<DayTabCount<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate, 
             ref Chart chart)
         {
@@ -120,9 +120,9 @@ namespace ObreLia.Utility
                    ref int state, ref int resumeState,
                    Exception caughtException, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext dbContext,
                    ref object result, ref Series series1, ref Series series2, ref Series series3, ref Series series4,
-                   ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> query,
+                   ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query,
                    ref List<ProductiveNeutral> entries, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-                   ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> matchedRows, ref string[] names,
+                   ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<DayProductivityMinutes<DateTime, string, int>> matchedRows, ref string[] names,
                    ref int index, ref PushigetIsAttached nameClosure, ref string name, ref ProductiveNeutral currentEntry, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
                    ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
                    ref Chart chart)
@@ -141,7 +141,7 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext,
             ref object result, ref DateTime startDate, ref ParameterExpression parameter1, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-                    ref DateTime day, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+                    ref DateTime day, ref ParameterExpression parameter2, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
                     ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
                     ref Chart chart)
         {
@@ -157,7 +157,7 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext,
             ref object result, ref DateTime startDate, ref ParameterExpression parameter1, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+            ref DateTime day, ref ParameterExpression parameter2, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
             ref Chart chart)
         {
@@ -179,9 +179,9 @@ namespace ObreLia.Utility
                    ref int state, ref int resumeState,
                    Exception caughtException, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext dbContext,
                    ref object result, ref Series series1, ref Series series2, ref Series series3, ref Series series4,
-                   ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> query,
+                   ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query,
                    ref List<ProductiveNeutral> entries, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-                   ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> matchedRows, ref string[] names,
+                   ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<DayProductivityMinutes<DateTime, string, int>> matchedRows, ref string[] names,
                    ref int index, ref PushigetIsAttached nameClosure, ref string name, ref ProductiveNeutral currentEntry, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
                    ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
                    ref Chart chart)
@@ -198,9 +198,9 @@ namespace ObreLia.Utility
                            ref int state, ref int resumeState,
                            Exception caughtException, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext dbContext,
                            ref object result, ref Series series1, ref Series series2, ref Series series3, ref Series series4,
-                           ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> query,
+                           ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query,
                            ref List<ProductiveNeutral> entries, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-                           ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<WrappedObjectLdcIM.IsNullTime<DateTime, string, int>> matchedRows, ref string[] names,
+                           ref DateTime day, ref ProductiveNeutral entry, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator entryEnumerator, ref WindowgetIsCOMObject entryClosure, ref List<DayProductivityMinutes<DateTime, string, int>> matchedRows, ref string[] names,
                            ref int index, ref PushigetIsAttached nameClosure, ref string name, ref ProductiveNeutral currentEntry, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
                            ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
                            ref Chart chart)
@@ -218,7 +218,7 @@ namespace ObreLia.Utility
                  ref int state, ref int resumeState,
                  Exception caughtException, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext,
                  ref object result, ref DateTime startDate, ref ParameterExpression parameter1, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-                 ref DateTime day, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+                 ref DateTime day, ref ParameterExpression parameter2, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
                          ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
                          ref Chart chart)
         {
@@ -251,7 +251,7 @@ namespace ObreLia.Utility
                           ref int state, ref int resumeState,
                           Exception caughtException, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext dbContext,
                           ref object result, ref DateTime startDate, ref ParameterExpression parameter1, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-                          ref DateTime day, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+                          ref DateTime day, ref ParameterExpression parameter2, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayListEnumerator, ref AddRangeDefaultEncoder dayClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative rowClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> matchedRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
                           ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
                           ref Chart chart)
         {
@@ -269,8 +269,8 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref GetChannelSinkPropertiesDynamicBase closure, ref NirvanaDbContext dbContext,
             ref object result, ref Series series1, ref Series series2,
-            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
+            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<DayTabCount<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
             ref Chart chart)
         {
@@ -303,8 +303,8 @@ namespace ObreLia.Utility
             ref int state, ref int resumeState,
             Exception caughtException, ref GetChannelSinkPropertiesDynamicBase closure, ref NirvanaDbContext dbContext,
             ref object result, ref Series series1, ref Series series2,
-            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
-            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
+            ref DateTime startDate, ref ParameterExpression parameter1, ref ParameterExpression parameter2, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> days, ref TimeSpan span, ref Func<int, DateTime> dayAt, ref IEnumerator<DateTime> dayEnumerator,
+            ref DateTime day, ref List<DateTime>.Enumerator dayListEnumerator, ref ArrayTypeInfoOidKeyType dayClosure, ref List<DayTabCount<DateTime, double?>> matchedValues, ref getLargeObjectHeapCompactionModeTimeSpanStandardStyles valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator,
             ref DataPoint point, ref double value, DateTime fromDate, DateTime toDate,
             ref Chart chart)
         {

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms.DataVisualization.Charting;
 using ObreLia.EF;
-using CategoryMinutes = ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.MaxDefinedAceTypeTryEnter.setDeformatterAlgorithmInternalModuleBuilder<System.DateTime, string, int>;
-using ClassifiedMinutes = WrappedObjectLdcIM.IsNullTime<System.DateTime, string, int>;
-using DayValue = ObreLia.GraphRelatedFn.SetSynchronizationContextGetLibStatistics.CatchTypegetOSX.getParameterStringToken<System.DateTime, System.Nullable<double>>;
+using CategoryMinutes = ObreLia.GraphRelatedFn.DayCategoryMinutes<System.DateTime, string, int>;
+using ClassifiedMinutes = ObreLia.GraphRelatedFn.DayProductivityMinutes<System.DateTime, string, int>;
+using DayValue = ObreLia.GraphRelatedFn.DayTabCount<System.DateTime, System.Nullable<double>>;
 
 namespace ObreLia.Utility
 {

@@ -10,7 +10,7 @@ using System.Runtime.ExceptionServices;
 using System.Security.Cryptography;
 using System.Text;
 using ObreLia.EF;
-using unsafe IdleStep = delegate*<ref int, ref int, ref int, ref long, ref ObreLia.GraphRelatedFn.IndexRangeComEventsInfo.setIsApplicationTrustedToRunRunContinuationsAsynchronously, ref ulong, int>;
+using unsafe IdleStep = delegate*<ref int, ref int, ref int, ref long, ref ObreLia.GraphRelatedFn.LASTINPUTINFO, ref ulong, int>;
 using unsafe RoundUpStep = delegate*<ref int, ref int, ref int, ref System.TimeSpan, ref double, ref double, ref System.DateTime, int, System.DateTime>;
 using unsafe RoundStep = delegate*<ref int, ref int, ref int, ref System.DateTime, System.DateTime>;
 using unsafe ContainsStep = delegate*<ref int, ref int, ref int, string, string, bool>;
@@ -127,7 +127,7 @@ namespace ObreLia.Utility
         {
             int next = 0, exit = -1, resume = 0;
             long uptime = 0;
-            ObreLia.GraphRelatedFn.IndexRangeComEventsInfo.setIsApplicationTrustedToRunRunContinuationsAsynchronously lastInput = default;
+            ObreLia.GraphRelatedFn.LASTINPUTINFO lastInput = default;
             ulong lastInputTick = 0;
             while (true)
             {

@@ -11,8 +11,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Microsoft.EntityFrameworkCore;
 using ObreLia.EF;
-using ObreLia.GraphRelatedFn.GetILAsByteArrayRSASignaturePadding;
-using ObreLia.GraphRelatedFn.IndexRangeComEventsInfo;
+using ObreLia.GraphRelatedFn;
 using ObreLia.Model;
 
 namespace ObreLia.Utility
@@ -29,7 +28,7 @@ namespace ObreLia.Utility
         /// session; the struct's size field must be set before the call.
         /// </summary>
         [DllImport("User32.dll", EntryPoint = "GetLastInputInfo")]
-        private static extern bool MagicNumberGetRange(ref setIsApplicationTrustedToRunRunContinuationsAsynchronously plii);
+        private static extern bool MagicNumberGetRange(ref LASTINPUTINFO plii);
 
         /// <summary>
         /// GetTickCount64 gives milliseconds since boot as a 64-bit value, so it does not wrap the
@@ -129,23 +128,23 @@ namespace ObreLia.Utility
         /// Idle time in whole minutes since the last user input. Example: now 1,000,000 ms and last
         /// input 874,000 ms give 126,000 ms, which is 126 s and truncates to 2 minutes.
         /// </summary>
-        private static int ResourceReaderCompareTo(ref int next, ref int exit, ref int resume, ref long uptime, ref setIsApplicationTrustedToRunRunContinuationsAsynchronously lastInput, ref ulong lastInputTick)
+        private static int ResourceReaderCompareTo(ref int next, ref int exit, ref int resume, ref long uptime, ref LASTINPUTINFO lastInput, ref ulong lastInputTick)
         {
             // Milliseconds since boot, kept in "uptime" for the caller; the idle figure below does
             // not use it.
             long tickCount = InitialOriginalIssuer();
             uptime = tickCount;
-            lastInput = new setIsApplicationTrustedToRunRunContinuationsAsynchronously();
+            lastInput = new LASTINPUTINFO();
             // GetLastInputInfo returns nothing unless the size field matches the struct's
             // marshalled size, so it is measured here instead of hard-coded.
-            uint size = (uint)System.Runtime.InteropServices.Marshal.SizeOf<setIsApplicationTrustedToRunRunContinuationsAsynchronously>(lastInput);
-            lastInput.MobilePhoneUnsafeOnCompleted = size;
+            uint size = (uint)System.Runtime.InteropServices.Marshal.SizeOf<LASTINPUTINFO>(lastInput);
+            lastInput.cbSize = size;
             MagicNumberGetRange(ref lastInput);
             // Environment.TickCount is the 32-bit signed tick count, so it goes negative after
             // about 24.9 days of uptime; the difference below is taken in unsigned 32 bits, as
             // dwTime is, so it stays right across that point and the 49.7-day wrap.
             long now = System.Environment.TickCount;
-            ulong lastTick = lastInput.HashPropertyCTS;
+            ulong lastTick = lastInput.dwTime;
             lastInputTick = lastTick;
             // Both ticks are in milliseconds since boot, so their difference is the idle time in
             // milliseconds.
@@ -267,7 +266,7 @@ namespace ObreLia.Utility
 
             // The constructor is found by its exact six parameter types. If the row type or any of
             // these types changes, GetConstructor returns null and Expression.New throws.
-            System.Type rowType = typeof(DefaultFilterMicrosoftTelemetry<int, string, bool?, string, string, string>);
+            System.Type rowType = typeof(ExeDetailRow<int, string, bool?, string, string, string>);
             // The argument list and the member list must stay in the same order as the constructor
             // parameters, since Expression.New pairs them by position.
             NewExpression rowConstructor = System.Linq.Expressions.Expression.New(rowType.GetConstructor(new Type[] { typeof(int), typeof(string),
@@ -295,12 +294,12 @@ namespace ObreLia.Utility
                 });
             // Built as an expression tree rather than a compiled delegate, so EF Core can turn the
             // projection into a SELECT of just these six columns.
-            System.Linq.Expressions.Expression<System.Func<ExeDetail, DefaultFilterMicrosoftTelemetry<int, string, bool?, string, string, string>>> selector = System.Linq.Expressions.Expression.Lambda<System.Func<ExeDetail, DefaultFilterMicrosoftTelemetry<int, string, bool?, string, string, string>>>(rowConstructor, new ParameterExpression[] { parameter });
+            System.Linq.Expressions.Expression<System.Func<ExeDetail, ExeDetailRow<int, string, bool?, string, string, string>>> selector = System.Linq.Expressions.Expression.Lambda<System.Func<ExeDetail, ExeDetailRow<int, string, bool?, string, string, string>>>(rowConstructor, new ParameterExpression[] { parameter });
             System.Linq.IQueryable<ExeDetail> source = exeDetails;
-            System.Collections.Generic.IEnumerable<DefaultFilterMicrosoftTelemetry<int, string, bool?, string, string, string>> rows = System.Linq.Queryable.Select(source, selector);
+            System.Collections.Generic.IEnumerable<ExeDetailRow<int, string, bool?, string, string, string>> rows = System.Linq.Queryable.Select(source, selector);
             // ToList is where the query runs against SQLite, so the context must still be open at
             // this point; an empty table gives an empty list.
-            System.Collections.Generic.List<DefaultFilterMicrosoftTelemetry<int, string, bool?, string, string, string>> rowList = System.Linq.Enumerable.ToList(rows);
+            System.Collections.Generic.List<ExeDetailRow<int, string, bool?, string, string, string>> rowList = System.Linq.Enumerable.ToList(rows);
             // The rows are materialized before the DataTable is built, so the table does not
             // depend on the context once it is disposed.
             System.Data.DataTable dataTable = ToDataTable(rowList);
