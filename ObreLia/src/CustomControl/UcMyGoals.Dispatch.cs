@@ -107,7 +107,7 @@ namespace ObreLia.CustomControl
             StateHandles[12] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ThirdBoxCastSender;
             StateHandles[13] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepC;
             StateHandles[14] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ThirdBoxCheckEmpty;
-            StateHandles[15] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetToDefaultAndRestartTimer;
+            StateHandles[15] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&ResetHoursPerDayAndRestartTimer;
             StateHandles[16] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&StripAndRestartTimerC;
             StateHandles[17] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&FourthBoxCastSender;
             StateHandles[18] = (nint)(delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)&SkipStepD;
@@ -141,15 +141,15 @@ namespace ObreLia.CustomControl
             }
 
             // The boxes are read back with Convert.ToInt32, so each keeps the ASCII digits only.
-            internal bool IsAllowedCharA(char c) => c >= '0' && c <= '9';
+            internal bool IsHoursPerDayDigit(char c) => c >= '0' && c <= '9';
 
-            internal bool IsAllowedCharB(char c) => c >= '0' && c <= '9';
+            internal bool IsHoursPerMonthDigit(char c) => c >= '0' && c <= '9';
 
-            internal bool IsAllowedCharC(char c) => c >= '0' && c <= '9';
+            internal bool IsHoursPerWeekDigit(char c) => c >= '0' && c <= '9';
 
-            internal bool IsAllowedCharD(char c) => c >= '0' && c <= '9';
+            internal bool IsMaxApplicationCountDigit(char c) => c >= '0' && c <= '9';
 
-            internal bool IsAllowedCharE(char c) => c >= '0' && c <= '9';
+            internal bool IsProductivityPercentDigit(char c) => c >= '0' && c <= '9';
         }
 
         private partial struct SaveGoalsStateMachine
@@ -209,11 +209,11 @@ namespace ObreLia.CustomControl
                 StateHandles[0] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&LoadLocals;
                 StateHandles[1] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnResumeState;
                 StateHandles[2] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&CreateDbContext;
-                StateHandles[3] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToState4;
-                StateHandles[4] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnStateZero;
-                StateHandles[5] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnStateOne;
+                StateHandles[3] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ResumeInsideUsing;
+                StateHandles[4] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnFirstAwaitResume;
+                StateHandles[5] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnSecondAwaitResume;
                 StateHandles[6] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnLoadingComplete;
-                StateHandles[7] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToAfterSaveB;
+                StateHandles[7] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ReturnBeforeLoadingComplete;
                 StateHandles[8] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ValidateInput;
                 StateHandles[9] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&SaveAndShowSaved;
                 StateHandles[10] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&AwaitFirst;
@@ -223,7 +223,7 @@ namespace ObreLia.CustomControl
                 StateHandles[14] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&AwaitSecond;
                 StateHandles[15] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ResumeAndClearStatus;
                 StateHandles[16] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&ClearStatusAfterAwait;
-                StateHandles[17] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&JumpToAfterSaveA;
+                StateHandles[17] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&LeaveUsingAfterSave;
                 StateHandles[18] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnStateSign;
                 StateHandles[19] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&BranchOnDbContextNull;
                 StateHandles[20] = (nint)(delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)&DisposeDbContext;

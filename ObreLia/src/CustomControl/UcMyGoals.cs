@@ -18,33 +18,33 @@ namespace ObreLia.CustomControl
 
     public partial class UcMyGoals : UserControl
     {
-        private static void SecondBoxCastSender(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SecondBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = g as TextBox;
-            d = r;
+            TextBox r = sender as TextBox;
+            box = r;
             int x;
             // A sender that is not a TextBox gives step 8, which stops the handler. A TextBox
             // gives step 9.
-            if (d is null) x = 0; else
+            if (box is null) x = 0; else
             {
                 x = 1;
             }
 
             int s = x * 1 + 8;
-            a = s;
+            next = s;
         }
 
         private Timer debounceTimer;
-        private static void StartSaveStateMachine(ref int a, ref int b, ref int c, ref UcMyGoals.SaveGoalsStateMachine d, UcMyGoals e)
+        private static void StartSaveStateMachine(ref int next, ref int exit, ref int resume, ref UcMyGoals.SaveGoalsStateMachine machine, UcMyGoals goals)
         {
-            d.Builder = AsyncVoidMethodBuilder.Create();
-            d.Owner = e;
+            machine.Builder = AsyncVoidMethodBuilder.Create();
+            machine.Owner = goals;
             // State -1 means the machine is running and not suspended at any await. Start runs it
             // synchronously up to the first await.
-            d.State = -1;
-            d.Builder.Start(ref d);
+            machine.State = -1;
+            machine.Builder.Start(ref machine);
 
-            b = 0;
+            exit = 0;
         }
 
         private IContainer components;
@@ -57,164 +57,164 @@ namespace ObreLia.CustomControl
         private TextBox txtProductivityPercentMin;
         private TextBox txtMaxApplicationCount;
         private readonly Dictionary<string, System.Windows.Forms.Control> controlMap;
-        private static void StripAndRestartTimerA(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void StripAndRestartTimerA(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
             // The caret is captured before Text is reassigned, because assigning Text moves the
             // caret. Restoring it keeps the user's typing position. If filtered characters sat
             // before the caret, the restored index points slightly further along the shortened
             // text.
-            int s = d.SelectionStart;
-            f = s;
+            int s = box.SelectionStart;
+            caret = s;
             // The filter delegate is built once and cached in a static field. Later keystrokes
             // reuse it instead of allocating a new delegate each time.
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterD ?? (CharFilters.FilterD = CharFilters.Instance.IsAllowedCharD)));
-            d.SelectionStart = f;
+            box.Text = string.Concat(box.Text.Where(CharFilters.MaxApplicationCountFilter ?? (CharFilters.MaxApplicationCountFilter = CharFilters.Instance.IsMaxApplicationCountDigit)));
+            box.SelectionStart = caret;
             // Stop then Start restarts the full interval. The save therefore fires only after
             // typing pauses, not once per keystroke.
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
         private FlowLayoutPanel flowLayoutPanel1;
         private CheckBox chkFlashMotivational;
-        private static void SkipStepA(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SkipStepA(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            b = 0;
+            exit = 0;
         }
 
         private Panel panel2;
         private FlowLayoutPanel flowLayoutPanel2;
-        private static void DisposeComponents(ref int a, ref int b, ref int c, bool d, UcMyGoals e)
+        private static void DisposeComponents(ref int next, ref int exit, ref int resume, bool disposing, UcMyGoals goals)
         {
             // Components are disposed before the base Dispose runs, matching the usual Windows
             // Forms designer pattern.
-            e.components.Dispose();
-            e.DisposeControl(d);
+            goals.components.Dispose();
+            goals.DisposeControl(disposing);
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void FirstBoxCheckEmpty(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void FirstBoxCheckEmpty(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            string r = d.Text;
+            string r = box.Text;
             object s = new char[] { };
-            e = s;
+            scratch = s;
             int x;
             // new string(new char[0]) is the empty string. An empty box leads to step 5 and any
             // other text to step 6.
-            if (r == new string((char[])e)) x = 0; else
+            if (r == new string((char[])scratch)) x = 0; else
             {
                 x = 1;
             }
 
             int t = x * 1 + 5;
-            a = t;
+            next = t;
         }
 
-        private static void CheckDisposing(ref int a, ref int b, ref int c, bool d, UcMyGoals e)
+        private static void CheckDisposing(ref int next, ref int exit, ref int resume, bool disposing, UcMyGoals goals)
         {
             int r;
             // When disposing is true the next step is 33, and when it is false it is 35. Managed
             // components are released only on an explicit Dispose.
-            if (d) r = 0; else
+            if (disposing) r = 0; else
             {
                 r = 1;
             }
 
             int s = r * 2 + 33;
-            a = s;
+            next = s;
         }
 
-        private static void SkipStepB(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SkipStepB(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            b = 0;
+            exit = 0;
         }
 
-        private static void SecondBoxCheckEmpty(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SecondBoxCheckEmpty(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            string r = d.Text;
+            string r = box.Text;
             object s = new char[] { };
-            e = s;
+            scratch = s;
             int x;
-            if (r == new string((char[])e)) x = 0; else
+            if (r == new string((char[])scratch)) x = 0; else
             {
                 x = 1;
             }
 
             int t = x * 1 + 10;
-            a = t;
+            next = t;
         }
 
-        private static void StripAndRestartTimerB(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void StripAndRestartTimerB(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int s = d.SelectionStart;
-            f = s;
+            int s = box.SelectionStart;
+            caret = s;
             // Same clean-and-debounce as the other boxes, but this box uses its own character
             // filter.
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterE ?? (CharFilters.FilterE = CharFilters.Instance.IsAllowedCharE)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            box.Text = string.Concat(box.Text.Where(CharFilters.ProductivityPercentFilter ?? (CharFilters.ProductivityPercentFilter = CharFilters.Instance.IsProductivityPercentDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void CheckComponents(ref int a, ref int b, ref int c, bool d, UcMyGoals e)
+        private static void CheckComponents(ref int next, ref int exit, ref int resume, bool disposing, UcMyGoals goals)
         {
             int r;
             // Step 34 disposes the components container, while step 35 skips it when the container
             // was never created.
-            if (!(e.components is null)) r = 0; else
+            if (!(goals.components is null)) r = 0; else
             {
                 r = 1;
             }
 
             int s = r * 1 + 34;
-            a = s;
+            next = s;
         }
 
-        private static void SkipStepC(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SkipStepC(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            b = 0;
+            exit = 0;
         }
 
         private Label label4;
-        private static void ThirdBoxCastSender(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ThirdBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = g as TextBox;
-            d = r;
+            TextBox r = sender as TextBox;
+            box = r;
             int x;
-            if (d is null) x = 0; else
+            if (box is null) x = 0; else
             {
                 x = 1;
             }
 
             int s = x * 1 + 13;
-            a = s;
+            next = s;
         }
 
         private Label label5;
         private PictureBox pictureBox2;
         public Panel panel7;
-        private static void ResetToDefaultAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ResetHoursPerDayAndRestartTimer(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = d;
+            TextBox r = box;
             object s = new char[1];
-            e = s;
-            ((char[])e)[0] = unchecked((char)(30u ^ 40u));
-            r.Text = new string((char[])e);
-            int x = d.SelectionStart;
-            f = x;
+            scratch = s;
+            ((char[])scratch)[0] = unchecked((char)(30u ^ 40u));
+            r.Text = new string((char[])scratch);
+            int x = box.SelectionStart;
+            caret = x;
             // The default is passed through the same filter as typed input, so it follows that
             // box's character rules.
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterA ?? (CharFilters.FilterA = CharFilters.Instance.IsAllowedCharA)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerDayFilter ?? (CharFilters.HoursPerDayFilter = CharFilters.Instance.IsHoursPerDayDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
         public Panel panel52;
@@ -222,67 +222,67 @@ namespace ObreLia.CustomControl
         private PictureBox pictureBox1;
         private Panel panel5;
         private PictureBox pictureBox3;
-        private static void StopTimerAndSave(ref int a, ref int b, ref int c, UcMyGoals d)
+        private static void StopTimerAndSave(ref int next, ref int exit, ref int resume, UcMyGoals goals)
         {
             // The timer is stopped before saving, so one pause leads to exactly one save.
             // Otherwise the timer would tick again while the save is still running.
-            d.debounceTimer.Stop();
-            d.SaveGoals();
+            goals.debounceTimer.Stop();
+            goals.SaveGoals();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void FirstBoxCastSender(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void FirstBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = g as TextBox;
-            d = r;
+            TextBox r = sender as TextBox;
+            box = r;
             int x;
-            if (d is null) x = 0; else
+            if (box is null) x = 0; else
             {
                 x = 1;
             }
 
             int s = x * 1 + 3;
-            a = s;
+            next = s;
         }
 
-        private static void LoadAndClearFocus(ref int a, ref int b, ref int c, UcMyGoals d)
+        private static void LoadAndClearFocus(ref int next, ref int exit, ref int resume, UcMyGoals goals)
         {
-            d.LoadMyData();
+            goals.LoadMyData();
             // Clearing ActiveControl means no text box takes focus or shows a selection when the
             // panel opens with loaded values.
-            d.ActiveControl = null;
+            goals.ActiveControl = null;
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void RestartDebounceTimer(ref int a, ref int b, ref int c, UcMyGoals d)
+        private static void RestartDebounceTimer(ref int next, ref int exit, ref int resume, UcMyGoals goals)
         {
-            d.debounceTimer.Stop();
-            d.debounceTimer.Start();
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
         private Label label6;
         private Label label7;
         public Panel panel8;
-        private static void SkipStepD(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SkipStepD(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            b = 0;
+            exit = 0;
         }
 
         private Panel panel6;
-        private static void SkipStep(ref int a, ref int b, ref int c)
+        private static void SkipStep(ref int next, ref int exit, ref int resume)
         {
-            b = 0;
+            exit = 0;
         }
 
-        private static void DisposeBase(ref int a, ref int b, ref int c, bool d, UcMyGoals e)
+        private static void DisposeBase(ref int next, ref int exit, ref int resume, bool disposing, UcMyGoals goals)
         {
-            e.DisposeControl(d);
+            goals.DisposeControl(disposing);
 
-            b = 0;
+            exit = 0;
         }
 
         private Label label8;
@@ -293,16 +293,16 @@ namespace ObreLia.CustomControl
         private Label label3;
         private Label lblStatus;
         private ErrorProvider errorProvider;
-        private static void StripAndRestartTimerC(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void StripAndRestartTimerC(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int r = d.SelectionStart;
-            f = r;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterA ?? (CharFilters.FilterA = CharFilters.Instance.IsAllowedCharA)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int r = box.SelectionStart;
+            caret = r;
+            box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerDayFilter ?? (CharFilters.HoursPerDayFilter = CharFilters.Instance.IsHoursPerDayDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
         private Panel panel12;
@@ -313,199 +313,199 @@ namespace ObreLia.CustomControl
         private Panel panel13;
         private PictureBox pictureBox6;
         public Panel panel11;
-        private static void FourthBoxCastSender(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void FourthBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = g as TextBox;
-            d = r;
+            TextBox r = sender as TextBox;
+            box = r;
             int x;
-            if (d is null) x = 0; else
+            if (box is null) x = 0; else
             {
                 x = 1;
             }
 
             int s = x * 1 + 18;
-            a = s;
+            next = s;
         }
 
-        private static void FourthBoxCheckEmpty(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void FourthBoxCheckEmpty(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            string r = d.Text;
+            string r = box.Text;
             object s = new char[] { };
-            e = s;
+            scratch = s;
             int x;
-            if (r == new string((char[])e)) x = 0; else
+            if (r == new string((char[])scratch)) x = 0; else
             {
                 x = 1;
             }
 
             int t = x * 1 + 20;
-            a = t;
+            next = t;
         }
 
         private Panel panel3;
         private PictureBox pictureBox7;
-        private static void StripAndRestartTimerD(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void StripAndRestartTimerD(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int r = d.SelectionStart;
-            f = r;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterC ?? (CharFilters.FilterC = CharFilters.Instance.IsAllowedCharC)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int r = box.SelectionStart;
+            caret = r;
+            box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerWeekFilter ?? (CharFilters.HoursPerWeekFilter = CharFilters.Instance.IsHoursPerWeekDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void ThirdBoxCheckEmpty(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ThirdBoxCheckEmpty(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            string r = d.Text;
+            string r = box.Text;
             object s = new char[] { };
-            e = s;
+            scratch = s;
             int x;
-            if (r == new string((char[])e)) x = 0; else
+            if (r == new string((char[])scratch)) x = 0; else
             {
                 x = 1;
             }
 
             int t = x * 1 + 15;
-            a = t;
+            next = t;
         }
 
         private static nint[] StateHandles;
-        private static void FifthBoxCastSender(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void FifthBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = g as TextBox;
-            d = r;
+            TextBox r = sender as TextBox;
+            box = r;
             int x;
-            if (d is null) x = 0; else
+            if (box is null) x = 0; else
             {
                 x = 1;
             }
 
             int s = x * 1 + 23;
-            a = s;
+            next = s;
         }
 
-        private static void StripAndRestartTimerE(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void StripAndRestartTimerE(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int r = d.SelectionStart;
-            f = r;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterB ?? (CharFilters.FilterB = CharFilters.Instance.IsAllowedCharB)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int r = box.SelectionStart;
+            caret = r;
+            box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerMonthFilter ?? (CharFilters.HoursPerMonthFilter = CharFilters.Instance.IsHoursPerMonthDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void FifthBoxCheckEmpty(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void FifthBoxCheckEmpty(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            string r = d.Text;
+            string r = box.Text;
             object s = new char[] { };
-            e = s;
+            scratch = s;
             int x;
-            if (r == new string((char[])e)) x = 0; else
+            if (r == new string((char[])scratch)) x = 0; else
             {
                 x = 1;
             }
 
             int t = x * 1 + 25;
-            a = t;
+            next = t;
         }
 
-        private static void FillFromLoggedUser(ref int a, ref int b, ref int c, ref loggedUser d, ref int e, UcMyGoals f)
+        private static void FillFromLoggedUser(ref int next, ref int exit, ref int resume, ref loggedUser user, ref int limit, UcMyGoals goals)
         {
             // The values come from the shared logged-in user object. The same Id is reused when
             // the edited copy is validated.
             loggedUser r = staticCl.loggedUserObj;
-            d = r;
-            int x = d.MaxApplicationCount;
-            e = x;
+            user = r;
+            int x = user.MaxApplicationCount;
+            limit = x;
             // Each int limit is shown as its decimal string. The same strings are parsed back by
             // Convert.ToInt32 when the input is validated.
-            f.txtMaxApplicationCount.Text = e + "";
-            x = d.ProductivityPercentMinLimit;
-            e = x;
-            f.txtProductivityPercentMin.Text = e + "";
-            x = d.MinTotHrPerDayLimit;
-            e = x;
-            f.txtMinHoursPerDay.Text = e + "";
-            x = d.MinTotalHrPerWeekLimit;
-            e = x;
-            f.txtMinHoursPerWeek.Text = e + "";
-            x = d.MinTotalHrPerMonthLimit;
-            e = x;
-            f.txtMinHoursPerMonth.Text = e + "";
+            goals.txtMaxApplicationCount.Text = limit + "";
+            x = user.ProductivityPercentMinLimit;
+            limit = x;
+            goals.txtProductivityPercentMin.Text = limit + "";
+            x = user.MinTotHrPerDayLimit;
+            limit = x;
+            goals.txtMinHoursPerDay.Text = limit + "";
+            x = user.MinTotalHrPerWeekLimit;
+            limit = x;
+            goals.txtMinHoursPerWeek.Text = limit + "";
+            x = user.MinTotalHrPerMonthLimit;
+            limit = x;
+            goals.txtMinHoursPerMonth.Text = limit + "";
             // The checkbox is set last. Together with the five boxes it mirrors every field that
             // validation reads back.
-            f.chkFlashMotivational.Checked = d.FlashMotivational;
+            goals.chkFlashMotivational.Checked = user.FlashMotivational;
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void SkipStepE(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void SkipStepE(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            b = 0;
+            exit = 0;
         }
 
-        private static void ResetMaxApplicationCountAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ResetMaxApplicationCountAndRestartTimer(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
             // An emptied box gets loggedUser's default for MaxApplicationCount.
-            TextBox r = d;
+            TextBox r = box;
             r.Text = "10";
-            int x = d.SelectionStart;
-            f = x;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterD ?? (CharFilters.FilterD = CharFilters.Instance.IsAllowedCharD)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int x = box.SelectionStart;
+            caret = x;
+            box.Text = string.Concat(box.Text.Where(CharFilters.MaxApplicationCountFilter ?? (CharFilters.MaxApplicationCountFilter = CharFilters.Instance.IsMaxApplicationCountDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void ResetProductivityPercentAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ResetProductivityPercentAndRestartTimer(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
             // An emptied box gets loggedUser's default for ProductivityPercentMinLimit.
-            TextBox r = d;
+            TextBox r = box;
             r.Text = "50";
-            int x = d.SelectionStart;
-            f = x;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterE ?? (CharFilters.FilterE = CharFilters.Instance.IsAllowedCharE)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int x = box.SelectionStart;
+            caret = x;
+            box.Text = string.Concat(box.Text.Where(CharFilters.ProductivityPercentFilter ?? (CharFilters.ProductivityPercentFilter = CharFilters.Instance.IsProductivityPercentDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void ResetHoursPerWeekAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ResetHoursPerWeekAndRestartTimer(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
             // An emptied box gets loggedUser's default for MinTotalHrPerWeekLimit.
-            TextBox r = d;
+            TextBox r = box;
             r.Text = "30";
-            int x = d.SelectionStart;
-            f = x;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterC ?? (CharFilters.FilterC = CharFilters.Instance.IsAllowedCharC)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int x = box.SelectionStart;
+            caret = x;
+            box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerWeekFilter ?? (CharFilters.HoursPerWeekFilter = CharFilters.Instance.IsHoursPerWeekDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
-        private static void ResetHoursPerMonthAndRestartTimer(ref int a, ref int b, ref int c, ref TextBox d, ref object e, ref int f, object g, UcMyGoals h)
+        private static void ResetHoursPerMonthAndRestartTimer(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
             // An emptied box gets loggedUser's default for MinTotalHrPerMonthLimit.
-            TextBox r = d;
+            TextBox r = box;
             r.Text = "120";
-            int x = d.SelectionStart;
-            f = x;
-            d.Text = string.Concat(d.Text.Where(CharFilters.FilterB ?? (CharFilters.FilterB = CharFilters.Instance.IsAllowedCharB)));
-            d.SelectionStart = f;
-            h.debounceTimer.Stop();
-            h.debounceTimer.Start();
+            int x = box.SelectionStart;
+            caret = x;
+            box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerMonthFilter ?? (CharFilters.HoursPerMonthFilter = CharFilters.Instance.IsHoursPerMonthDigit)));
+            box.SelectionStart = caret;
+            goals.debounceTimer.Stop();
+            goals.debounceTimer.Start();
 
-            b = 0;
+            exit = 0;
         }
 
         static UcMyGoals() => InitStateHandles();
@@ -515,21 +515,21 @@ namespace ObreLia.CustomControl
         {
             public static UcMyGoals.CharFilters Instance;
 
-            public static Func<char, bool> FilterA;
+            public static Func<char, bool> HoursPerDayFilter;
 
-            public static Func<char, bool> FilterB;
+            public static Func<char, bool> HoursPerMonthFilter;
 
-            public static Func<char, bool> FilterC;
+            public static Func<char, bool> HoursPerWeekFilter;
 
-            public static Func<char, bool> FilterD;
+            public static Func<char, bool> MaxApplicationCountFilter;
 
-            public static Func<char, bool> FilterE;
-            private static void InitInstance(ref int a, ref int b, ref int c)
+            public static Func<char, bool> ProductivityPercentFilter;
+            private static void InitInstance(ref int next, ref int exit, ref int resume)
             {
                 // The single instance supplies the IsAllowedChar methods that the cached filter
                 // delegates bind to.
                 Instance = new UcMyGoals.CharFilters();
-                b = 2;
+                exit = 2;
             }
 
             private static nint[] MethodHandles;
@@ -546,83 +546,83 @@ namespace ObreLia.CustomControl
             public UcMyGoals Owner;
             private NirvanaDbContext DbContext;
             private TaskAwaiter Awaiter;
-            private static void JumpToAfterSaveA(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void LeaveUsingAfterSave(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                b = 27;
-                c = 22;
+                exit = 27;
+                resume = 22;
             }
 
-            private static void CompleteSuccess(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void CompleteSuccess(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // -2 is the finished state. After SetResult, no further step may touch Builder.
-                k.State = -2;
-                k.Builder.SetResult();
+                machine.State = -2;
+                machine.Builder.SetResult();
 
-                b = 26;
+                exit = 26;
             }
 
-            private static void SetBuilderStateMachine(ref int a, ref int b, ref int c, ref UcMyGoals.SaveGoalsStateMachine d, IAsyncStateMachine e)
+            private static void SetBuilderStateMachine(ref int next, ref int exit, ref int resume, ref UcMyGoals.SaveGoalsStateMachine machine, IAsyncStateMachine stateMachine)
             {
-                d.Builder.SetStateMachine(e);
+                machine.Builder.SetStateMachine(stateMachine);
 
-                b = 0;
+                exit = 0;
             }
 
-            private static void JumpToReturn(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void JumpToReturn(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                b = 26;
+                exit = 26;
             }
 
-            private static void JumpToDisposeEnd(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void JumpToDisposeEnd(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                b = 30;
+                exit = 30;
             }
 
-            private static void CreateDbContext(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void CreateDbContext(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // A new context is created for every save and disposed afterwards. No tracked
                 // entities carry over between saves.
-                k.DbContext = new NirvanaDbContext();
+                machine.DbContext = new NirvanaDbContext();
 
-                a = 4;
+                next = 4;
             }
 
-            private static void DisposeDbContext(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void DisposeDbContext(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                k.DbContext.Dispose();
+                machine.DbContext.Dispose();
 
-                b = 30;
+                exit = 30;
             }
 
-            private static void LoadLocals(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void LoadLocals(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // State and Owner are copied into locals for this pass. Steps compare the local
                 // copy e, and it must stay in step with k.State when either changes.
-                int r = k.State;
-                e = r;
-                UcMyGoals s = k.Owner;
-                f = s;
+                int r = machine.State;
+                currentState = r;
+                UcMyGoals s = machine.Owner;
+                goals = s;
 
-                a = 1;
+                next = 1;
             }
 
-            private static void ClearStatusAfterAwait(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ClearStatusAfterAwait(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // Rethrows any failure from the awaited task before the status label is cleared.
-                i.GetResult();
-                System.Windows.Forms.Label r = f.lblStatus;
+                delayAwaiter.GetResult();
+                System.Windows.Forms.Label r = goals.lblStatus;
                 object s = new char[] { };
-                h = s;
-                r.Text = new string((char[])h);
+                scratch = s;
+                r.Text = new string((char[])scratch);
 
-                b = 27;
-                c = 22;
+                exit = 27;
+                resume = 22;
             }
 
-            private static void BranchOnStateSign(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void BranchOnStateSign(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int r;
-                if (e >= 0) r = 0; else
+                if (currentState >= 0) r = 0; else
                 {
                     r = 1;
                 }
@@ -630,62 +630,62 @@ namespace ObreLia.CustomControl
                 // When State is 0 or more (resuming) this gives (0-1)*-1*2+19 = 21. When State is
                 // -1 (first run) it gives 19.
                 int s = ((r + -1) * -1) * 2 + 19;
-                a = s;
+                next = s;
             }
 
-            private static void ResumeAndClearStatus(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ResumeAndClearStatus(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                TaskAwaiter r = k.Awaiter;
-                i = r;
+                TaskAwaiter r = machine.Awaiter;
+                delayAwaiter = r;
                 // The stored awaiter is cleared after it is read, so the struct no longer holds
                 // the finished task. State returns to -1 (running) before GetResult can throw.
-                k.Awaiter = default(TaskAwaiter);
+                machine.Awaiter = default(TaskAwaiter);
                 int s = -1;
-                e = s;
-                k.State = s;
+                currentState = s;
+                machine.State = s;
                 // GetResult rethrows any exception from the awaited task. The status label is
                 // cleared only after a successful wait.
-                i.GetResult();
-                System.Windows.Forms.Label u = f.lblStatus;
+                delayAwaiter.GetResult();
+                System.Windows.Forms.Label u = goals.lblStatus;
                 object v = new char[] { };
-                h = v;
-                u.Text = new string((char[])h);
+                scratch = v;
+                u.Text = new string((char[])scratch);
 
-                b = 27;
-                c = 22;
+                exit = 27;
+                resume = 22;
             }
 
-            private static void ClearStatusAndRefreshUi(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ClearStatusAndRefreshUi(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                i.GetResult();
-                System.Windows.Forms.Label r = f.lblStatus;
+                delayAwaiter.GetResult();
+                System.Windows.Forms.Label r = goals.lblStatus;
                 object s = new char[] { };
-                h = s;
-                r.Text = new string((char[])h);
+                scratch = s;
+                r.Text = new string((char[])scratch);
                 // After the status clears, the rest of the UI refreshes so that it reflects the
                 // newly saved goals.
                 UiUpdater.RefreshUiDelegate.Invoke();
 
-                a = 17;
+                next = 17;
             }
 
-            private static void ReleaseDbContext(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ReleaseDbContext(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // The field is set to null after disposal, so the null check cannot dispose the
                 // context twice.
-                k.DbContext = null;
-                b = 27;
-                c = 24;
+                machine.DbContext = null;
+                exit = 27;
+                resume = 24;
             }
 
             private static nint[] StateHandles;
-            private static void JumpToAfterSaveB(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ReturnBeforeLoadingComplete(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                b = 27;
-                c = 24;
+                exit = 27;
+                resume = 24;
             }
 
-            private static void BranchOnLoadingComplete(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void BranchOnLoadingComplete(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int r;
                 // Step 8 runs only after the initial load is done and step 7 runs otherwise. Saves
@@ -696,22 +696,22 @@ namespace ObreLia.CustomControl
                 }
 
                 int s = r * 1 + 7;
-                a = s;
+                next = s;
             }
 
-            private static void ValidateInput(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ValidateInput(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int n;
                 if (ValidationHelper.IsValidEntity(new loggedUser
                 {
 
                     Id = staticCl.loggedUserObj.Id,
-                    MaxApplicationCount = Convert.ToInt32(f.txtMaxApplicationCount.Text),
-                    ProductivityPercentMinLimit = Convert.ToInt32(f.txtProductivityPercentMin.Text),
-                    MinTotHrPerDayLimit = Convert.ToInt32(f.txtMinHoursPerDay.Text),
-                    MinTotalHrPerWeekLimit = Convert.ToInt32(f.txtMinHoursPerWeek.Text),
-                    MinTotalHrPerMonthLimit = Convert.ToInt32(f.txtMinHoursPerMonth.Text),
-                    FlashMotivational = f.chkFlashMotivational.Checked
+                    MaxApplicationCount = Convert.ToInt32(goals.txtMaxApplicationCount.Text),
+                    ProductivityPercentMinLimit = Convert.ToInt32(goals.txtProductivityPercentMin.Text),
+                    MinTotHrPerDayLimit = Convert.ToInt32(goals.txtMinHoursPerDay.Text),
+                    MinTotalHrPerWeekLimit = Convert.ToInt32(goals.txtMinHoursPerWeek.Text),
+                    MinTotalHrPerMonthLimit = Convert.ToInt32(goals.txtMinHoursPerMonth.Text),
+                    FlashMotivational = goals.chkFlashMotivational.Checked
                 }).Item1) n = 0; else
                 {
                     n = 1;
@@ -722,13 +722,13 @@ namespace ObreLia.CustomControl
                 // on empty or non-numeric text and OverflowException above int.MaxValue. That is
                 // why the empty-box steps put a value back before the timer can reach this point.
                 int r = n * 4 + 9;
-                a = r;
+                next = r;
             }
 
-            private static void BranchOnStateOne(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void BranchOnSecondAwaitResume(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int r;
-                if (e == 1) r = 1; else
+                if (currentState == 1) r = 1; else
                 {
                     r = 0;
                 }
@@ -736,50 +736,50 @@ namespace ObreLia.CustomControl
                 // State 1, meaning the second await, leads to step 15. Any other state leads to
                 // step 6.
                 int s = r * 9 + 6;
-                a = s;
+                next = s;
             }
 
-            private static void BranchOnDbContextNull(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void BranchOnDbContextNull(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int n;
                 // A non-null context leads to step 20, where it is disposed. A null one leads to
                 // step 21, which skips disposal.
-                if (!(k.DbContext is null)) n = 0; else
+                if (!(machine.DbContext is null)) n = 0; else
                 {
                     n = 1;
                 }
 
                 int r = n * 1 + 20;
-                a = r;
+                next = r;
             }
 
-            private static void AwaitFirst(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void AwaitFirst(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int r = 0;
-                e = r;
+                currentState = r;
                 // State is recorded as 0 before the continuation is registered. If the task has
                 // already finished, the callback can run at once, and resumption must then find
                 // the right state and awaiter.
-                k.State = r;
+                machine.State = r;
                 // The awaiter lives in the struct so that it survives while the method is
                 // suspended. The resume step reads it back from here.
-                k.Awaiter = i;
-                k.Builder.AwaitUnsafeOnCompleted(ref i, ref k);
+                machine.Awaiter = delayAwaiter;
+                machine.Builder.AwaitUnsafeOnCompleted(ref delayAwaiter, ref machine);
 
-                b = 27;
-                c = 25;
+                exit = 27;
+                resume = 25;
             }
 
-            private static void JumpToState4(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ResumeInsideUsing(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                a = 4;
+                next = 4;
             }
 
-            private static void BranchOnStateZero(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void BranchOnFirstAwaitResume(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
 
                 int n;
-                if (!(e == 0)) n = 0; else
+                if (!(currentState == 0)) n = 0; else
                 {
                     n = 1;
                 }
@@ -787,128 +787,128 @@ namespace ObreLia.CustomControl
                 // State 0, meaning the first await, leads to step 11. Any other state leads to
                 // step 5.
                 int r = n * 6 + 5;
-                a = r;
+                next = r;
             }
 
-            private static void BranchOnResumeState(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void BranchOnResumeState(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int r;
                 // The unsigned cast folds two tests into one. States 0 and 1, the suspended
                 // awaits, give 0 or 1 and lead to step 3. State -1, a fresh start, becomes
                 // 4294967295 and leads to step 2.
-                if (((uint)e) <= 1U) r = 0; else
+                if (((uint)currentState) <= 1U) r = 0; else
                 {
                     r = 1;
                 }
 
                 // A resume gives step 3 and a fresh start gives step 2.
                 int s = ((r + -1) * -1) * 1 + 2;
-                a = s;
+                next = s;
             }
 
-            private static void AwaitSecond(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void AwaitSecond(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 int r = 1;
-                e = r;
+                currentState = r;
                 // Same order as the first await, but State 1 marks this as the second suspension
                 // point.
-                k.State = r;
-                k.Awaiter = i;
-                k.Builder.AwaitUnsafeOnCompleted(ref i, ref k);
+                machine.State = r;
+                machine.Awaiter = delayAwaiter;
+                machine.Builder.AwaitUnsafeOnCompleted(ref delayAwaiter, ref machine);
 
-                b = 27;
-                c = 25;
+                exit = 27;
+                resume = 25;
             }
 
-            private static void ResumeAndRefreshUi(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ResumeAndRefreshUi(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                TaskAwaiter r = k.Awaiter;
-                i = r;
-                k.Awaiter = default(TaskAwaiter);
+                TaskAwaiter r = machine.Awaiter;
+                delayAwaiter = r;
+                machine.Awaiter = default(TaskAwaiter);
                 int s = -1;
-                e = s;
-                k.State = s;
-                i.GetResult();
-                System.Windows.Forms.Label u = f.lblStatus;
+                currentState = s;
+                machine.State = s;
+                delayAwaiter.GetResult();
+                System.Windows.Forms.Label u = goals.lblStatus;
                 object v = new char[] { };
-                h = v;
-                u.Text = new string((char[])h);
+                scratch = v;
+                u.Text = new string((char[])scratch);
                 UiUpdater.RefreshUiDelegate.Invoke();
 
-                a = 17;
+                next = 17;
             }
 
-            private static void CompleteWithException(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void CompleteWithException(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                Exception r = d;
-                j = r;
-                k.State = -2;
+                Exception r = error;
+                caught = r;
+                machine.State = -2;
                 // With an async void builder, the exception is not handed to a caller. It is
                 // raised on the captured synchronization context, which here is the UI thread.
                 // State -2 marks the machine as finished either way.
-                k.Builder.SetException(j);
+                machine.Builder.SetException(caught);
 
-                b = 27;
-                c = 25;
+                exit = 27;
+                resume = 25;
             }
 
-            private static void SaveAndShowSaved(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void SaveAndShowSaved(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // The valid goals go into the shared logged-in user, which keeps its other fields,
                 // and that row is written back.
                 loggedUser r = staticCl.loggedUserObj;
-                r.MaxApplicationCount = Convert.ToInt32(f.txtMaxApplicationCount.Text);
-                r.ProductivityPercentMinLimit = Convert.ToInt32(f.txtProductivityPercentMin.Text);
-                r.MinTotHrPerDayLimit = Convert.ToInt32(f.txtMinHoursPerDay.Text);
-                r.MinTotalHrPerWeekLimit = Convert.ToInt32(f.txtMinHoursPerWeek.Text);
-                r.MinTotalHrPerMonthLimit = Convert.ToInt32(f.txtMinHoursPerMonth.Text);
-                r.FlashMotivational = f.chkFlashMotivational.Checked;
-                k.DbContext.LoggedUsers.Update(r);
-                k.DbContext.SaveChanges();
-                g = DateTime.Now;
-                f.lblStatus.Text = "Goals saved at " + g.ToString("T");
-                f.errorProvider.Clear();
+                r.MaxApplicationCount = Convert.ToInt32(goals.txtMaxApplicationCount.Text);
+                r.ProductivityPercentMinLimit = Convert.ToInt32(goals.txtProductivityPercentMin.Text);
+                r.MinTotHrPerDayLimit = Convert.ToInt32(goals.txtMinHoursPerDay.Text);
+                r.MinTotalHrPerWeekLimit = Convert.ToInt32(goals.txtMinHoursPerWeek.Text);
+                r.MinTotalHrPerMonthLimit = Convert.ToInt32(goals.txtMinHoursPerMonth.Text);
+                r.FlashMotivational = goals.chkFlashMotivational.Checked;
+                machine.DbContext.LoggedUsers.Update(r);
+                machine.DbContext.SaveChanges();
+                savedAt = DateTime.Now;
+                goals.lblStatus.Text = "Goals saved at " + savedAt.ToString("T");
+                goals.errorProvider.Clear();
                 // The status stays for a moment before it is cleared.
-                i = Task.Delay(2000).GetAwaiter();
+                delayAwaiter = Task.Delay(2000).GetAwaiter();
                 int n;
-                if (i.IsCompleted) n = 1; else
+                if (delayAwaiter.IsCompleted) n = 1; else
                 {
                     n = 0;
                 }
 
                 int s = n * 2 + 10;
-                a = s;
+                next = s;
             }
 
-            private static void ShowWhyRefused(ref int a, ref int b, ref int c, Exception d, ref int e, ref UcMyGoals f, ref DateTime g, ref object h, ref TaskAwaiter i, ref Exception j, ref UcMyGoals.SaveGoalsStateMachine k)
+            private static void ShowWhyRefused(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // Nothing is saved; the status shows the validator's messages for the same values,
                 // and each box whose goal fails its annotation is marked with its reason.
                 var refused = new loggedUser
                 {
-                    MaxApplicationCount = Convert.ToInt32(f.txtMaxApplicationCount.Text),
-                    ProductivityPercentMinLimit = Convert.ToInt32(f.txtProductivityPercentMin.Text),
-                    MinTotHrPerDayLimit = Convert.ToInt32(f.txtMinHoursPerDay.Text),
-                    MinTotalHrPerWeekLimit = Convert.ToInt32(f.txtMinHoursPerWeek.Text),
-                    MinTotalHrPerMonthLimit = Convert.ToInt32(f.txtMinHoursPerMonth.Text)
+                    MaxApplicationCount = Convert.ToInt32(goals.txtMaxApplicationCount.Text),
+                    ProductivityPercentMinLimit = Convert.ToInt32(goals.txtProductivityPercentMin.Text),
+                    MinTotHrPerDayLimit = Convert.ToInt32(goals.txtMinHoursPerDay.Text),
+                    MinTotalHrPerWeekLimit = Convert.ToInt32(goals.txtMinHoursPerWeek.Text),
+                    MinTotalHrPerMonthLimit = Convert.ToInt32(goals.txtMinHoursPerMonth.Text)
                 };
-                f.lblStatus.Text = "Goals not saved: " + ValidationHelper.IsValidEntity(refused).Item2;
+                goals.lblStatus.Text = "Goals not saved: " + ValidationHelper.IsValidEntity(refused).Item2;
                 var results = new List<ValidationResult>();
                 Validator.TryValidateObject(refused, new ValidationContext(refused), results, true);
-                foreach (var goal in f.controlMap)
+                foreach (var goal in goals.controlMap)
                 {
-                    f.errorProvider.SetError(goal.Value, string.Join("\n", results.Where(r => r.MemberNames.Contains(goal.Key)).Select(r => r.ErrorMessage)));
+                    goals.errorProvider.SetError(goal.Value, string.Join("\n", results.Where(r => r.MemberNames.Contains(goal.Key)).Select(r => r.ErrorMessage)));
                 }
 
-                i = Task.Delay(2000).GetAwaiter();
+                delayAwaiter = Task.Delay(2000).GetAwaiter();
                 int n;
-                if (i.IsCompleted) n = 1; else
+                if (delayAwaiter.IsCompleted) n = 1; else
                 {
                     n = 0;
                 }
 
                 int s = n * 2 + 14;
-                a = s;
+                next = s;
             }
 
             static SaveGoalsStateMachine() => InitStateHandles();
