@@ -5,9 +5,9 @@ namespace ObreLia.GraphRelatedFn
     /// <summary>The init method and the dispatchers of DateTimeExtensions.</summary>
     public static unsafe partial class DateTimeExtensions
     {
-        private static void SavegetTransformMetadata()
+        private static void InitStepTable()
         {
-            AssemblyQualifiedNameWhitespace = new nint[]
+            stepTable = new nint[]
             {
                 (nint)(delegate*<ref int, ref int, ref int, ref int, ref DateTime, ref DateTime, DayOfWeek, DateTime>)&ComputeWeekDayDifference,
                 (nint)(delegate*<ref int, ref int, ref int, ref int, ref DateTime, ref DateTime, DayOfWeek, DateTime>)&StartOfWeekWrapped,
@@ -24,7 +24,7 @@ namespace ObreLia.GraphRelatedFn
             while (true)
             {
                 exit = -1;
-                var value = ((delegate*<ref int, ref int, ref int, ref int, ref DateTime, ref DateTime, DayOfWeek, DateTime>)AssemblyQualifiedNameWhitespace[state])(
+                var value = ((delegate*<ref int, ref int, ref int, ref int, ref DateTime, ref DateTime, DayOfWeek, DateTime>)stepTable[state])(
                     ref state, ref exit, ref reserved, ref difference, ref result, ref date, startOfWeek);
                 if (exit == 4) return value;
             }
@@ -37,7 +37,7 @@ namespace ObreLia.GraphRelatedFn
             while (true)
             {
                 exit = -1;
-                var value = ((delegate*<ref int, ref int, ref int, ref DateTime, DateTime>)AssemblyQualifiedNameWhitespace[state])(ref state, ref exit, ref reserved, ref date);
+                var value = ((delegate*<ref int, ref int, ref int, ref DateTime, DateTime>)stepTable[state])(ref state, ref exit, ref reserved, ref date);
                 if (exit == 0) return value;
             }
         }

@@ -18,7 +18,7 @@ namespace ObreLia.GraphRelatedFn
         private static readonly (int First, int Last, int Finally)[] TextRangeRegions = { (27, 27, 28) };
         private const int TextRangeLeave = 5;
 
-        private static void SetSwitchStackEnumerator()
+        private static void InitStateTable()
         {
             stateTable = new nint[]
             {
@@ -188,7 +188,7 @@ namespace ObreLia.GraphRelatedFn
 
         private static TimeSpan? GetAverageTime(List<DateTime> times) => RunAverage(35, times);
 
-        private static TimeSpan? LocalDataStoreMgrsetOutputEncoding(List<DateTime> times) => RunAverage(32, times);
+        private static TimeSpan? ComputeAverageTime(List<DateTime> times) => RunAverage(32, times);
 
         /// <summary>A time of day as 12-hour text, e.g. "9:05 AM"; "N/A" for none.</summary>
         public static string FormatTimeOfDay(TimeSpan? time)
@@ -208,9 +208,9 @@ namespace ObreLia.GraphRelatedFn
             }
         }
 
-        private static Tuple<TimeSpan?, TimeSpan?>? DayQuery(ref int stepOver, ref int n, ref int resumeStep, Exception? exception, ref DayClosure closure,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayQuery(ref int next, ref int exit, ref int resume, Exception? exception, ref DayClosure closure,
                                                               ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref TaskbarCount current,
-                                                              ref TaskbarCount previous, ref TimeSpan? timeSpan, ref Tuple<TimeSpan?, TimeSpan?> tuple, ref DateTime? recordTs,
+                                                              ref TaskbarCount previous, ref TimeSpan? timeSpan, ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs,
                                                               ref DateTime recordDateTime, DateTime day)
         {
             // The day's rows, midnight to midnight; rows without a rounded time never match.
@@ -219,11 +219,11 @@ namespace ObreLia.GraphRelatedFn
             current = rows.OrderBy(t => t.RoundedRecordTs).FirstOrDefault();
             previous = rows.OrderByDescending(t => t.RoundedRecordTs).FirstOrDefault();
             // A day with a first row also has a last one: 2 builds the pair, 3 the empty pair.
-            stepOver = current != null ? 2 : 3;
+            next = current != null ? 2 : 3;
             return default;
         }
 
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeQuery(ref int stepOver, ref int n, ref int resumeStep, Exception? exception, ref RangeClosure closure,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeQuery(ref int next, ref int exit, ref int resume, Exception? exception, ref RangeClosure closure,
                                                                 ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
                                                                 ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList,
                                                                 ref List<DateTime> timeList, ref List<DateTime> previousTimeList, ref List<TaskbarCount>.Enumerator enumerator,
@@ -242,47 +242,47 @@ namespace ObreLia.GraphRelatedFn
             timeList = new List<DateTime>();
             previousTimeList = new List<DateTime>();
             enumerator = currentList.GetEnumerator();
-            stepOver = 10;
+            next = 10;
             return default;
         }
 
-        private static Tuple<string, string>? TextRangeTotals(ref int stepOver, ref int n, ref int resumeStep, Exception? exception, ref TextRangeClosure closure,
-                                                               ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int first,
-                                                               ref int second, ref int third, ref string label, ref TimeSpan span, ref int fourth, ref int fifth,
-                                                               ref int sixth, ref int seventh, ref int eighth, ref Tuple<string, string> tuple, DateTime start, DateTime end)
+        private static Tuple<string, string>? TextRangeTotals(ref int next, ref int exit, ref int resume, Exception? exception, ref TextRangeClosure closure,
+                                                               ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int totalMinutes,
+                                                               ref int daysWorked, ref int averageMinutes, ref string label, ref TimeSpan span, ref int totalHours, ref int totalExtraMinutes,
+                                                               ref int averageHours, ref int averageExtraMinutes, ref int unused, ref Tuple<string, string> pair, DateTime start, DateTime end)
         {
             // One row per tracked minute: the minutes worked, and the days that have any.
             var rangeClosure = closure;
             var times = context.TaskbarCounts
                 .Where(t => t.RoundedRecordTs >= rangeClosure.Start.Date && t.RoundedRecordTs < rangeClosure.End.Date.AddDays(1))
                 .Select(t => t.RoundedRecordTs.Value).ToList();
-            first = times.Count;
-            second = times.Select(t => t.Date).Distinct().Count();
+            totalMinutes = times.Count;
+            daysWorked = times.Select(t => t.Date).Distinct().Count();
             // The daily average is over the days worked; no day worked gives 0.
-            third = second == 0 ? 0 : first / second;
-            span = TimeSpan.FromMinutes(first);
-            fourth = (int)span.TotalHours;
-            fifth = span.Minutes;
-            label = $"{fourth}h {fifth}m";
-            span = TimeSpan.FromMinutes(third);
-            sixth = (int)span.TotalHours;
-            seventh = span.Minutes;
-            tuple = new(label, $"{sixth}h {seventh}m");
-            n = TextRangeLeave;
-            resumeStep = 31;
+            averageMinutes = daysWorked == 0 ? 0 : totalMinutes / daysWorked;
+            span = TimeSpan.FromMinutes(totalMinutes);
+            totalHours = (int)span.TotalHours;
+            totalExtraMinutes = span.Minutes;
+            label = $"{totalHours}h {totalExtraMinutes}m";
+            span = TimeSpan.FromMinutes(averageMinutes);
+            averageHours = (int)span.TotalHours;
+            averageExtraMinutes = span.Minutes;
+            pair = new(label, $"{averageHours}h {averageExtraMinutes}m");
+            exit = TextRangeLeave;
+            resume = 31;
             return default;
         }
 
-        private static string? TextOfNoTime(ref int stepOver, ref int n, ref int resumeStep, ref dynamic? state, ref TimeSpan span, ref string text,
-                                            ref int index, ref DefaultInterpolatedStringHandler handler, ref TimeSpan? timeSpan)
+        private static string? TextOfNoTime(ref int next, ref int exit, ref int resume, ref dynamic? buffer, ref TimeSpan span, ref string text,
+                                            ref int index, ref DefaultInterpolatedStringHandler handler, ref TimeSpan? time)
         {
             text = "N/A";
-            n = 0;
+            exit = 0;
             return text;
         }
 
-        private static string? TextOfMorning(ref int stepOver, ref int n, ref int resumeStep, ref dynamic? state, ref TimeSpan span, ref string text,
-                                             ref int index, ref DefaultInterpolatedStringHandler handler, ref TimeSpan? timeSpan)
+        private static string? TextOfMorning(ref int next, ref int exit, ref int resume, ref dynamic? buffer, ref TimeSpan span, ref string text,
+                                             ref int index, ref DefaultInterpolatedStringHandler handler, ref TimeSpan? time)
         {
             // Hour 0 reads as 12 AM.
             index = span.Hours == 0 ? 12 : span.Hours;
@@ -292,12 +292,12 @@ namespace ObreLia.GraphRelatedFn
             handler.AppendFormatted(span.Minutes, "00");
             handler.AppendLiteral(" AM");
             text = handler.ToStringAndClear();
-            n = 0;
+            exit = 0;
             return text;
         }
 
-        private static string? TextOfAfternoon(ref int stepOver, ref int n, ref int resumeStep, ref dynamic? state, ref TimeSpan span, ref string text,
-                                               ref int index, ref DefaultInterpolatedStringHandler handler, ref TimeSpan? timeSpan)
+        private static string? TextOfAfternoon(ref int next, ref int exit, ref int resume, ref dynamic? buffer, ref TimeSpan span, ref string text,
+                                               ref int index, ref DefaultInterpolatedStringHandler handler, ref TimeSpan? time)
         {
             // Hour 12 stays 12 PM; 13 to 23 read as 1 to 11.
             index = span.Hours == 12 ? 12 : span.Hours - 12;
@@ -307,7 +307,7 @@ namespace ObreLia.GraphRelatedFn
             handler.AppendFormatted(span.Minutes, "00");
             handler.AppendLiteral(" PM");
             text = handler.ToStringAndClear();
-            n = 0;
+            exit = 0;
             return text;
         }
 
@@ -327,17 +327,17 @@ namespace ObreLia.GraphRelatedFn
         {
             // The closures hold only the captured values (the queries that read them are expression
             // trees), so their tables stay empty.
-            private static void CSlocalsBuffer() => table = new nint[0];
+            private static void InitDayClosureTable() => table = new nint[0];
         }
 
         private sealed partial class RangeClosure
         {
-            private static void ppStringMarshalAsAttribute() => table = new nint[0];
+            private static void InitRangeClosureTable() => table = new nint[0];
         }
 
         private sealed partial class TextRangeClosure
         {
-            private static void AssumeEncryptValue() => table = new nint[0];
+            private static void InitTextRangeClosureTable() => table = new nint[0];
         }
     }
 }

@@ -16,25 +16,25 @@ namespace ObreLia.GraphRelatedFn
         /// The static constructor runs before any member is first used, so the table is filled
         /// before any step function can read it.
         /// </summary>
-        static GraphFn() => SetSwitchStackEnumerator();
+        static GraphFn() => InitStateTable();
 
-        private static Tuple<string, string>? TextRangeDisposeContext(ref int stepOver, ref int n, ref int resumeStep, Exception? exception,
+        private static Tuple<string, string>? TextRangeDisposeContext(ref int next, ref int exit, ref int resume, Exception? exception,
                                                                       ref TextRangeClosure closure,
-                                                                      ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int first, ref int second,
-                                                                      ref int third, ref string label, ref TimeSpan span, ref int fourth, ref int fifth, ref int sixth,
-                                                                      ref int seventh, ref int eighth, ref Tuple<string, string> tuple, DateTime start, DateTime end)
+                                                                      ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int totalMinutes, ref int daysWorked,
+                                                                      ref int averageMinutes, ref string label, ref TimeSpan span, ref int totalHours, ref int totalExtraMinutes, ref int averageHours,
+                                                                      ref int averageExtraMinutes, ref int unused, ref Tuple<string, string> pair, DateTime start, DateTime end)
         {
             // The text-range context is released here before n 3 continues toward returning the
             // label pair.
             context.Dispose();
-            n = 3;
+            exit = 3;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? DayBuildTimeOfDayPair(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayBuildTimeOfDayPair(ref int next, ref int exit, ref int resume,
                                                                            Exception? exception, ref DayClosure closure,
                                                                            ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref TaskbarCount current,
                                                                            ref TaskbarCount previous, ref TimeSpan? timeSpan,
-                                                                           ref Tuple<TimeSpan?, TimeSpan?> tuple, ref DateTime? recordTs, ref DateTime recordDateTime, DateTime day)
+                                                                           ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs, ref DateTime recordDateTime, DateTime day)
         {
             // RoundedRecordTs is nullable, and .Value throws InvalidOperationException if it is
             // null. This step therefore requires both the current and the previous record to carry
@@ -46,15 +46,15 @@ namespace ObreLia.GraphRelatedFn
             var tsNow = new TimeSpan?(recordDateTime.TimeOfDay);
             recordTs = previous.RoundedRecordTs;
             recordDateTime = recordTs.Value;
-            tuple = new(tsNow, new TimeSpan?(recordDateTime.TimeOfDay));
-            // After building the pair, n and resumeStep hand control to the cleanup path, with the
+            pair = new(tsNow, new TimeSpan?(recordDateTime.TimeOfDay));
+            // After building the pair, n and resume hand control to the cleanup path, with the
             // result held in tuple until the return step. The context must be disposed before
             // DayReturnResult hands the pair back.
-            n = 12;
-            resumeStep = 7;
+            exit = 12;
+            resume = 7;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeBuildAveragePair(ref int stepOver, ref int n, ref int resumeStep, Exception? exception,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeBuildAveragePair(ref int next, ref int exit, ref int resume, Exception? exception,
                                                                            ref RangeClosure closure, ref NirvanaDbContext context, ref dynamic? query,
                                                                            ref ParameterExpression parameter, ref ParameterExpression secondParameter,
                                                                            ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList,
@@ -70,22 +70,22 @@ namespace ObreLia.GraphRelatedFn
             // The current-period average goes first and the earlier-period average second. The
             // consumers of this pair rely on that order.
             tuple = new(currentAvg, previousAvg);
-            n = 6;
-            // resumeStep 25 is where execution continues once the enumerator and context cleanup
+            exit = 6;
+            // resume 25 is where execution continues once the enumerator and context cleanup
             // have run, so the tuple must be set before this point.
-            resumeStep = 25;
+            resume = 25;
             return default;
         }
-        private static TimeSpan? AverageCheckEmpty(ref int stepOver, ref int n, ref int resumeStep, List<DateTime> timeList)
+        private static TimeSpan? AverageCheckEmpty(ref int next, ref int exit, ref int resume, List<DateTime> times)
         {
             // An empty list gives 0 and goes to step 33; any records give 1 and go to step 34.
             // This guard keeps the division by Count in the averaging step from ever seeing zero.
-            var num = timeList.Count == 0 ? 0 : 1;
+            var num = times.Count == 0 ? 0 : 1;
             var num2 = num * 1 + 33;
-            stepOver = num2;
+            next = num2;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeContinue(ref int stepOver, ref int n, ref int resumeStep, Exception? exception,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeContinue(ref int next, ref int exit, ref int resume, Exception? exception,
                                                                    ref RangeClosure closure, ref NirvanaDbContext context, ref dynamic? query,
                                                                    ref ParameterExpression parameter, ref ParameterExpression secondParameter,
                                                                    ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList, ref List<DateTime> timeList, ref List<DateTime> previousTimeList,
@@ -94,12 +94,12 @@ namespace ObreLia.GraphRelatedFn
                                                                    DateTime start, DateTime end)
         {
             // Step 12 returns to the current-list loop head, which performs the next MoveNext.
-            stepOver = 12;
+            next = 12;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeDisposeEnumerator(ref int stepOver,
-                                                                            ref int n,
-                                                                            ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeDisposeEnumerator(ref int next,
+                                                                            ref int exit,
+                                                                            ref int resume,
                                                                             Exception? exception,
                                                                             ref RangeClosure closure,
                                                                             ref NirvanaDbContext context, ref dynamic? query,
@@ -113,34 +113,34 @@ namespace ObreLia.GraphRelatedFn
             // List enumerators hold no unmanaged resources, but Dispose is still called so the
             // cleanup path matches the foreach pattern. n 4 then continues to context cleanup.
             enumerator.Dispose();
-            n = 4;
+            exit = 4;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? DayDisposeContext(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayDisposeContext(ref int next, ref int exit, ref int resume,
                                                                        Exception? exception, ref DayClosure closure,
                                                                        ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
                                                                        ref TaskbarCount current, ref TaskbarCount previous, ref TimeSpan? timeSpan,
-                                                                       ref Tuple<TimeSpan?, TimeSpan?> tuple, ref DateTime? recordTs, ref DateTime recordDateTime,
+                                                                       ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs, ref DateTime recordDateTime,
                                                                        DateTime day)
         {
             // The single-day context is disposed before the result is returned. The pair holds
             // only TimeSpan values, so nothing in it depends on the context staying open.
             context.Dispose();
-            n = 9;
+            exit = 9;
             return default;
         }
-        private static Tuple<string, string>? TextRangeSkipToEnd(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<string, string>? TextRangeSkipToEnd(ref int next, ref int exit, ref int resume,
                                                                  Exception? exception, ref TextRangeClosure closure,
-                                                                 ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int first,
-                                                                 ref int second,
-                                                                 ref int third, ref string label, ref TimeSpan span, ref int fourth, ref int fifth, ref int sixth, ref int seventh,
-                                                                 ref int eighth, ref Tuple<string, string> tuple,
+                                                                 ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int totalMinutes,
+                                                                 ref int daysWorked,
+                                                                 ref int averageMinutes, ref string label, ref TimeSpan span, ref int totalHours, ref int totalExtraMinutes, ref int averageHours, ref int averageExtraMinutes,
+                                                                 ref int unused, ref Tuple<string, string> pair,
                                                                  DateTime start, DateTime end)
         {
-            n = 3;
+            exit = 3;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeGoToAverage(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeGoToAverage(ref int next, ref int exit, ref int resume,
            Exception? exception, ref RangeClosure closure,
            ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
            ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList, ref List<DateTime> timeList, ref List<DateTime> previousTimeList,
@@ -150,11 +150,11 @@ namespace ObreLia.GraphRelatedFn
         {
             // Control jumps to the averaging stage at resume point 15, after the current list has
             // been collected.
-            n = 6;
-            resumeStep = 15;
+            exit = 6;
+            resume = 15;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeBegin(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeBegin(ref int next, ref int exit, ref int resume,
            Exception? exception, ref RangeClosure closure,
            ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
            ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList,
@@ -174,10 +174,10 @@ namespace ObreLia.GraphRelatedFn
             // disposes it before returning.
             context = new();
             // Step 9 is the query step for the range path.
-            stepOver = 9;
+            next = 9;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeCollectIntoTimeList(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeCollectIntoTimeList(ref int next, ref int exit, ref int resume,
             Exception? exception, ref RangeClosure closure,
             ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
             ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList, ref List<DateTime> timeList, ref List<DateTime> previousTimeList,
@@ -196,10 +196,10 @@ namespace ObreLia.GraphRelatedFn
             // before MoveNext, so the caller must have already moved onto a valid element before
             // this step runs.
             var num = (enumerator.MoveNext() ? 1 : 0) * -2 + 13;
-            stepOver = num;
+            next = num;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeOpenEnumerator(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeOpenEnumerator(ref int next, ref int exit, ref int resume,
              Exception? exception, ref RangeClosure closure,
              ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
              ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList, ref List<DateTime> timeList, ref List<DateTime> previousTimeList,
@@ -210,11 +210,11 @@ namespace ObreLia.GraphRelatedFn
             // must already be finished and disposed before this assignment replaces it.
             enumerator = previousList.GetEnumerator();
             // Step 16 performs the first MoveNext on the previous-list enumerator.
-            stepOver = 16;
+            next = 16;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeMoveNextForPreviousTimeList(ref int stepOver, ref int n,
-           ref int resumeStep, Exception? exception, ref RangeClosure closure,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeMoveNextForPreviousTimeList(ref int next, ref int exit,
+           ref int resume, Exception? exception, ref RangeClosure closure,
            ref NirvanaDbContext context, ref dynamic? query,
            ref ParameterExpression parameter, ref ParameterExpression secondParameter,
            ref List<TaskbarCount> currentList,
@@ -226,14 +226,14 @@ namespace ObreLia.GraphRelatedFn
             // Same branch form as the collect step, on a base of 19. A true MoveNext yields 17 and
             // false yields 19, so an empty previous list goes straight to 19 without reading
             // Current.
-            stepOver = (enumerator.MoveNext() ? 1 : 0) * -2 + 19;
+            next = (enumerator.MoveNext() ? 1 : 0) * -2 + 19;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? DayBegin(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayBegin(ref int next, ref int exit, ref int resume,
                                                               Exception? exception, ref DayClosure closure,
                                                               ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
                                                               ref TaskbarCount current, ref TaskbarCount previous, ref TimeSpan? timeSpan,
-                                                              ref Tuple<TimeSpan?, TimeSpan?> tuple, ref DateTime? recordTs, ref DateTime recordDateTime,
+                                                              ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs, ref DateTime recordDateTime,
                                                               DateTime day)
         {
             // The day is captured in a closure so that the query predicate reads it as a field.
@@ -245,26 +245,26 @@ namespace ObreLia.GraphRelatedFn
             context = new();
             // Each step function returns default while the state machine continues. Only the
             // return steps yield a non-default value.
-            stepOver = 1;
+            next = 1;
             return default;
         }
 
-        private static Tuple<string, string>? TextRangeCheckContext(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<string, string>? TextRangeCheckContext(ref int next, ref int exit, ref int resume,
                                                                     Exception? exception, ref TextRangeClosure closure,
-                                                                    ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int first,
-                                                                    ref int second,
-                                                                    ref int third, ref string label, ref TimeSpan span, ref int fourth, ref int fifth, ref int sixth, ref int seventh,
-                                                                    ref int eighth, ref Tuple<string, string> tuple,
+                                                                    ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int totalMinutes,
+                                                                    ref int daysWorked,
+                                                                    ref int averageMinutes, ref string label, ref TimeSpan span, ref int totalHours, ref int totalExtraMinutes, ref int averageHours, ref int averageExtraMinutes,
+                                                                    ref int unused, ref Tuple<string, string> pair,
                                                                     DateTime start, DateTime end)
         {
             // A null context selects step 30 and a live one selects step 29. This lets the cleanup
             // step dispose only a context that was actually created.
             var num = context != null ? 0 : 1;
             var num2 = num * 1 + 29;
-            stepOver = num2;
+            next = num2;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeCheckContext(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeCheckContext(ref int next, ref int exit, ref int resume,
                                                                        Exception? exception, ref RangeClosure closure,
                                                                        ref NirvanaDbContext context, ref dynamic? query,
                                                                        ref ParameterExpression parameter,
@@ -279,10 +279,10 @@ namespace ObreLia.GraphRelatedFn
             // a null one goes to 24 and skips Dispose.
             var num = context != null ? 0 : 1;
             var num2 = num * 1 + 23;
-            stepOver = num2;
+            next = num2;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeGoToAverageLater(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeGoToAverageLater(ref int next, ref int exit, ref int resume,
                                                                            Exception? exception, ref RangeClosure closure,
                                                                            ref NirvanaDbContext context, ref dynamic? query,
                                                                            ref ParameterExpression parameter,
@@ -294,12 +294,12 @@ namespace ObreLia.GraphRelatedFn
                                                                            DateTime start,
                                                                            DateTime end)
         {
-            n = 6;
+            exit = 6;
             // Resume point 21 follows collection of the previous-period list.
-            resumeStep = 21;
+            resume = 21;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeFinish(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeFinish(ref int next, ref int exit, ref int resume,
                                                                  Exception? exception,
                                                                  ref RangeClosure closure, ref NirvanaDbContext context, ref dynamic? query,
                                                                  ref ParameterExpression parameter, ref ParameterExpression secondParameter,
@@ -309,38 +309,38 @@ namespace ObreLia.GraphRelatedFn
                                                                  ref TaskbarCount current, ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> tuple,
                                                                  DateTime start, DateTime end)
         {
-            n = 4;
+            exit = 4;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? DayBuildEmptyPair(ref int stepOver, ref int n,
-              ref int resumeStep, Exception? exception, ref DayClosure closure,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayBuildEmptyPair(ref int next, ref int exit,
+              ref int resume, Exception? exception, ref DayClosure closure,
               ref NirvanaDbContext context, ref dynamic? query,
               ref ParameterExpression parameter, ref TaskbarCount current, ref TaskbarCount previous,
-              ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> previousPair, ref DateTime? recordTs, ref DateTime recordDateTime,
+              ref TimeSpan? timeSpan, ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs, ref DateTime recordDateTime,
               DateTime day)
         {
             // Both halves of the empty pair are null, unlike the range average, which returns zero
             // for an empty list. Callers of the day path therefore see null when there are no
             // records.
-            previousAvg = null;
-            var value = previousAvg;
-            previousAvg = null;
-            var tuple = new Tuple<TimeSpan?, TimeSpan?>(value, previousAvg);
-            previousPair = tuple;
-            n = 12;
-            resumeStep = 7;
+            timeSpan = null;
+            var value = timeSpan;
+            timeSpan = null;
+            var tuple = new Tuple<TimeSpan?, TimeSpan?>(value, timeSpan);
+            pair = tuple;
+            exit = 12;
+            resume = 7;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? DaySkipDispose(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? DaySkipDispose(ref int next, ref int exit, ref int resume,
            Exception? exception, ref DayClosure closure,
            ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref TaskbarCount current,
-           ref TaskbarCount previous, ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> previousPair,
+           ref TaskbarCount previous, ref TimeSpan? timeSpan, ref Tuple<TimeSpan?, TimeSpan?> pair,
            ref DateTime? recordTs, ref DateTime recordDateTime, DateTime day)
         {
-            n = 9;
+            exit = 9;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeReleaseEnumerator(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeReleaseEnumerator(ref int next, ref int exit, ref int resume,
                                                                             Exception? exception, ref RangeClosure closure,
                                                                             ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
                                                                             ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList, ref List<DateTime> timeList, ref List<DateTime> previousTimeList,
@@ -351,70 +351,70 @@ namespace ObreLia.GraphRelatedFn
             // This is the second enumerator release point, reached on the exception or exit path,
             // so an enumerator left open by an early leave is still ended.
             enumerator.Dispose();
-            n = 4;
+            exit = 4;
             return default;
         }
 
-        private static Tuple<TimeSpan?, TimeSpan?>? DayCheckContext(ref int stepOver, ref int n,
-                                                                     ref int resumeStep, Exception? exception,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayCheckContext(ref int next, ref int exit,
+                                                                     ref int resume, Exception? exception,
                                                                      ref DayClosure closure, ref NirvanaDbContext context, ref dynamic? query,
                                                                      ref ParameterExpression parameter, ref TaskbarCount current, ref TaskbarCount previous,
-                                                                     ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> previousPair, ref DateTime? recordTs, ref DateTime recordDateTime,
+                                                                     ref TimeSpan? timeSpan, ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs, ref DateTime recordDateTime,
                                                                      DateTime day)
         {
             // Cleanup branch for the single-day path. Step 5 disposes a created context and step 6
             // skips it when the context is null.
             var num = context != null ? 0 : 1;
             var num2 = num * 1 + 5;
-            stepOver = num2;
+            next = num2;
             return default;
         }
-        private static string? TextCheckHasValue(ref int stepOver, ref int n, ref int resumeStep,
-                                                  ref dynamic? state, ref TimeSpan reportSpan, ref string msg, ref int index,
-                                                  ref DefaultInterpolatedStringHandler handler, ref TimeSpan? timeSpan)
+        private static string? TextCheckHasValue(ref int next, ref int exit, ref int resume,
+                                                  ref dynamic? buffer, ref TimeSpan span, ref string text, ref int index,
+                                                  ref DefaultInterpolatedStringHandler handler, ref TimeSpan? time)
         {
             // Step 38 is taken when a value is present and step 37 when the span is null. The step
-            // reached by 38 reads timeSpan.Value, so null must never reach it.
-            var num = (timeSpan.HasValue ? 1 : 0) * 1 + 37;
-            stepOver = num;
+            // reached by 38 reads time.Value, so null must never reach it.
+            var num = (time.HasValue ? 1 : 0) * 1 + 37;
+            next = num;
             return default;
         }
-        private static TimeSpan? AverageOfEmpty(ref int stepOver, ref int n, ref int resumeStep,
-            List<DateTime> timeList)
+        private static TimeSpan? AverageOfEmpty(ref int next, ref int exit, ref int resume,
+            List<DateTime> times)
         {
             // An empty list yields zero, which reads as midnight, and not null. Callers cannot
             // tell "no records" from an average of 00:00.
             var result = new TimeSpan?(TimeSpan.Zero);
-            n = 0;
+            exit = 0;
             return result;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? DayReturnResult(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? DayReturnResult(ref int next, ref int exit, ref int resume,
                                                                      Exception? exception, ref DayClosure closure,
                                                                      ref NirvanaDbContext context, ref dynamic? query,
                                                                      ref ParameterExpression parameter,
-                                                                     ref TaskbarCount current, ref TaskbarCount previous, ref TimeSpan? previousAvg,
-                                                                     ref Tuple<TimeSpan?, TimeSpan?> timeSpanTuple, ref DateTime? recordTs, ref DateTime recordDateTime,
+                                                                     ref TaskbarCount current, ref TaskbarCount previous, ref TimeSpan? timeSpan,
+                                                                     ref Tuple<TimeSpan?, TimeSpan?> pair, ref DateTime? recordTs, ref DateTime recordDateTime,
                                                                      DateTime day)
         {
-            var tuple = timeSpanTuple;
-            n = 8;
+            var tuple = pair;
+            exit = 8;
             // The pair is returned as is, so a null pair from the empty branch reaches the caller
             // unchanged.
             return tuple;
         }
-        private static TimeSpan? AverageOfTimes(ref int stepOver, ref int n, ref int resumeStep,
-            List<DateTime> timeList)
+        private static TimeSpan? AverageOfTimes(ref int next, ref int exit, ref int resume,
+            List<DateTime> times)
         {
             // The mean is taken over time of day in seconds, ignoring the date. For example, 09:00
             // and 11:00 sum to 32400 + 39600 = 72000, and 72000 / 2 = 36000 s, which is 10:00.
             // Because it is a plain arithmetic mean, 23:00 and 01:00 average to 12:00 and not to
             // midnight.
-            var result = new TimeSpan?(TimeSpan.FromSeconds(timeList.Sum(time => time.TimeOfDay.TotalSeconds) / timeList.Count));
-            n = 0;
+            var result = new TimeSpan?(TimeSpan.FromSeconds(times.Sum(time => time.TimeOfDay.TotalSeconds) / times.Count));
+            exit = 0;
             return result;
         }
 
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeMoveNextForTimeList(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeMoveNextForTimeList(ref int next, ref int exit, ref int resume,
                                                                               Exception? exception, ref RangeClosure closure,
                                                                               ref NirvanaDbContext context, ref dynamic? query,
                                                                               ref ParameterExpression parameter,
@@ -423,33 +423,33 @@ namespace ObreLia.GraphRelatedFn
                                                                               ref List<DateTime> previousTimeList, ref List<TaskbarCount>.Enumerator enumerator,
                                                                               ref TaskbarCount entry, ref DateTime? recordTs,
                                                                               ref TaskbarCount current,
-                                                                              ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> previousPair, DateTime start,
+                                                                              ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> tuple, DateTime start,
                                                                               DateTime end)
         {
             // This is the first MoveNext on the current-period enumerator. With the same
             // arithmetic as the collect step, 11 starts collecting and 13 skips the loop for an
             // empty list.
             var num = (enumerator.MoveNext() ? 1 : 0) * -2 + 13;
-            stepOver = num;
+            next = num;
             return default;
         }
 
-        private static string? TextCheckMorning(ref int stepOver, ref int n,
-                                                ref int resumeStep,
-                                                ref dynamic? state, ref TimeSpan span, ref string text,
+        private static string? TextCheckMorning(ref int next, ref int exit,
+                                                ref int resume,
+                                                ref dynamic? buffer, ref TimeSpan span, ref string text,
                                                 ref int index, ref DefaultInterpolatedStringHandler handler,
-                                                ref TimeSpan? timeSpan)
+                                                ref TimeSpan? time)
         {
-            span = timeSpan.Value;
+            span = time.Value;
             // The flag is 1 for hours before 12 and 0 otherwise. (flag - 1) * -1 turns that into 0
             // for morning and 1 for afternoon or evening, so morning goes to step 39 and later
             // hours go to step 40. Hours is the hour component, 0 to 23, so 11:59 counts as
             // morning and 12:00 does not.
             var num = ((span.Hours < 12 ? 1 : 0) + -1) * -1 * 1 + 39;
-            stepOver = num;
+            next = num;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeDisposeContext(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeDisposeContext(ref int next, ref int exit, ref int resume,
                                                                          Exception? exception, ref RangeClosure closure,
                                                                          ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
                                                                          ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList,
@@ -461,10 +461,10 @@ namespace ObreLia.GraphRelatedFn
             // Disposing the context closes the SQLite connection it opened. It must run on every
             // exit, including after an exception, and must not run twice.
             context.Dispose();
-            n = 4;
+            exit = 4;
             return default;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeReturnResult(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeReturnResult(ref int next, ref int exit, ref int resume,
             Exception? exception, ref RangeClosure closure,
             ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter,
             ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList, ref List<TaskbarCount> previousList,
@@ -474,24 +474,24 @@ namespace ObreLia.GraphRelatedFn
         {
             // This is the range path's only real return. Every earlier step returns default.
             var result = tuple;
-            n = 0;
+            exit = 0;
             return result;
         }
-        private static Tuple<string, string>? TextRangeReturnResult(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<string, string>? TextRangeReturnResult(ref int next, ref int exit, ref int resume,
                                                                     Exception? exception, ref TextRangeClosure closure,
                                                                     ref NirvanaDbContext context, ref dynamic? query,
-                                                                    ref ParameterExpression parameter, ref int first, ref int second,
-                                                                    ref int third, ref string label, ref TimeSpan span,
-                                                                    ref int fourth, ref int fifth, ref int sixth,
-                                                                    ref int seventh, ref int eighth,
-                                                                    ref Tuple<string, string> inputTuple, DateTime start,
+                                                                    ref ParameterExpression parameter, ref int totalMinutes, ref int daysWorked,
+                                                                    ref int averageMinutes, ref string label, ref TimeSpan span,
+                                                                    ref int totalHours, ref int totalExtraMinutes, ref int averageHours,
+                                                                    ref int averageExtraMinutes, ref int unused,
+                                                                    ref Tuple<string, string> pair, DateTime start,
                                                                     DateTime end)
         {
-            var tuple = inputTuple;
-            n = 0;
+            var tuple = pair;
+            exit = 0;
             return tuple;
         }
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeCollectIntoPreviousTimeList(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeCollectIntoPreviousTimeList(ref int next, ref int exit, ref int resume,
                                                                                       Exception? exception, ref RangeClosure closure,
                                                                                       ref NirvanaDbContext context, ref dynamic? query,
                                                                                       ref ParameterExpression parameter, ref ParameterExpression secondParameter,
@@ -510,29 +510,29 @@ namespace ObreLia.GraphRelatedFn
             // the end. Changing the base 19 here without also changing it in the first MoveNext
             // step would split the two exits.
             var num = (enumerator.MoveNext() ? 1 : 0) * -2 + 19;
-            stepOver = num;
+            next = num;
             return default;
         }
 
-        private static Tuple<TimeSpan?, TimeSpan?>? RangeEnterLoop(ref int stepOver, ref int n,
-           ref int resumeStep, Exception? exception, ref RangeClosure closure,
+        private static Tuple<TimeSpan?, TimeSpan?>? RangeEnterLoop(ref int next, ref int exit,
+           ref int resume, Exception? exception, ref RangeClosure closure,
            ref NirvanaDbContext context, ref dynamic? query,
            ref ParameterExpression parameter, ref ParameterExpression secondParameter, ref List<TaskbarCount> currentList,
            ref List<TaskbarCount> previousList, ref List<DateTime> timeList, ref List<DateTime> previousTimeList,
            ref List<TaskbarCount>.Enumerator enumerator, ref TaskbarCount entry, ref DateTime? recordTs, ref TaskbarCount current,
-           ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> previousPair,
+           ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> tuple,
            DateTime start, DateTime end)
         {
             // Step 18 is the loop head for the previous-period list.
-            stepOver = 18;
+            next = 18;
             return default;
         }
-        private static Tuple<string, string>? TextRangeBegin(ref int stepOver, ref int n, ref int resumeStep,
+        private static Tuple<string, string>? TextRangeBegin(ref int next, ref int exit, ref int resume,
                                                              Exception? exception, ref TextRangeClosure closure,
-                                                             ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int first,
-                                                             ref int second, ref int third, ref string label,
-                                                             ref TimeSpan span, ref int fourth, ref int fifth, ref int sixth, ref int seventh, ref int eighth,
-                                                             ref Tuple<string, string> tuple, DateTime start, DateTime end)
+                                                             ref NirvanaDbContext context, ref dynamic? query, ref ParameterExpression parameter, ref int totalMinutes,
+                                                             ref int daysWorked, ref int averageMinutes, ref string label,
+                                                             ref TimeSpan span, ref int totalHours, ref int totalExtraMinutes, ref int averageHours, ref int averageExtraMinutes, ref int unused,
+                                                             ref Tuple<string, string> pair, DateTime start, DateTime end)
         {
             // Start and end are captured for the text-range query in the same way as in the range
             // path.
@@ -543,15 +543,15 @@ namespace ObreLia.GraphRelatedFn
             };
             context = new();
             // Step 27 begins the text-range query.
-            stepOver = 27;
+            next = 27;
             return default;
         }
-        private static TimeSpan? AverageViaHelper(ref int stepOver, ref int n, ref int resumeStep,
-            List<DateTime> timeList)
+        private static TimeSpan? AverageViaHelper(ref int next, ref int exit, ref int resume,
+            List<DateTime> times)
         {
             // The averaging is delegated to a helper whose result is returned unchanged.
-            var ts = LocalDataStoreMgrsetOutputEncoding(timeList);
-            n = 0;
+            var ts = ComputeAverageTime(times);
+            exit = 0;
             return ts;
         }
 
@@ -563,7 +563,7 @@ namespace ObreLia.GraphRelatedFn
             /// As with the outer class, the table is filled before the first DayClosure instance
             /// exists.
             /// </summary>
-            static DayClosure() => CSlocalsBuffer();
+            static DayClosure() => InitDayClosureTable();
         }
 
         private sealed partial class RangeClosure
@@ -571,7 +571,7 @@ namespace ObreLia.GraphRelatedFn
             public DateTime Start;
             public DateTime End;
             private static nint[] table;
-            static RangeClosure() => ppStringMarshalAsAttribute();
+            static RangeClosure() => InitRangeClosureTable();
         }
 
         private sealed partial class TextRangeClosure
@@ -579,7 +579,7 @@ namespace ObreLia.GraphRelatedFn
             public DateTime Start;
             public DateTime End;
             private static nint[] table;
-            static TextRangeClosure() => AssumeEncryptValue();
+            static TextRangeClosure() => InitTextRangeClosureTable();
         }
     }
 }
