@@ -30,25 +30,25 @@ namespace ObreLia.Utility
     // before each call the exit code is reset to -1, which no step sets.
     public static unsafe partial class UtilityFn
     {
-        private static void StrongNameIdentityPermissionGetSurrogateForCyclicalReference()
+        private static void InitStateTable()
         {
             nint[] table = new nint[86];
-            table[0] = (nint)(IdleStep)(&ResourceReaderCompareTo);
-            table[1] = (nint)(RoundUpStep)(&LdindRgetDemandedResources);
-            table[2] = (nint)(RoundStep)(&NumLocalTimeMarkTryRemoveClaim);
-            table[3] = (nint)(TableStep)(&MultipleUsegetTrackResurrection);
-            table[4] = (nint)(TableStep)(&StrongNameKeyInstallGetDateTimeFormats);
-            table[5] = (nint)(TableStep)(&elemdescFuncAlgorithmSubId);
-            table[6] = (nint)(TableStep)(&UnregisterChannelCustomAttributeEncodedArgument);
-            table[7] = (nint)(TableStep)(&SerializationBinderIEnumSTOREASSEMBLYINSTALLATIONREFERENCE);
-            table[8] = (nint)(TableStep)(&EVENTINFOCLASSGetDeclaredNestedType);
-            table[9] = (nint)(ContainsStep)(&GenericMethodInfoSecurityAction);
-            table[10] = (nint)(LoadStep)(&GetDefaultReaderAdjustToUniversal);
+            table[0] = (nint)(IdleStep)(&ComputeIdleMinutes);
+            table[1] = (nint)(RoundUpStep)(&AddMinutesToNextInterval);
+            table[2] = (nint)(RoundStep)(&DropSecondsAndMilliseconds);
+            table[3] = (nint)(TableStep)(&OpenTableContext);
+            table[4] = (nint)(TableStep)(&FillExeDetailsTable);
+            table[5] = (nint)(TableStep)(&CheckTableContextExists);
+            table[6] = (nint)(TableStep)(&DisposeTableContext);
+            table[7] = (nint)(TableStep)(&SkipTableContextDispose);
+            table[8] = (nint)(TableStep)(&ReturnExeDetailsTable);
+            table[9] = (nint)(ContainsStep)(&MatchIgnoringCase);
+            table[10] = (nint)(LoadStep)(&OpenLoadContext);
             table[11] = (nint)(LoadStep)(&LoadExeNamesIntoList);
-            table[12] = (nint)(LoadStep)(&DefineEnumTaskWrapperAsyncResult);
-            table[13] = (nint)(LoadStep)(&AccessDeniedSetCursorPosition);
-            table[14] = (nint)(LoadStep)(&InteropXmlTypeEntryCreateProxy);
-            table[15] = (nint)(LoadStep)(&MethodAttributesFullTypeName);
+            table[12] = (nint)(LoadStep)(&CheckLoadContextExists);
+            table[13] = (nint)(LoadStep)(&DisposeLoadContext);
+            table[14] = (nint)(LoadStep)(&SkipLoadContextDispose);
+            table[15] = (nint)(LoadStep)(&EndLoadExeNames);
             table[16] = (nint)(WmiObjectStep)(&ToTupleIsSerializable);
             table[17] = (nint)(WmiObjectStep)(&CreateProcessorEnumerator);
             table[18] = (nint)(WmiObjectStep)(&GetZoneAndOrigingetKeyFile);
@@ -108,8 +108,8 @@ namespace ObreLia.Utility
             table[72] = (nint)(WmiStep)(&CatchDiskDriveError);
             table[73] = (nint)(WmiStep)(&getMethodSignatureAssemblyReferenceDependentAssemblySupportUrl);
             table[74] = (nint)(TextStep)(&CheckTextLength);
-            table[75] = (nint)(TextStep)(&TryParseExactLocation);
-            table[76] = (nint)(TextStep)(&AccessControlActionsDecimal);
+            table[75] = (nint)(TextStep)(&CutTextToLimit);
+            table[76] = (nint)(TextStep)(&ReturnTextUnchanged);
             table[77] = (nint)(IdentityStep)(&RuntimeImageVersionDoesDefinitionMatchReference);
             table[78] = (nint)(MacStep)(&IncrementStructFieldCountIsNestedPublic);
             table[79] = (nint)(MacStep)(&bstrDescriptionWindowsRuntimeMarshal);
@@ -119,7 +119,7 @@ namespace ObreLia.Utility
             table[83] = (nint)(MacStep)(&setLabelPublicKeyToken);
             table[84] = (nint)(MacStep)(&DirectoryObjectSecurityIsLeapYear);
             table[85] = (nint)(MacStep)(&CMSTIMEUNITTYPEWEEKSPlatformHelper);
-            ReadAttributesCodePageDataItem = table;
+            stateTable = table;
         }
 
         /// <summary>Whole minutes since the last keyboard or mouse input (state 0).</summary>
@@ -132,7 +132,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                int value = ((IdleStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, ref uptime, ref lastInput, ref lastInputTick);
+                int value = ((IdleStep)stateTable[next])(ref next, ref exit, ref resume, ref uptime, ref lastInput, ref lastInputTick);
                 if (exit == 0)
                     return value;
             }
@@ -147,7 +147,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                DateTime value = ((RoundUpStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, ref timeOfDay, ref remainder, ref minutesToAdd, ref time, minutes);
+                DateTime value = ((RoundUpStep)stateTable[next])(ref next, ref exit, ref resume, ref timeOfDay, ref remainder, ref minutesToAdd, ref time, minutes);
                 if (exit == 2)
                     return value;
             }
@@ -160,7 +160,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                DateTime result = ((RoundStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, ref value);
+                DateTime result = ((RoundStep)stateTable[next])(ref next, ref exit, ref resume, ref value);
                 if (exit == 0)
                     return result;
             }
@@ -173,7 +173,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                bool result = ((ContainsStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, text, value);
+                bool result = ((ContainsStep)stateTable[next])(ref next, ref exit, ref resume, text, value);
                 if (exit == 0)
                     return result;
             }
@@ -187,7 +187,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                string result = ((TextStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, ref buffer, ref text);
+                string result = ((TextStep)stateTable[next])(ref next, ref exit, ref resume, ref buffer, ref text);
                 if (exit == 0)
                     return result;
             }
@@ -201,7 +201,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                string result = ((IdentityStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, ref secondId, ref thirdId, ref machineName, ref fourthId);
+                string result = ((IdentityStep)stateTable[next])(ref next, ref exit, ref resume, ref secondId, ref thirdId, ref machineName, ref fourthId);
                 if (exit == 0)
                     return result;
             }
@@ -218,7 +218,7 @@ namespace ObreLia.Utility
             while (true)
             {
                 exit = -1;
-                string result = ((MacStep)ReadAttributesCodePageDataItem[next])(ref next, ref exit, ref resume, ref buffer, ref macAddress, ref interfaces, ref index, ref adapter);
+                string result = ((MacStep)stateTable[next])(ref next, ref exit, ref resume, ref buffer, ref macAddress, ref interfaces, ref index, ref adapter);
                 if (exit == 0)
                     return result;
             }
@@ -244,7 +244,7 @@ namespace ObreLia.Utility
                 DataTable result;
                 try
                 {
-                    result = ((TableStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, null, ref context, ref buffer, ref parameter, ref table);
+                    result = ((TableStep)stateTable[state])(ref next, ref exit, ref resume, null, ref context, ref buffer, ref parameter, ref table);
                 }
                 catch (Exception thrown) when (state == 4)
                 {
@@ -286,7 +286,7 @@ namespace ObreLia.Utility
                 exit = -1;
                 try
                 {
-                    ((LoadStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, null, ref context, ref buffer, ref parameter);
+                    ((LoadStep)stateTable[state])(ref next, ref exit, ref resume, null, ref context, ref buffer, ref parameter);
                 }
                 catch (Exception thrown) when (state == 11)
                 {
@@ -333,7 +333,7 @@ namespace ObreLia.Utility
                 string result;
                 try
                 {
-                    result = ((HashStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, null, ref input, ref sha, ref inputBytes, ref builder, ref hashBytes, ref index, ref current, ref buffer, ref hash, first, second, third, fourth);
+                    result = ((HashStep)stateTable[state])(ref next, ref exit, ref resume, null, ref input, ref sha, ref inputBytes, ref builder, ref hashBytes, ref index, ref current, ref buffer, ref hash, first, second, third, fourth);
                 }
                 catch (Exception thrown) when (state >= 42 && state <= 45)
                 {
@@ -378,7 +378,7 @@ namespace ObreLia.Utility
                 string value;
                 try
                 {
-                    value = ((WmiObjectStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref managementObject, ref caught);
+                    value = ((WmiObjectStep)stateTable[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref managementObject, ref caught);
                 }
                 catch (Exception thrown) when (state >= 17 && state <= 26)
                 {
@@ -428,7 +428,7 @@ namespace ObreLia.Utility
                 bool inForeach = state >= entry + 2 && state <= entry + 5;
                 try
                 {
-                    value = ((WmiStep)ReadAttributesCodePageDataItem[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref caught);
+                    value = ((WmiStep)stateTable[state])(ref next, ref exit, ref resume, error, ref buffer, ref result, ref enumerator, ref caught);
                 }
                 catch (Exception thrown) when (state >= entry + 1 && state <= entry + 9)
                 {

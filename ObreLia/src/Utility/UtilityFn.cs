@@ -21,26 +21,26 @@ namespace ObreLia.Utility
         /// <summary>
         /// Filled by the static constructor below before any other member of the class runs.
         /// </summary>
-        private static nint[] ReadAttributesCodePageDataItem;
+        private static nint[] stateTable;
 
         /// <summary>
         /// GetLastInputInfo reads the tick count of the last keyboard or mouse input in this
         /// session; the struct's size field must be set before the call.
         /// </summary>
         [DllImport("User32.dll", EntryPoint = "GetLastInputInfo")]
-        private static extern bool MagicNumberGetRange(ref LASTINPUTINFO plii);
+        private static extern bool GetLastInputInfo(ref LASTINPUTINFO plii);
 
         /// <summary>
         /// GetTickCount64 gives milliseconds since boot as a 64-bit value, so it does not wrap the
         /// way the 32-bit tick count does after about 49.7 days.
         /// </summary>
         [DllImport("Kernel32.dll", EntryPoint = "GetTickCount64")]
-        private static extern long InitialOriginalIssuer();
+        private static extern long GetTickCount64();
 
         /// <summary>
         /// Runs once per AppDomain, before the first use of any UtilityFn member.
         /// </summary>
-        static UtilityFn() => StrongNameIdentityPermissionGetSurrogateForCyclicalReference();
+        static UtilityFn() => InitStateTable();
 
         /// <summary>
         /// Each of these small step methods moves a shared state machine forward: "next" picks the
@@ -119,7 +119,7 @@ namespace ObreLia.Utility
             return null;
         }
 
-        private static void MethodAttributesFullTypeName(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
+        private static void EndLoadExeNames(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
             exit = 0;
         }
@@ -128,18 +128,18 @@ namespace ObreLia.Utility
         /// Idle time in whole minutes since the last user input. Example: now 1,000,000 ms and last
         /// input 874,000 ms give 126,000 ms, which is 126 s and truncates to 2 minutes.
         /// </summary>
-        private static int ResourceReaderCompareTo(ref int next, ref int exit, ref int resume, ref long uptime, ref LASTINPUTINFO lastInput, ref ulong lastInputTick)
+        private static int ComputeIdleMinutes(ref int next, ref int exit, ref int resume, ref long uptime, ref LASTINPUTINFO lastInput, ref ulong lastInputTick)
         {
             // Milliseconds since boot, kept in "uptime" for the caller; the idle figure below does
             // not use it.
-            long tickCount = InitialOriginalIssuer();
+            long tickCount = GetTickCount64();
             uptime = tickCount;
             lastInput = new LASTINPUTINFO();
             // GetLastInputInfo returns nothing unless the size field matches the struct's
             // marshalled size, so it is measured here instead of hard-coded.
             uint size = (uint)System.Runtime.InteropServices.Marshal.SizeOf<LASTINPUTINFO>(lastInput);
             lastInput.cbSize = size;
-            MagicNumberGetRange(ref lastInput);
+            GetLastInputInfo(ref lastInput);
             // Environment.TickCount is the 32-bit signed tick count, so it goes negative after
             // about 24.9 days of uptime; the difference below is taken in unsigned 32 bits, as
             // dwTime is, so it stays right across that point and the 49.7-day wrap.
@@ -192,7 +192,7 @@ namespace ObreLia.Utility
             return null;
         }
 
-        private static System.Data.DataTable UnregisterChannelCustomAttributeEncodedArgument(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
+        private static System.Data.DataTable DisposeTableContext(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
             // The context is owned by this routine: it is created here and disposed here, so the
             // DataTable returned holds no live link to the database.
@@ -218,13 +218,13 @@ namespace ObreLia.Utility
             return null;
         }
 
-        private static System.Data.DataTable SerializationBinderIEnumSTOREASSEMBLYINSTALLATIONREFERENCE(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
+        private static System.Data.DataTable SkipTableContextDispose(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
             exit = 9;
             return null;
         }
 
-        private static void AccessDeniedSetCursorPosition(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
+        private static void DisposeLoadContext(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
             context.Dispose();
             exit = 3;
@@ -234,7 +234,7 @@ namespace ObreLia.Utility
         /// A new context for each call, so no tracked entities or connections carry over between
         /// calls.
         /// </summary>
-        private static void GetDefaultReaderAdjustToUniversal(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
+        private static void OpenLoadContext(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
             NirvanaDbContext newContext = new NirvanaDbContext();
             context = newContext;
@@ -252,7 +252,7 @@ namespace ObreLia.Utility
         /// Lists every ExeDetail row as a six-column table: id, executable name, the ignore flag,
         /// the productivity label, the user's category and the custom name.
         /// </summary>
-        private static System.Data.DataTable StrongNameKeyInstallGetDateTimeFormats(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
+        private static System.Data.DataTable FillExeDetailsTable(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
             DbSet<ExeDetail> exeDetails = context.ExeDetails;
             System.Type exeDetailType = typeof(ExeDetail);
@@ -329,7 +329,7 @@ namespace ObreLia.Utility
         /// Example: 10:07 with interval 15 leaves a remainder of 7, so 8 minutes are added and the
         /// result is 10:15.
         /// </summary>
-        private static System.DateTime LdindRgetDemandedResources(ref int next, ref int exit, ref int resume, ref System.TimeSpan timeOfDay, ref double remainder, ref double minutesToAdd, ref System.DateTime time, int interval)
+        private static System.DateTime AddMinutesToNextInterval(ref int next, ref int exit, ref int resume, ref System.TimeSpan timeOfDay, ref double remainder, ref double minutesToAdd, ref System.DateTime time, int interval)
         {
             System.TimeSpan currentTimeOfDay = time.TimeOfDay;
             timeOfDay = currentTimeOfDay;
@@ -405,7 +405,7 @@ namespace ObreLia.Utility
         /// Ordinal, case-insensitive match: "Chrome" is found in "chrome.exe". Culture rules are
         /// not applied.
         /// </summary>
-        private static bool GenericMethodInfoSecurityAction(ref int next, ref int exit, ref int resume, string text, string value)
+        private static bool MatchIgnoringCase(ref int next, ref int exit, ref int resume, string text, string value)
         {
             bool contains = text.Contains(value, System.StringComparison.OrdinalIgnoreCase);
             exit = 0;
@@ -446,7 +446,7 @@ namespace ObreLia.Utility
         /// <summary>
         /// Disposal guard: if the context was never created, state 14 is taken instead of 13.
         /// </summary>
-        private static void DefineEnumTaskWrapperAsyncResult(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
+        private static void CheckLoadContextExists(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
             int target = ((context != null) ? 0 : 1) * 1 + 13;
             next = target;
@@ -573,7 +573,7 @@ namespace ObreLia.Utility
         /// Drops seconds and milliseconds but keeps the DateTimeKind, so a UTC time stays UTC.
         /// Example: 10:07:42.5 becomes 10:07:00.
         /// </summary>
-        private static System.DateTime NumLocalTimeMarkTryRemoveClaim(ref int next, ref int exit, ref int resume, ref System.DateTime time)
+        private static System.DateTime DropSecondsAndMilliseconds(ref int next, ref int exit, ref int resume, ref System.DateTime time)
         {
             int seconds = 0;
             System.DateTime truncated = new System.DateTime(time.Year, time.Month, time.Day, time.Hour, time.Minute, seconds, time.Kind);
@@ -594,7 +594,7 @@ namespace ObreLia.Utility
             return null;
         }
 
-        private static System.Data.DataTable MultipleUsegetTrackResurrection(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
+        private static System.Data.DataTable OpenTableContext(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
             NirvanaDbContext newContext = new NirvanaDbContext();
             context = newContext;
@@ -602,7 +602,7 @@ namespace ObreLia.Utility
             return null;
         }
 
-        private static System.Data.DataTable EVENTINFOCLASSGetDeclaredNestedType(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
+        private static System.Data.DataTable ReturnExeDetailsTable(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
             System.Data.DataTable result = table;
             exit = 0;
@@ -653,7 +653,7 @@ namespace ObreLia.Utility
         /// Keeps the first 495 characters. Substring throws ArgumentOutOfRangeException if the text
         /// is shorter than that.
         /// </summary>
-        private static string TryParseExactLocation(ref int next, ref int exit, ref int resume, ref object buffer, ref string text)
+        private static string CutTextToLimit(ref int next, ref int exit, ref int resume, ref object buffer, ref string text)
         {
             int maxLength = 495;
             string truncated = text.Substring(0, maxLength);
@@ -788,7 +788,7 @@ namespace ObreLia.Utility
         /// <summary>
         /// A null context goes to state 7 and skips disposal; a live one goes to state 6.
         /// </summary>
-        private static System.Data.DataTable elemdescFuncAlgorithmSubId(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
+        private static System.Data.DataTable CheckTableContextExists(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
             int target = ((context != null) ? 0 : 1) * 1 + 6;
             next = target;
@@ -813,7 +813,7 @@ namespace ObreLia.Utility
             return null;
         }
 
-        private static void InteropXmlTypeEntryCreateProxy(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
+        private static void SkipLoadContextDispose(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
             exit = 3;
         }
@@ -821,7 +821,7 @@ namespace ObreLia.Utility
         /// <summary>
         /// Used when the text needs no shortening and is returned as it is.
         /// </summary>
-        private static string AccessControlActionsDecimal(ref int next, ref int exit, ref int resume, ref object buffer, ref string text)
+        private static string ReturnTextUnchanged(ref int next, ref int exit, ref int resume, ref object buffer, ref string text)
         {
             string value = text;
             exit = 0;
