@@ -112,12 +112,12 @@ namespace ObreLia.GraphRelatedFn
             return ((delegate*<ref int, ref int, ref int, DateTime, int, int, ModelResult>)stateTable[state])(ref state, ref exit, ref resume, date, totalMinutes, productiveMinutes);
         }
 
-        private static List<ModelResult> DailyCheckResult(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult>.Enumerator enumerator, ref ModelResult current, ref object sync, List<ModelResult> results)
+        private static List<ModelResult> DailyCheckResult(ref int next, ref int exit, ref int resume, Exception exception, ref List<ModelResult>.Enumerator enumerator, ref ModelResult current, ref object sync, List<ModelResult> results)
         {
             current = enumerator.Current;
             current.ResultType = "Daily";
             current.CheckGoals();
-            nextState = 3;
+            next = 3;
             return default(List<ModelResult>);
         }
 
@@ -145,7 +145,7 @@ namespace ObreLia.GraphRelatedFn
             return default(List<ModelResult>);
         }
 
-        private static void REQUIRESNEWsetPrimaryIdentitySelector()
+        private static void FillCalculationStateTable()
         {
             stateTable = new nint[]
             {
@@ -184,38 +184,38 @@ namespace ObreLia.GraphRelatedFn
                 ((delegate*<ref int, ref int, ref int, void>)stateTable[state])(ref state, ref exit, ref resume);
             }
 
-            internal DateTime InheritablegetLoaderOptimization(ModelResult r)
+            internal DateTime ComputeWeekStart(ModelResult r)
             {
                 int state = 1, exit = -1, resume = 0;
                 DateTime day = default, stamp = default;
                 return ((delegate*<ref int, ref int, ref int, ref DateTime, ref DateTime, ModelResult, DateTime>)stateTable[state])(ref state, ref exit, ref resume, ref day, ref stamp, r);
             }
 
-            internal WeekRow IsNestedPublicReflectionEmit(IGrouping<DateTime, ModelResult> g)
+            internal WeekRow BuildWeekSummary(IGrouping<DateTime, ModelResult> g)
             {
                 int state = 2, exit = -1, resume = 0;
                 return ((delegate*<ref int, ref int, ref int, IGrouping<DateTime, ModelResult>, WeekRow>)stateTable[state])(ref state, ref exit, ref resume, g);
             }
 
-            internal YearMonth<int, int> TargetSitegetInherited(ModelResult r)
+            internal YearMonth<int, int> ComputeMonthKey(ModelResult r)
             {
                 int state = 3, exit = -1, resume = 0;
                 DateTime stamp = default;
                 return ((delegate*<ref int, ref int, ref int, ref DateTime, ModelResult, YearMonth<int, int>>)stateTable[state])(ref state, ref exit, ref resume, ref stamp, r);
             }
 
-            internal MonthRow PrincipalPermissionS(IGrouping<YearMonth<int, int>, ModelResult> g)
+            internal MonthRow BuildMonthSummary(IGrouping<YearMonth<int, int>, ModelResult> g)
             {
                 int state = 4, exit = -1, resume = 0;
                 return ((delegate*<ref int, ref int, ref int, IGrouping<YearMonth<int, int>, ModelResult>, MonthRow>)stateTable[state])(ref state, ref exit, ref resume, g);
             }
 
-            internal int AddressKindErrors(ModelResult r) => SelectNumber(5, r);
-            internal int GetTypeInfoTraceLoggingTypeInfo(ModelResult r) => SelectNumber(6, r);
-            internal int ISymbolVariableUTFMarshaler(ModelResult r) => SelectNumber(7, r);
-            internal int InstalledUICultureCreatePermission(ModelResult r) => SelectNumber(8, r);
-            internal int BinaryLengthFastResourceComparer(ModelResult r) => SelectNumber(9, r);
-            internal int innerTaskgetDataPointer(ModelResult r) => SelectNumber(10, r);
+            internal int ReadMonthTotalMinutes(ModelResult r) => SelectNumber(5, r);
+            internal int ReadMonthProductiveMinutes(ModelResult r) => SelectNumber(6, r);
+            internal int ReadMonthOpenApps(ModelResult r) => SelectNumber(7, r);
+            internal int ReadWeekTotalMinutes(ModelResult r) => SelectNumber(8, r);
+            internal int ReadWeekProductiveMinutes(ModelResult r) => SelectNumber(9, r);
+            internal int ReadWeekOpenApps(ModelResult r) => SelectNumber(10, r);
 
             /// <summary>Runs one of the single-step number selectors from its entry state.</summary>
             private static int SelectNumber(int state, ModelResult r)
@@ -253,7 +253,7 @@ namespace ObreLia.GraphRelatedFn
                 return ((delegate*<ref int, ref int, ref int, ref DateTime, ref DateTime, WeekRow, WeekMatch, bool>)stateTable[state])(ref state, ref exit, ref resume, ref day, ref stamp, week, this);
             }
 
-            private static void StrongNameGetBlobBeginCriticalRegion()
+            private static void FillWeekMatchStateTable()
             {
                 stateTable = new nint[] { (nint)(delegate*<ref int, ref int, ref int, ref DateTime, ref DateTime, WeekRow, WeekMatch, bool>)&IsSameWeek };
             }

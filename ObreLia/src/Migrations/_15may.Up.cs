@@ -6,7 +6,7 @@ namespace ObreLia.Migrations
     public partial class _15may
     {
         /// <summary>The migration has no steps: its table stays empty.</summary>
-        private static void AccountDomainUsersSidSelfAffectingThreading()
+        private static void FillMigrationStateTable()
         {
             stateTable = new nint[0];
         }

@@ -20,7 +20,7 @@ namespace ObreLia.Migrations
         /// </summary>
         static _15may()
         {
-            AccountDomainUsersSidSelfAffectingThreading();
+            FillMigrationStateTable();
         }
     }
 }

@@ -48,46 +48,46 @@ namespace ObreLia.Model
             ((delegate*<ref int, ref int, ref int, ModelResult, T, void>)stateTable[state])(ref state, ref branch, ref reserved, this, value);
         }
 
-        private static void PassProductivityCheck(ref int state, ref int branch, ref int reserved, ref object context, ModelResult target)
+        private static void PassProductivityCheck(ref int next, ref int exit, ref int resume, ref object context, ModelResult target)
         {
             target.ProductivityPass = true;
-            state = 22;
+            next = 22;
         }
 
-        private static void TestDailyPeriod(ref int state, ref int branch, ref int reserved, ref object context, ModelResult target)
+        private static void TestDailyPeriod(ref int next, ref int exit, ref int resume, ref object context, ModelResult target)
         {
-            state = target.ResultType == "Daily" ? 23 : 26;
+            next = target.ResultType == "Daily" ? 23 : 26;
         }
 
-        private static void TestMonthlyPeriod(ref int state, ref int branch, ref int reserved, ref object context, ModelResult target)
+        private static void TestMonthlyPeriod(ref int next, ref int exit, ref int resume, ref object context, ModelResult target)
         {
-            state = target.ResultType == "Monthly" ? 27 : 30;
+            next = target.ResultType == "Monthly" ? 27 : 30;
         }
 
-        private static void TestWeeklyPeriod(ref int state, ref int branch, ref int reserved, ref object context, ModelResult target)
+        private static void TestWeeklyPeriod(ref int next, ref int exit, ref int resume, ref object context, ModelResult target)
         {
-            state = target.ResultType == "Weekly" ? 31 : 34;
+            next = target.ResultType == "Weekly" ? 31 : 34;
         }
 
-        private static void DiscretionaryAclAutoInheritedKeyAvailable()
+        private static void FillResultStateTable()
         {
             stateTable = new nint[35];
             stateTable[0] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, DateTime>)&GetStoredTime;
             stateTable[1] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, DateTime, void>)&SetStoredTime;
-            stateTable[2] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetStoredNumber1;
-            stateTable[3] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetStoredNumber1;
-            stateTable[4] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetStoredNumber2;
-            stateTable[5] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetStoredNumber2;
-            stateTable[6] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetStoredNumber3;
-            stateTable[7] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetStoredNumber3;
-            stateTable[8] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetStoredNumber4;
-            stateTable[9] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetStoredNumber4;
-            stateTable[10] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool>)&GetStoredFlag1;
-            stateTable[11] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool, void>)&SetStoredFlag1;
-            stateTable[12] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool>)&GetStoredFlag2;
-            stateTable[13] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool, void>)&SetStoredFlag2;
-            stateTable[14] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool>)&GetStoredFlag3;
-            stateTable[15] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool, void>)&SetStoredFlag3;
+            stateTable[2] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetTotalMinutes;
+            stateTable[3] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetTotalMinutes;
+            stateTable[4] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetProductiveMinutes;
+            stateTable[5] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetProductiveMinutes;
+            stateTable[6] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetProductivePercent;
+            stateTable[7] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetProductivePercent;
+            stateTable[8] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int>)&GetAverageOpenApps;
+            stateTable[9] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, int, void>)&SetAverageOpenApps;
+            stateTable[10] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool>)&GetProductivityPass;
+            stateTable[11] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool, void>)&SetProductivityPass;
+            stateTable[12] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool>)&GetHourlyPass;
+            stateTable[13] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool, void>)&SetHourlyPass;
+            stateTable[14] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool>)&GetUnusedFlag;
+            stateTable[15] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, bool, void>)&SetUnusedFlag;
             stateTable[16] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, string>)&GetStoredText;
             stateTable[17] = (nint)(delegate*<ref int, ref int, ref int, ModelResult, string, void>)&SetStoredText;
             // 18 is the constructor, which has no step.
@@ -96,17 +96,17 @@ namespace ObreLia.Model
             stateTable[21] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassProductivityCheck;
             stateTable[22] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&TestDailyPeriod;
             stateTable[23] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&CheckDailyMinutes;
-            stateTable[24] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&FailHourlyCheck1;
-            stateTable[25] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassHourlyCheck1;
+            stateTable[24] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&FailDailyMinutes;
+            stateTable[25] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassDailyMinutes;
             stateTable[26] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&TestMonthlyPeriod;
             stateTable[27] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&CheckMonthlyMinutes;
-            stateTable[28] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&FailHourlyCheck2;
-            stateTable[29] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassHourlyCheck2;
+            stateTable[28] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&FailMonthlyMinutes;
+            stateTable[29] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassMonthlyMinutes;
             stateTable[30] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&TestWeeklyPeriod;
             stateTable[31] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&CheckWeeklyMinutes;
-            stateTable[32] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&FailHourlyCheck3;
-            stateTable[33] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassHourlyCheck3;
-            stateTable[34] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&ResetStep;
+            stateTable[32] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&FailWeeklyMinutes;
+            stateTable[33] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&PassWeeklyMinutes;
+            stateTable[34] = (nint)(delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)&SkipHourlyCheck;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace ObreLia.Model
             ((delegate*<ref int, ref int, ref int, ProductivityClassificationHardCoded, T, void>)stateTable[state])(ref state, ref branch, ref reserved, this, value);
         }
 
-        private static void VTBOOLNoValueProp()
+        private static void FillClassificationStateTable()
         {
             stateTable = new nint[]
             {

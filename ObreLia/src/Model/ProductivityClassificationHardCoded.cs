@@ -19,17 +19,17 @@ namespace ObreLia.Model
         /// </summary>
         private DateTime? storedTime;
         private static nint[] stateTable;
-        private static string GetStoredText(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target)
+        private static string GetStoredText(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target)
         {
             string result = target.storedText;
-            branch = 0;
+            exit = 0;
             return result;
         }
-        private static int GetStoredNumber(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target)
+        private static int GetStoredNumber(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target)
         {
             int result = target.storedNumber;
             // This getter reports branch 2, where every other accessor in this class reports 0.
-            branch = 2;
+            exit = 2;
             return result;
         }
         private static void SetStoredText(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, string value)
@@ -37,10 +37,10 @@ namespace ObreLia.Model
             target.storedText = value;
             branch = 0;
         }
-        private static DateTime? GetStoredTime(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target)
+        private static DateTime? GetStoredTime(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target)
         {
             DateTime? result = target.storedTime;
-            branch = 0;
+            exit = 0;
             return result;
         }
         private static void SetStoredTime(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, DateTime? value)
@@ -48,10 +48,10 @@ namespace ObreLia.Model
             target.storedTime = value;
             branch = 0;
         }
-        private static void SetStoredNumber(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, int value)
+        private static void SetStoredNumber(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target, int value)
         {
             target.storedNumber = value;
-            branch = 0;
+            exit = 0;
         }
         /// <summary>
         /// Runs once, before the type is first used. An exception here makes the type unusable for
@@ -59,7 +59,7 @@ namespace ObreLia.Model
         /// </summary>
         static ProductivityClassificationHardCoded()
         {
-            VTBOOLNoValueProp();
+            FillClassificationStateTable();
         }
     }
 }

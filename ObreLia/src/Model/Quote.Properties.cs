@@ -24,18 +24,18 @@ namespace ObreLia.Model
             ((delegate*<ref int, ref int, ref int, Quote, string, void>)stateTable[state])(ref state, ref branch, ref reserved, this, value);
         }
 
-        private static void GenerateManifestsetUseAttribute()
+        private static void FillQuoteStateTable()
         {
             stateTable = new nint[]
             {
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetFirstText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetFirstText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetSecondText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetSecondText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetThirdText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetThirdText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetFourthText,
-                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetFourthText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetQuoteText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetQuoteText,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetAuthor,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetAuthor,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetSource,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetSource,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string>)&GetTopic,
+                (nint)(delegate*<ref int, ref int, ref int, Quote, string, void>)&SetTopic,
             };
         }
     }

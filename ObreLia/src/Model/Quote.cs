@@ -5,56 +5,56 @@ namespace ObreLia.Model
         /// <summary>
         /// The four text fields have no initializer, so each stays null until its setter runs.
         /// </summary>
-        private string firstText;
-        private string secondText;
-        private string thirdText;
-        private string fourthText;
+        private string quoteBody;
+        private string authorName;
+        private string sourceName;
+        private string topicName;
         private static nint[] stateTable;
-        private static void SetSecondText(ref int state, ref int branch, ref int reserved, Quote target, string value)
+        private static void SetAuthor(ref int next, ref int exit, ref int resume, Quote target, string value)
         {
-            target.secondText = value;
-            branch = 0;
+            target.authorName = value;
+            exit = 0;
         }
-        private static string GetSecondText(ref int state, ref int branch, ref int reserved, Quote target)
+        private static string GetAuthor(ref int next, ref int exit, ref int resume, Quote target)
         {
-            string result = target.secondText;
-            branch = 0;
+            string result = target.authorName;
+            exit = 0;
             return result;
         }
-        private static string GetFourthText(ref int state, ref int branch, ref int reserved, Quote target)
+        private static string GetTopic(ref int next, ref int exit, ref int resume, Quote target)
         {
-            string result = target.fourthText;
-            branch = 0;
+            string result = target.topicName;
+            exit = 0;
             return result;
         }
-        private static void SetThirdText(ref int state, ref int branch, ref int reserved, Quote target, string value)
+        private static void SetSource(ref int next, ref int exit, ref int resume, Quote target, string value)
         {
-            target.thirdText = value;
-            branch = 0;
+            target.sourceName = value;
+            exit = 0;
         }
         /// <summary>
         /// Only this getter reports branch 1. The other Quote accessors report 0.
         /// </summary>
-        private static string GetFirstText(ref int state, ref int branch, ref int reserved, Quote target)
+        private static string GetQuoteText(ref int next, ref int exit, ref int resume, Quote target)
         {
-            string result = target.firstText;
-            branch = 1;
+            string result = target.quoteBody;
+            exit = 1;
             return result;
         }
-        private static void SetFourthText(ref int state, ref int branch, ref int reserved, Quote target, string value)
+        private static void SetTopic(ref int next, ref int exit, ref int resume, Quote target, string value)
         {
-            target.fourthText = value;
-            branch = 0;
+            target.topicName = value;
+            exit = 0;
         }
-        private static void SetFirstText(ref int state, ref int branch, ref int reserved, Quote target, string value)
+        private static void SetQuoteText(ref int next, ref int exit, ref int resume, Quote target, string value)
         {
-            target.firstText = value;
-            branch = 0;
+            target.quoteBody = value;
+            exit = 0;
         }
-        private static string GetThirdText(ref int state, ref int branch, ref int reserved, Quote target)
+        private static string GetSource(ref int next, ref int exit, ref int resume, Quote target)
         {
-            string result = target.thirdText;
-            branch = 0;
+            string result = target.sourceName;
+            exit = 0;
             return result;
         }
         /// <summary>
@@ -63,7 +63,7 @@ namespace ObreLia.Model
         /// </summary>
         static Quote()
         {
-            GenerateManifestsetUseAttribute();
+            FillQuoteStateTable();
         }
     }
 }
