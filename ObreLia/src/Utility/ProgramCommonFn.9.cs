@@ -12,40 +12,37 @@ namespace ObreLia.Utility
 {
 	public partial class ProgramCommonFn
 	{
-		private static void SafeHeapHandleCacheResult(ref int state, ref int step, ref int flag, Exception error, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext context, ref object lockObject, ref DateTime startDate, ref ParameterExpression parameter, ref List<string> categories, ref List<Series> seriesList, ref List<string>.Enumerator categoryEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression innerParameter, ref List<CategoryMinutes> totals, ref List<DateTime>.Enumerator dateListEnumerator, ref AddRangeDefaultEncoder dateClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative categoryClosure, ref IEnumerable<CategoryMinutes> totalsQuery, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void CategoryGoToSeriesScanHead(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
-			state = 143;
+			next = 143;
 		}
-		private static int ClearShadowCopyPathMemberInfoSerializationHolder(ref int state, ref int step, ref int flag, ref int left, ref int right, ref int code, ref DateTime date)
+		private static int WeekNumberCheckWeek53(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
 		{
 			// A code of 53 selects state 169; every other code, including zero or a negative one,
 			// selects 168. The return value is always default and callers must read the chosen
 			// branch from state, not from the result.
-			int next = (code == 53 ? 1 : 0) * 1 + 168;
-			state = next;
+			next = (week == 53 ? 1 : 0) * 1 + 168;
 			return default;
 		}
-		private static void TokenElevationMonthEnd(ref int state, ref int step, ref int flag, Exception error, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext context, ref object lockObject, ref DateTime startDate, ref ParameterExpression parameter, ref List<string> categories, ref List<Series> seriesList, ref List<string>.Enumerator categoryEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression innerParameter, ref List<CategoryMinutes> totals, ref List<DateTime>.Enumerator dateListEnumerator, ref AddRangeDefaultEncoder dateClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative categoryClosure, ref IEnumerable<CategoryMinutes> totalsQuery, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void CategoryNextDate(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
 			// MoveNext gives 1 while dates remain and 0 when the sequence is used up, so the next
 			// state is 107 while there is a date to handle and 109 once the date enumeration ends.
 			// Swapping the factor or the base would send the loop to the wrong branch.
-			int next = (dateEnumerator.MoveNext() ? 1 : 0) * -2 + 109;
-			state = next;
+			next = (dateEnumerator.MoveNext() ? 1 : 0) * -2 + 109;
 		}
-		private static void AnonymousCreateIdentityPermission(ref int state, ref int step, ref int flag, Exception error, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext context, ref object lockObject, ref DateTime startDate, ref ParameterExpression parameter, ref List<string> categories, ref List<Series> seriesList, ref List<string>.Enumerator categoryEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression innerParameter, ref List<CategoryMinutes> totals, ref List<DateTime>.Enumerator dateListEnumerator, ref AddRangeDefaultEncoder dateClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative categoryClosure, ref IEnumerable<CategoryMinutes> totalsQuery, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void CategoryNextCellName(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
 			// Same pattern for categories: 117 while a category is left, 121 when the category
 			// list is exhausted. An empty category list goes straight to 121 without building any
 			// series.
-			int next = (categoryEnumerator.MoveNext() ? 1 : 0) * -4 + 121;
-			state = next;
+			next = (nameEnumerator.MoveNext() ? 1 : 0) * -4 + 121;
 		}
-		private static void RightAltPressedSystemDefaultCharSize(ref int state, ref int step, ref int flag, Exception error, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext context, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime startDate, ref ParameterExpression parameter, ref ParameterExpression innerParameter, ref IQueryable<ClassifiedMinutes> totalsQuery, ref List<ProductiveNeutral> rows, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral row, ref string[] categories, ref List<ClassifiedMinutes> totals, ref List<ProductiveNeutral>.Enumerator rowEnumerator, ref WindowgetIsCOMObject rowClosure, ref List<ClassifiedMinutes> dayTotals, ref string[] classifications, ref int index, ref PushigetIsAttached classificationClosure, ref string classification, ref ProductiveNeutral total, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void ProductivityEndSeriesFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
-			step = 3;
+			exit = 3;
 		}
-		private static void EndOfStreamRemoveRange(ref int state, ref int step, ref int flag, Exception error, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext context, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime startDate, ref ParameterExpression parameter, ref ParameterExpression innerParameter, ref IQueryable<ClassifiedMinutes> totalsQuery, ref List<ProductiveNeutral> rows, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral row, ref string[] categories, ref List<ClassifiedMinutes> totals, ref List<ProductiveNeutral>.Enumerator rowEnumerator, ref WindowgetIsCOMObject rowClosure, ref List<ClassifiedMinutes> dayTotals, ref string[] classifications, ref int index, ref PushigetIsAttached classificationClosure, ref string classification, ref ProductiveNeutral total, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void ProductivityAddSeriesToChart(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
 			// The four series go in as first, third, second, fourth, so chart.Series indexes
 			// differ from the field names: chart.Series[1] is thirdSeries and chart.Series[2] is
@@ -76,34 +73,34 @@ namespace ObreLia.Utility
 			// walk ends.
 			IEnumerator<Series> enumerator = chart.Series.GetEnumerator();
 			seriesEnumerator = enumerator;
-			state = 78;
+			next = 78;
 		}
-		private static void FlushAsyncInternaldIndexOf(ref int state, ref int step, ref int flag, Exception error, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext context, ref object lockObject, ref DateTime startDate, ref ParameterExpression parameter, ref List<string> categories, ref List<Series> seriesList, ref List<string>.Enumerator categoryEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression innerParameter, ref List<CategoryMinutes> totals, ref List<DateTime>.Enumerator dateListEnumerator, ref AddRangeDefaultEncoder dateClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative categoryClosure, ref IEnumerable<CategoryMinutes> totalsQuery, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void CategoryReturn(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
-			step = 0;
+			exit = 0;
 		}
-		private static void EqualToSetMaxThreads(ref int state, ref int step, ref int flag, Exception error, ref getNewLinegetDefaultGrantSet closure, ref NirvanaDbContext context, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime startDate, ref ParameterExpression parameter, ref ParameterExpression innerParameter, ref IQueryable<ClassifiedMinutes> totalsQuery, ref List<ProductiveNeutral> rows, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral row, ref string[] categories, ref List<ClassifiedMinutes> totals, ref List<ProductiveNeutral>.Enumerator rowEnumerator, ref WindowgetIsCOMObject rowClosure, ref List<ClassifiedMinutes> dayTotals, ref string[] classifications, ref int index, ref PushigetIsAttached classificationClosure, ref string classification, ref ProductiveNeutral total, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void ProductivitySkipUnknownLabel(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
-			state = 66;
+			next = 66;
 		}
-		private static void ParallelLoopStateStackBehaviourPush(ref int state, ref int step, ref int flag, Exception error, ref CurrentEnableEditAndContinue closure, ref NirvanaDbContext context, ref object lockObject, ref DateTime startDate, ref ParameterExpression parameter, ref List<string> categories, ref List<Series> seriesList, ref List<string>.Enumerator categoryEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dayFactory, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression innerParameter, ref List<CategoryMinutes> totals, ref List<DateTime>.Enumerator dateListEnumerator, ref AddRangeDefaultEncoder dateClosure, ref ArgumentOutOfRangeSmallCapacityCapiNative categoryClosure, ref IEnumerable<CategoryMinutes> totalsQuery, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime from, DateTime to, ref Chart chart)
+		private static void CategoryDisposeSeriesEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
 		{
 			// The series enumerator is disposed here, after the scan, and must not be used again
 			// afterwards.
 			seriesEnumerator.Dispose();
-			step = 4;
+			exit = 4;
 		}
-		static ProgramCommonFn() => EventTokencNamedArgs();
+		static ProgramCommonFn() => FillStepTable();
 
 		[Serializable]
-		private sealed partial class CharCapacitySymDocumentType
+		private sealed partial class MinuteSelectors
 		{
-			public static CharCapacitySymDocumentType FullTrustAssembliessetNumberDecimalDigits;
-			public static Func<ClassifiedMinutes, int> ReferenceToTextBufferAttributeString;
-			public static Func<ClassifiedMinutes, int> CodePageHeaderToIntPtr;
-			public static Func<ClassifiedMinutes, int> ClientReceiveResponseXmlNamespace;
-			public static Func<ClassifiedMinutes, int> OpCodePermissionSetName;
-			public static Func<CategoryMinutes, int> GetDefaultMembersIChannelSinkBase;
+			public static MinuteSelectors Instance;
+			public static Func<ClassifiedMinutes, int> SelectProductiveMinutes;
+			public static Func<ClassifiedMinutes, int> SelectUnproductiveMinutes;
+			public static Func<ClassifiedMinutes, int> SelectNeutralMinutes;
+			public static Func<ClassifiedMinutes, int> SelectIdleMinutes;
+			public static Func<CategoryMinutes, int> SelectCategoryMinutes;
 			private static nint[] handles;
 			private static int GetCategoryMinutes(ref int state, ref int step, ref int flag, CategoryMinutes item)
 			{
@@ -130,7 +127,7 @@ namespace ObreLia.Utility
 			{
 				// The single shared instance is created once here, before any of the static minute
 				// selectors that belong with it are assigned.
-				FullTrustAssembliessetNumberDecimalDigits = new CharCapacitySymDocumentType();
+				Instance = new MinuteSelectors();
 				step = 1;
 			}
 			private static int GetClassifiedMinutesThird(ref int state, ref int step, ref int flag, ClassifiedMinutes item)
@@ -147,173 +144,172 @@ namespace ObreLia.Utility
 			}
 		}
 
-		private sealed partial class GetChannelSinkPropertiesDynamicBase
+		private sealed partial class TaskbarRangeClosure
 		{
-			public DateTime WindowsRuntimegetId;
-			public DateTime SystemThreadingSpinLockDebugViewEndOffset;
-			public Func<int, DateTime> ReadAsyncInternaldIntroducedMethodEnumerator;
+			public DateTime RangeStart;
+			public DateTime RangeEnd;
+			public Func<int, DateTime> DayAtSelector;
 			private static nint[] handles;
-			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, GetChannelSinkPropertiesDynamicBase closure, int days)
+			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, TaskbarRangeClosure closure, int days)
 			{
 				// Day n is the start date plus n days, keeping its time of day: a start of 1 March
 				// 08:00 with n = 2 gives 3 March 08:00. A negative n moves back in time.
-				DateTime date = closure.WindowsRuntimegetId.AddDays(days);
+				DateTime date = closure.RangeStart.AddDays(days);
 				step = 0;
 				return date;
 			}
-			static GetChannelSinkPropertiesDynamicBase() => PermissionSetEnumeratorInternalNativeRVA();
+			static TaskbarRangeClosure() => TaskbarInitRangeHandles();
 		}
 
-		private sealed partial class ArrayTypeInfoOidKeyType
+		private sealed partial class TaskbarCountDayClosure
 		{
-			public DateTime AccessEntriesApplicationException;
+			public DateTime CountDay;
 			private static nint[] handles;
-			private static bool IsSameDay(ref int state, ref int step, ref int flag, DayValue item, ArrayTypeInfoOidKeyType closure)
+			private static bool IsSameDay(ref int state, ref int step, ref int flag, DayValue item, TaskbarCountDayClosure closure)
 			{
 				// Only the right-hand side is cut to .Date, so a DayOfMonth value carrying a time
 				// of day never equals it.
-				bool matches = item.DayOfMonth == closure.AccessEntriesApplicationException.Date;
+				bool matches = item.DayOfMonth == closure.CountDay.Date;
 				step = 0;
 				return matches;
 			}
-			private static bool IsSameDaySecond(ref int state, ref int step, ref int flag, DayValue item, ArrayTypeInfoOidKeyType closure)
+			private static bool IsSameDaySecond(ref int state, ref int step, ref int flag, DayValue item, TaskbarCountDayClosure closure)
 			{
-				bool matches = item.DayOfMonth == closure.AccessEntriesApplicationException.Date;
+				bool matches = item.DayOfMonth == closure.CountDay.Date;
 				step = 0;
 				return matches;
 			}
-			static ArrayTypeInfoOidKeyType() => EncodedArrayTypeBind();
+			static TaskbarCountDayClosure() => TaskbarInitCountDayHandles();
 		}
 
-		private sealed partial class getLargeObjectHeapCompactionModeTimeSpanStandardStyles
+		private sealed partial class TaskbarUniqueCountDayClosure
 		{
-			public DateTime SerializableAttributeAuthenticationType;
+			public DateTime UniqueCountDay;
 			private static nint[] handles;
-			private static bool IsSameDay(ref int state, ref int step, ref int flag, DayValue item, getLargeObjectHeapCompactionModeTimeSpanStandardStyles closure)
+			private static bool IsSameDay(ref int state, ref int step, ref int flag, DayValue item, TaskbarUniqueCountDayClosure closure)
 			{
-				bool matches = item.DayOfMonth == closure.SerializableAttributeAuthenticationType.Date;
+				bool matches = item.DayOfMonth == closure.UniqueCountDay.Date;
 				step = 0;
 				return matches;
 			}
-			private static bool IsSameDaySecond(ref int state, ref int step, ref int flag, DayValue item, getLargeObjectHeapCompactionModeTimeSpanStandardStyles closure)
+			private static bool IsSameDaySecond(ref int state, ref int step, ref int flag, DayValue item, TaskbarUniqueCountDayClosure closure)
 			{
-				bool matches = item.DayOfMonth == closure.SerializableAttributeAuthenticationType.Date;
+				bool matches = item.DayOfMonth == closure.UniqueCountDay.Date;
 				step = 0;
 				return matches;
 			}
-			static getLargeObjectHeapCompactionModeTimeSpanStandardStyles() => RequestedExecutionLevelIsSoapActionValidForMethodBase();
+			static TaskbarUniqueCountDayClosure() => TaskbarInitUniqueCountDayHandles();
 		}
 
-		private sealed partial class getNewLinegetDefaultGrantSet
+		private sealed partial class ProductivityRangeClosure
 		{
-			public DateTime CharSetNotSpecTraceLoggingDataCollector;
-			public DateTime SerializedStoreCapsLockOn;
-			public Func<int, DateTime> ImageFileMachineMetadataException;
+			public DateTime ProductivityStartDate;
+			public DateTime ProductivityEndDate;
+			public Func<int, DateTime> ProductivitySelectDay;
 			private static nint[] handles;
-			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, getNewLinegetDefaultGrantSet closure, int days)
+			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, ProductivityRangeClosure closure, int days)
 			{
 				// Day n is the start plus n days, time of day kept; for example a start of 30
 				// April with n = 1 gives 1 May, since AddDays carries across month ends.
-				DateTime date = closure.CharSetNotSpecTraceLoggingDataCollector.AddDays(days);
+				DateTime date = closure.ProductivityStartDate.AddDays(days);
 				step = 0;
 				return date;
 			}
-			static getNewLinegetDefaultGrantSet() => ForkJoinOperationTypeAwaitTaskContinuationScheduled();
+			static ProductivityRangeClosure() => FillProductivityRangeHandles();
 		}
 
-		private sealed partial class WindowgetIsCOMObject
+		private sealed partial class ProductivityItemClosure
 		{
-			public ProductiveNeutral AsyncWaitHandleIsSurrogate;
+			public ProductiveNeutral DayItem;
 			private static nint[] handles;
-			private static bool IsRowDate(ref int state, ref int step, ref int flag, ref DateTime date, ClassifiedMinutes entry, WindowgetIsCOMObject closure)
+			private static bool IsRowDate(ref int next, ref int exit, ref int resume, ref DateTime date, ClassifiedMinutes entry, ProductivityItemClosure closure)
 			{
 				DateTime entryDate = entry.Date;
-				DateTime rowDate = closure.AsyncWaitHandleIsSurrogate.dt;
+				DateTime rowDate = closure.DayItem.dt;
 				date = rowDate;
 				// The row's dt is written to the ref date before comparing, so the caller sees the
 				// row date even when the entry does not match. Only the row side is cut to .Date;
 				// an entry date with a time part never matches.
 				bool matches = entryDate == date.Date;
-				step = 0;
+				exit = 0;
 				return matches;
 			}
-			static WindowgetIsCOMObject() => setCurrencyNegativePatterngetContextProperties();
+			static ProductivityItemClosure() => FillProductivityItemHandles();
 		}
 
-		private sealed partial class PushigetIsAttached
+		private sealed partial class ProductivityLabelClosure
 		{
-			public string ReplaceStringMacrosDeleteOnClose;
+			public string ClassLabel;
 			private static nint[] handles;
-			private static bool MatchesClassification(ref int state, ref int step, ref int flag, ClassifiedMinutes entry, PushigetIsAttached closure)
+			private static bool MatchesClassification(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
 			{
 				// String equality here is ordinal and case-sensitive, so classification names must
 				// be spelled exactly as stored to be counted; two null values also compare as
 				// equal.
-				bool matches = entry.ProductivityClassification == closure.ReplaceStringMacrosDeleteOnClose;
-				step = 0;
+				bool matches = entry.ProductivityClassification == closure.ClassLabel;
+				exit = 0;
 				return matches;
 			}
-			private static bool MatchesClassificationSecond(ref int state, ref int step, ref int flag, ClassifiedMinutes entry, PushigetIsAttached closure)
+			private static bool MatchesClassificationSecond(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
 			{
-				bool matches = entry.ProductivityClassification == closure.ReplaceStringMacrosDeleteOnClose;
-				step = 0;
+				bool matches = entry.ProductivityClassification == closure.ClassLabel;
+				exit = 0;
 				return matches;
 			}
-			private static bool MatchesClassificationThird(ref int state, ref int step, ref int flag, ClassifiedMinutes entry, PushigetIsAttached closure)
+			private static bool MatchesClassificationThird(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
 			{
-				bool matches = entry.ProductivityClassification == closure.ReplaceStringMacrosDeleteOnClose;
-				step = 0;
+				bool matches = entry.ProductivityClassification == closure.ClassLabel;
+				exit = 0;
 				return matches;
 			}
-			private static bool MatchesClassificationFourth(ref int state, ref int step, ref int flag, ClassifiedMinutes entry, PushigetIsAttached closure)
+			private static bool MatchesClassificationFourth(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
 			{
-				bool matches = entry.ProductivityClassification == closure.ReplaceStringMacrosDeleteOnClose;
-				step = 0;
+				bool matches = entry.ProductivityClassification == closure.ClassLabel;
+				exit = 0;
 				return matches;
 			}
-			static PushigetIsAttached() => LIBFLAGFHASDISKIMAGEGetParentToken();
+			static ProductivityLabelClosure() => FillProductivityLabelHandles();
 		}
 
-		private sealed partial class CurrentEnableEditAndContinue
+		private sealed partial class CategoryRangeClosure
 		{
-			public DateTime IStringableHelpergetPermissionType;
-			public DateTime CFBltS;
-			public Func<int, DateTime> BitFieldEnumToStringIsHighSurrogate;
+			public DateTime CategoryStartDate;
+			public DateTime CategoryEndDate;
+			public Func<int, DateTime> CategorySelectDay;
 			private static nint[] handles;
-			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, CurrentEnableEditAndContinue closure, int days)
+			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, CategoryRangeClosure closure, int days)
 			{
 				// Day n is the start plus n days, time of day kept; AddDays throws
 				// ArgumentOutOfRangeException if the result passes DateTime.MaxValue.
-				DateTime date = closure.IStringableHelpergetPermissionType.AddDays(days);
+				DateTime date = closure.CategoryStartDate.AddDays(days);
 				step = 0;
 				return date;
 			}
-			static CurrentEnableEditAndContinue() => DependentOSDataRedirectionProxy();
+			static CategoryRangeClosure() => CategoryFillRangeHandles();
 		}
 
-		private sealed partial class AddRangeDefaultEncoder
+		private sealed partial class CategoryDayClosure
 		{
-			public DateTime ProcessorValidRelatedActivityId;
+			public DateTime CategoryDay;
 			private static nint[] handles;
-			static AddRangeDefaultEncoder() => AssemblyKeyNameAttributeIServerFormatterSinkProvider();
+			static CategoryDayClosure() => CategoryFillDayHandles();
 		}
 
-		private sealed partial class ArgumentOutOfRangeSmallCapacityCapiNative
+		private sealed partial class CategoryCellClosure
 		{
-			public string GetCreationTimeSynchronizationContext;
-			public AddRangeDefaultEncoder GetFileVTVOID;
-			private static nint[] ObjectUserObserved;
-			private static bool DecryptValueTransformBlock(ref int state, ref int step, ref int flag, CategoryMinutes item, ArgumentOutOfRangeSmallCapacityCapiNative closure)
+			public string CategoryName;
+			public CategoryDayClosure CellDayClosure;
+			private static nint[] CellHandles;
+			private static bool MatchesCellDay(ref int state, ref int step, ref int flag, CategoryMinutes item, CategoryCellClosure closure)
 			{
 				// A matching day selects state 2 and any other day selects 3. The comparison uses
 				// the .Date of the stored start value, so its time of day is ignored, while
 				// item.Date is compared as it stands; a time part on the item therefore gives no
 				// match.
-				int next = (item.Date == closure.GetFileVTVOID.ProcessorValidRelatedActivityId.Date ? 0 : 1) * 1 + 2;
-				state = next;
+				state = (item.Date == closure.CellDayClosure.CategoryDay.Date ? 0 : 1) * 1 + 2;
 				return default;
 			}
-			private static bool getPermissionStateSystemTime(ref int state, ref int step, ref int flag, CategoryMinutes item, ArgumentOutOfRangeSmallCapacityCapiNative closure)
+			private static bool RejectCell(ref int state, ref int step, ref int flag, CategoryMinutes item, CategoryCellClosure closure)
 			{
 				bool matches = false;
 				step = 0;
