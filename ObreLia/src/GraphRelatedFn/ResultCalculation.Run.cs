@@ -121,7 +121,7 @@ namespace ObreLia.GraphRelatedFn
             return default(List<ModelResult>);
         }
 
-        private static List<ModelResult> MonthlyAddResult(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthRow>.Enumerator monthEnumerator, ref MonthRow currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> MonthlyAddResult(ref int next, ref int exit, ref int resume, Exception exception, ref List<ModelResult> monthlyResults, ref List<MonthRow>.Enumerator monthEnumerator, ref MonthRow currentMonth, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             currentMonth = monthEnumerator.Current;
             currentResult = CreateSummaryResult(new DateTime(currentMonth.Year, currentMonth.Month, 1), currentMonth.TotMins, currentMonth.ProdMins);
@@ -129,11 +129,11 @@ namespace ObreLia.GraphRelatedFn
             currentResult.ResultType = "Monthly";
             currentResult.CheckGoals();
             monthlyResults.Add(currentResult);
-            nextState = 10;
+            next = 10;
             return default(List<ModelResult>);
         }
 
-        private static List<ModelResult> WeeklyAddResult(ref int nextState, ref int exitState, ref int finallyState, Exception exception, ref List<WeekRow> weeks, ref List<ModelResult> weeklyResults, ref List<WeekRow>.Enumerator weekEnumerator, ref WeekRow currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
+        private static List<ModelResult> WeeklyAddResult(ref int next, ref int exit, ref int resume, Exception exception, ref List<WeekRow> weeks, ref List<ModelResult> weeklyResults, ref List<WeekRow>.Enumerator weekEnumerator, ref WeekRow currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
             currentWeek = weekEnumerator.Current;
             currentResult = CreateSummaryResult(currentWeek.WeekStart, currentWeek.TotMins, currentWeek.ProdMins);
@@ -141,7 +141,7 @@ namespace ObreLia.GraphRelatedFn
             currentResult.ResultType = "Weekly";
             currentResult.CheckGoals();
             weeklyResults.Add(currentResult);
-            nextState = 17;
+            next = 17;
             return default(List<ModelResult>);
         }
 

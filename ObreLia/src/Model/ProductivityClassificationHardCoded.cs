@@ -32,10 +32,10 @@ namespace ObreLia.Model
             exit = 2;
             return result;
         }
-        private static void SetStoredText(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, string value)
+        private static void SetStoredText(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target, string value)
         {
             target.storedText = value;
-            branch = 0;
+            exit = 0;
         }
         private static DateTime? GetStoredTime(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target)
         {
@@ -43,10 +43,10 @@ namespace ObreLia.Model
             exit = 0;
             return result;
         }
-        private static void SetStoredTime(ref int state, ref int branch, ref int reserved, ProductivityClassificationHardCoded target, DateTime? value)
+        private static void SetStoredTime(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target, DateTime? value)
         {
             target.storedTime = value;
-            branch = 0;
+            exit = 0;
         }
         private static void SetStoredNumber(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target, int value)
         {

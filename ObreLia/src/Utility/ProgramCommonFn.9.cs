@@ -102,44 +102,44 @@ namespace ObreLia.Utility
 			public static Func<ClassifiedMinutes, int> SelectIdleMinutes;
 			public static Func<CategoryMinutes, int> SelectCategoryMinutes;
 			private static nint[] handles;
-			private static int GetCategoryMinutes(ref int state, ref int step, ref int flag, CategoryMinutes item)
+			private static int GetCategoryMinutes(ref int next, ref int exit, ref int resume, CategoryMinutes item)
 			{
 				// The minute total is passed on unchanged as int; summing many large totals in int
 				// can overflow, so callers that add these values depend on the totals staying
 				// small.
 				int minutes = item.TotalTimeMins;
-				step = 0;
+				exit = 0;
 				return minutes;
 			}
-			private static int GetClassifiedMinutes(ref int state, ref int step, ref int flag, ClassifiedMinutes item)
+			private static int GetClassifiedMinutes(ref int next, ref int exit, ref int resume, ClassifiedMinutes item)
 			{
 				int minutes = item.TotalTimeMins;
-				step = 0;
+				exit = 0;
 				return minutes;
 			}
-			private static int GetClassifiedMinutesSecond(ref int state, ref int step, ref int flag, ClassifiedMinutes item)
+			private static int GetClassifiedMinutesSecond(ref int next, ref int exit, ref int resume, ClassifiedMinutes item)
 			{
 				int minutes = item.TotalTimeMins;
-				step = 0;
+				exit = 0;
 				return minutes;
 			}
-			private static void Initialize(ref int state, ref int step, ref int flag)
+			private static void Initialize(ref int next, ref int exit, ref int resume)
 			{
 				// The single shared instance is created once here, before any of the static minute
 				// selectors that belong with it are assigned.
 				Instance = new MinuteSelectors();
-				step = 1;
+				exit = 1;
 			}
-			private static int GetClassifiedMinutesThird(ref int state, ref int step, ref int flag, ClassifiedMinutes item)
+			private static int GetClassifiedMinutesThird(ref int next, ref int exit, ref int resume, ClassifiedMinutes item)
 			{
 				int minutes = item.TotalTimeMins;
-				step = 0;
+				exit = 0;
 				return minutes;
 			}
-			private static int GetClassifiedMinutesFourth(ref int state, ref int step, ref int flag, ClassifiedMinutes item)
+			private static int GetClassifiedMinutesFourth(ref int next, ref int exit, ref int resume, ClassifiedMinutes item)
 			{
 				int minutes = item.TotalTimeMins;
-				step = 0;
+				exit = 0;
 				return minutes;
 			}
 		}
@@ -150,12 +150,12 @@ namespace ObreLia.Utility
 			public DateTime RangeEnd;
 			public Func<int, DateTime> DayAtSelector;
 			private static nint[] handles;
-			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, TaskbarRangeClosure closure, int days)
+			private static DateTime AddDaysToStart(ref int next, ref int exit, ref int resume, TaskbarRangeClosure closure, int days)
 			{
 				// Day n is the start date plus n days, keeping its time of day: a start of 1 March
 				// 08:00 with n = 2 gives 3 March 08:00. A negative n moves back in time.
 				DateTime date = closure.RangeStart.AddDays(days);
-				step = 0;
+				exit = 0;
 				return date;
 			}
 			static TaskbarRangeClosure() => TaskbarInitRangeHandles();
@@ -165,18 +165,18 @@ namespace ObreLia.Utility
 		{
 			public DateTime CountDay;
 			private static nint[] handles;
-			private static bool IsSameDay(ref int state, ref int step, ref int flag, DayValue item, TaskbarCountDayClosure closure)
+			private static bool IsSameDay(ref int next, ref int exit, ref int resume, DayValue item, TaskbarCountDayClosure closure)
 			{
 				// Only the right-hand side is cut to .Date, so a DayOfMonth value carrying a time
 				// of day never equals it.
 				bool matches = item.DayOfMonth == closure.CountDay.Date;
-				step = 0;
+				exit = 0;
 				return matches;
 			}
-			private static bool IsSameDaySecond(ref int state, ref int step, ref int flag, DayValue item, TaskbarCountDayClosure closure)
+			private static bool IsSameDaySecond(ref int next, ref int exit, ref int resume, DayValue item, TaskbarCountDayClosure closure)
 			{
 				bool matches = item.DayOfMonth == closure.CountDay.Date;
-				step = 0;
+				exit = 0;
 				return matches;
 			}
 			static TaskbarCountDayClosure() => TaskbarInitCountDayHandles();
@@ -186,16 +186,16 @@ namespace ObreLia.Utility
 		{
 			public DateTime UniqueCountDay;
 			private static nint[] handles;
-			private static bool IsSameDay(ref int state, ref int step, ref int flag, DayValue item, TaskbarUniqueCountDayClosure closure)
+			private static bool IsSameDay(ref int next, ref int exit, ref int resume, DayValue item, TaskbarUniqueCountDayClosure closure)
 			{
 				bool matches = item.DayOfMonth == closure.UniqueCountDay.Date;
-				step = 0;
+				exit = 0;
 				return matches;
 			}
-			private static bool IsSameDaySecond(ref int state, ref int step, ref int flag, DayValue item, TaskbarUniqueCountDayClosure closure)
+			private static bool IsSameDaySecond(ref int next, ref int exit, ref int resume, DayValue item, TaskbarUniqueCountDayClosure closure)
 			{
 				bool matches = item.DayOfMonth == closure.UniqueCountDay.Date;
-				step = 0;
+				exit = 0;
 				return matches;
 			}
 			static TaskbarUniqueCountDayClosure() => TaskbarInitUniqueCountDayHandles();
@@ -207,12 +207,12 @@ namespace ObreLia.Utility
 			public DateTime ProductivityEndDate;
 			public Func<int, DateTime> ProductivitySelectDay;
 			private static nint[] handles;
-			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, ProductivityRangeClosure closure, int days)
+			private static DateTime AddDaysToStart(ref int next, ref int exit, ref int resume, ProductivityRangeClosure closure, int days)
 			{
 				// Day n is the start plus n days, time of day kept; for example a start of 30
 				// April with n = 1 gives 1 May, since AddDays carries across month ends.
 				DateTime date = closure.ProductivityStartDate.AddDays(days);
-				step = 0;
+				exit = 0;
 				return date;
 			}
 			static ProductivityRangeClosure() => FillProductivityRangeHandles();
@@ -277,12 +277,12 @@ namespace ObreLia.Utility
 			public DateTime CategoryEndDate;
 			public Func<int, DateTime> CategorySelectDay;
 			private static nint[] handles;
-			private static DateTime AddDaysToStart(ref int state, ref int step, ref int flag, CategoryRangeClosure closure, int days)
+			private static DateTime AddDaysToStart(ref int next, ref int exit, ref int resume, CategoryRangeClosure closure, int days)
 			{
 				// Day n is the start plus n days, time of day kept; AddDays throws
 				// ArgumentOutOfRangeException if the result passes DateTime.MaxValue.
 				DateTime date = closure.CategoryStartDate.AddDays(days);
-				step = 0;
+				exit = 0;
 				return date;
 			}
 			static CategoryRangeClosure() => CategoryFillRangeHandles();
@@ -300,19 +300,19 @@ namespace ObreLia.Utility
 			public string CategoryName;
 			public CategoryDayClosure CellDayClosure;
 			private static nint[] CellHandles;
-			private static bool MatchesCellDay(ref int state, ref int step, ref int flag, CategoryMinutes item, CategoryCellClosure closure)
+			private static bool MatchesCellDay(ref int next, ref int exit, ref int resume, CategoryMinutes item, CategoryCellClosure closure)
 			{
 				// A matching day selects state 2 and any other day selects 3. The comparison uses
 				// the .Date of the stored start value, so its time of day is ignored, while
 				// item.Date is compared as it stands; a time part on the item therefore gives no
 				// match.
-				state = (item.Date == closure.CellDayClosure.CategoryDay.Date ? 0 : 1) * 1 + 2;
+				next = (item.Date == closure.CellDayClosure.CategoryDay.Date ? 0 : 1) * 1 + 2;
 				return default;
 			}
-			private static bool RejectCell(ref int state, ref int step, ref int flag, CategoryMinutes item, CategoryCellClosure closure)
+			private static bool RejectCell(ref int next, ref int exit, ref int resume, CategoryMinutes item, CategoryCellClosure closure)
 			{
 				bool matches = false;
-				step = 0;
+				exit = 0;
 				return matches;
 			}
 		}

@@ -869,10 +869,10 @@ namespace ObreLia.Utility
                 (nint)(delegate*<ref int, ref int, ref int, CategoryMinutes, CategoryCellClosure, bool>)&RejectCell,
             };
 
-            private static bool MatchesCategory(ref int state, ref int step, ref int flag, CategoryMinutes item, CategoryCellClosure closure)
+            private static bool MatchesCategory(ref int next, ref int exit, ref int resume, CategoryMinutes item, CategoryCellClosure closure)
             {
                 bool matches = item.CategoryClassificationByUser == closure.CategoryName;
-                step = 0;
+                exit = 0;
                 return matches;
             }
 
