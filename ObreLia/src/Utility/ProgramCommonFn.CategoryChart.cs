@@ -28,7 +28,7 @@ namespace ObreLia.Utility
             chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(Math.Max(maxValue, 0) + 10);
             // Handler 5 with branch 152 chooses where execution resumes after the axis range is
             // set.
-            exit = 5;
+            exit = ChartLeave;
             resume = 152;
         }
 
@@ -46,12 +46,10 @@ namespace ObreLia.Utility
             chart.ChartAreas[0].AxisX.IntervalOffset = 1;
             // Starting at the smallest double guarantees the first point examined becomes the
             // running maximum, including values that are zero or negative.
-            double num = double.MinValue;
-            maxValue = num;
+            maxValue = double.MinValue;
             // The series enumerator is stored by reference so later states can keep walking it to
             // find the maximum; the state that exhausts it is responsible for disposing it.
-            IEnumerator<Series> enumerator4 = chart.Series.GetEnumerator();
-            seriesEnumerator = enumerator4;
+            seriesEnumerator = chart.Series.GetEnumerator();
             next = 133;
         }
 
@@ -59,14 +57,13 @@ namespace ObreLia.Utility
         {
             // Same pattern as the other date loops: a remaining date gives 124 - 9 = 115, the end
             // of the list gives 124.
-            int nextState = (dayEnumerator.MoveNext() ? 1 : 0) * -9 + 124;
-            next = nextState;
+            next = (dayEnumerator.MoveNext() ? 1 : 0) * -9 + 124;
         }
 
         private static void CategoryEndSeriesFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Selects handler 4 as the cleanup path for the steps that follow.
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private static void CategoryCheckPointValues(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref System.DateTime day, ref ParameterExpression firstParameter, ref System.Collections.Generic.List<string> names, ref System.Collections.Generic.List<Series> seriesList, ref System.Collections.Generic.List<string>.Enumerator nameEnumerator, ref Series series, ref System.Collections.Generic.List<DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayCategoryMinutes<System.DateTime, string, int>> rows, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref System.Collections.Generic.List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
@@ -74,8 +71,7 @@ namespace ObreLia.Utility
             // This reads the current point of pointEnumerator, so pointEnumerator must already have been advanced by
             // a successful MoveNext. Reading Current before that is not defined for the
             // enumerator.
-            DataPoint item = pointEnumerator.Current;
-            point = item;
+            point = pointEnumerator.Current;
             int flag;
             // A point whose YValues array has length zero counts as empty. Only the array length
             // is tested, so a point holding a zero value still counts as non-empty.
@@ -95,8 +91,7 @@ namespace ObreLia.Utility
         {
             // This reads dateEnumerator.Current before advancing, so the caller must already have advanced
             // dateEnumerator once with MoveNext returning true.
-            DateTime item = dateEnumerator.Current;
-            currentDate = item;
+            currentDate = dateEnumerator.Current;
             // Only the date part is kept. Two times on the same day, such as 09:00 and 17:30, both
             // add the same midnight value, so dates can hold duplicates if dateEnumerator yields more
             // than one time per day.
@@ -116,12 +111,12 @@ namespace ObreLia.Utility
 
         private static void CategoryEndPointFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref System.DateTime day, ref ParameterExpression firstParameter, ref System.Collections.Generic.List<string> names, ref System.Collections.Generic.List<Series> seriesList, ref System.Collections.Generic.List<string>.Enumerator nameEnumerator, ref Series series, ref System.Collections.Generic.List<DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayCategoryMinutes<System.DateTime, string, int>> rows, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref System.Collections.Generic.List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
         {
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private static void CategoryLeaveDayLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref System.DateTime day, ref ParameterExpression firstParameter, ref System.Collections.Generic.List<string> names, ref System.Collections.Generic.List<Series> seriesList, ref System.Collections.Generic.List<string>.Enumerator nameEnumerator, ref Series series, ref System.Collections.Generic.List<DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayCategoryMinutes<System.DateTime, string, int>> rows, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref System.Collections.Generic.List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
         {
-            exit = 5;
+            exit = ChartLeave;
             resume = 126;
         }
 
@@ -146,7 +141,7 @@ namespace ObreLia.Utility
             nameEnumerator.Dispose();
             // Records where to continue once this cleanup has finished, rather than jumping there
             // directly.
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         /// <summary>
@@ -232,7 +227,7 @@ namespace ObreLia.Utility
             // This step changes only the two secondary state values and leaves state as it is.
             // exit becomes 5 and resume becomes 105, so the outer dispatcher is the one that
             // decides where to go next.
-            exit = 5;
+            exit = ChartLeave;
             resume = 105;
         }
 
@@ -248,8 +243,7 @@ namespace ObreLia.Utility
             // to state 111. This lets the next step dispose or walk the enumerator only when one
             // exists.
             int num = dateEnumerator != null ? 0 : 1;
-            int num2 = num * 1 + 111;
-            next = num2;
+            next = num * 1 + 111;
         }
 
         private static void CategoryNextSeriesToAdd(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -257,8 +251,7 @@ namespace ObreLia.Utility
             // The series enumerator advances in place through ref. State 128 processes the current
             // series, and state 130 is reached when no series are left. This includes the case
             // where the list is empty from the start.
-            int num = seriesListEnumerator.MoveNext() ? 128 : 130;
-            next = num;
+            next = seriesListEnumerator.MoveNext() ? 128 : 130;
         }
 
         /// <summary>
@@ -273,7 +266,7 @@ namespace ObreLia.Utility
                     ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate,
                     ref Chart chart)
         {
-            exit = 5;
+            exit = ChartLeave;
             resume = 113;
         }
 
@@ -329,7 +322,7 @@ namespace ObreLia.Utility
             // The context must not be used after this call. Every query must have run and been
             // materialised before this block.
             dbContext.Dispose();
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         /// <summary>
@@ -354,7 +347,7 @@ namespace ObreLia.Utility
         private static void CategoryLeaveCellLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref System.Linq.Expressions.ParameterExpression secondParameter, ref List<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Sets both step values together.
-            exit = 5;
+            exit = ChartLeave;
             resume = 123;
         }
 
@@ -386,7 +379,7 @@ namespace ObreLia.Utility
             // Callers must supply a non-null pointEnumerator; a null one throws here because the call
             // is made without a null check.
             pointEnumerator.Dispose();
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private static void CategoryLeaveSeriesScan(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<String> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -394,7 +387,7 @@ namespace ObreLia.Utility
             // Sets both state values together, exit to 5 and resume to 148; the
             // matching routine further down uses 5 and 132, so the second value tells the two
             // paths apart.
-            exit = 5;
+            exit = ChartLeave;
             resume = 148;
         }
 
@@ -415,27 +408,25 @@ namespace ObreLia.Utility
             // Builds one chart series named after the current string from nameEnumerator and
             // appends it to seriesList, so the list keeps the same order as the source strings.
             // nameEnumerator must already be on a valid item before this runs.
-            Series series3 = new Series(nameEnumerator.Current);
-            series = series3;
+            series = new Series(nameEnumerator.Current);
             seriesList.Add(series);
             // Advances nameEnumerator after the add. If another item follows, the step is 1 * -2
             // + 103 = 101, which repeats the add; at the end it is 103. A duplicate name still
             // gets its own new Series here, because nothing checks the list for an existing name.
-            int val = Convert.ToInt32(nameEnumerator.MoveNext()) * -2 + 103;
-            next = val;
+            next = Convert.ToInt32(nameEnumerator.MoveNext()) * -2 + 103;
         }
 
         private static void CategoryLeaveAddLoop(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<String> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Uses the same exit value of 5 as the routine above, but sets resume to
             // 132 instead of 148.
-            exit = 5;
+            exit = ChartLeave;
             resume = 132;
         }
 
         private static void CategoryEndDateFinally(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private static void CategoryDisposeDayEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -443,7 +434,7 @@ namespace ObreLia.Utility
             // Disposes the date-list enumerator dayEnumerator before moving to state 4. Skipping this step would
             // leave the enumerator undisposed when its loop ends.
             dayEnumerator.Dispose();
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private static void CategoryAddCellMinutes(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -464,7 +455,7 @@ namespace ObreLia.Utility
         {
             // Disposes the series-list enumerator seriesListEnumerator once its loop is over, then moves to state 4.
             seriesListEnumerator.Dispose();
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private static void CategoryGoToSeriesScanHead(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -490,7 +481,7 @@ namespace ObreLia.Utility
 
         private static void CategoryReturn(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            exit = 0;
+            exit = ChartReturn;
         }
 
         private static void CategoryDisposeSeriesEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -498,7 +489,7 @@ namespace ObreLia.Utility
             // The series enumerator is disposed here, after the scan, and must not be used again
             // afterwards.
             seriesEnumerator.Dispose();
-            exit = 4;
+            exit = CategoryEndFinally;
         }
 
         private sealed partial class CategoryRangeClosure
@@ -512,7 +503,7 @@ namespace ObreLia.Utility
                 // Day n is the start plus n days, time of day kept; AddDays throws
                 // ArgumentOutOfRangeException if the result passes DateTime.MaxValue.
                 DateTime date = closure.CategoryStartDate.AddDays(days);
-                exit = 0;
+                exit = ChartReturn;
                 return date;
             }
             static CategoryRangeClosure() => CategoryFillRangeHandles();
@@ -542,7 +533,7 @@ namespace ObreLia.Utility
             private static bool RejectCell(ref int next, ref int exit, ref int resume, CategoryMinutes item, CategoryCellClosure closure)
             {
                 bool matches = false;
-                exit = 0;
+                exit = ChartReturn;
                 return matches;
             }
         }

@@ -20,7 +20,7 @@ namespace ObreLia.Utility
         private static void ProductivityReturn(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Clears any pending handler so the next step runs with no cleanup path queued.
-            exit = default;
+            exit = ChartReturn;
         }
 
         private static void ProductivityNextMinutesItem(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -28,16 +28,14 @@ namespace ObreLia.Utility
             // A true MoveNext gives 69 - 13 = 56 to process the next item; exhausting the
             // enumerator gives 69. The enumerator is a struct held by reference, so it must be
             // advanced through this ref and not a copy, or the loop would never move on.
-            int nextState = (itemEnumerator.MoveNext() ? 1 : 0) * -13 + 69;
-            next = nextState;
+            next = (itemEnumerator.MoveNext() ? 1 : 0) * -13 + 69;
         }
 
         private static void ProductivityOpenSeriesPoints(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Points of the current series are walked to compare each value against the running
             // maximum; this needs seriesEnumerator to be positioned on a valid series first.
-            IEnumerator<DataPoint> enumerator9 = seriesEnumerator.Current.Points.GetEnumerator();
-            pointEnumerator = enumerator9;
+            pointEnumerator = seriesEnumerator.Current.Points.GetEnumerator();
             next = 80;
         }
 
@@ -48,7 +46,7 @@ namespace ObreLia.Utility
             dbContext.Dispose();
             // Handler 3 follows disposal so the next step does not dispose the context a second
             // time.
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         private static void ProductivityCheckPointEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -62,7 +60,7 @@ namespace ObreLia.Utility
         private static void ProductivityLeavePlotLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Handler 5 with branch 77 chooses where execution resumes after this step.
-            exit = 5;
+            exit = ChartLeave;
             resume = 77;
         }
 
@@ -70,8 +68,7 @@ namespace ObreLia.Utility
         {
             // This has the same rule as the other point check: it reads the current point of
             // pointEnumerator, which must have been advanced first.
-            DataPoint item = pointEnumerator.Current;
-            currentPoint = item;
+            currentPoint = pointEnumerator.Current;
             int flag;
             if (currentPoint.YValues.Length != 0)
                 flag = 0;
@@ -117,7 +114,7 @@ namespace ObreLia.Utility
         {
             pointEnumerator.Dispose();
             // After the point enumerator is released, control resumes at step 3.
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         /// <summary>
@@ -173,8 +170,7 @@ namespace ObreLia.Utility
             // files, i takes the values 1 and 2 and goes to 57, then reaches 3 and goes to 68. An
             // empty array never reaches this step with a valid index, so the bounds check has to
             // stay after the increment.
-            int num2 = num < labels.Length ? 57 : 68;
-            next = num2;
+            next = num < labels.Length ? 57 : 68;
         }
 
         private static void ProductivityCheckSeriesEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -183,8 +179,7 @@ namespace ObreLia.Utility
             // 91. The arithmetic maps null to 1 and non-null to 0, then adds 91. Only the state 91
             // path may call into the series enumerator.
             int num = seriesEnumerator != null ? 0 : 1;
-            int num2 = num * 1 + 91;
-            next = num2;
+            next = num * 1 + 91;
         }
 
         private static void ProductivityGoToPlotLoopHead(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -239,7 +234,7 @@ namespace ObreLia.Utility
             // The enumerator is a struct passed by ref, so this disposes the caller's stored copy
             // rather than a local copy.
             itemEnumerator.Dispose();
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         /// <summary>
@@ -259,7 +254,7 @@ namespace ObreLia.Utility
         {
             // State 5 only takes effect together with resume. Set both, or control resumes at
             // a stale block.
-            exit = 5;
+            exit = ChartLeave;
             resume = 54;
         }
 
@@ -279,7 +274,7 @@ namespace ObreLia.Utility
                    ref Chart chart)
         {
             seriesEnumerator.Dispose();
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         /// <summary>
@@ -300,7 +295,7 @@ namespace ObreLia.Utility
             // This must run even when the loop stops early. Otherwise the enumerator over the
             // entry list is never released.
             itemEnumerator.Dispose();
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         /// <summary>
@@ -308,7 +303,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static void ProductivityEndDateFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref System.Linq.Expressions.ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         private static void ProductivityGoToSeriesLoopHead(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref System.Linq.Expressions.ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -342,16 +337,14 @@ namespace ObreLia.Utility
             // Loop test over labels. While index is still inside the array the step
             // is 1 * -11 + 68 = 57, and once index reaches Length it is 68. labels
             // must be non-null, or reading Length throws.
-            int val = Convert.ToInt32(index < labels.Length) * -11 + 68;
-            next = val;
+            next = Convert.ToInt32(index < labels.Length) * -11 + 68;
         }
 
         private static void ProductivityAddDayPoints(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Copies the current ProductiveNeutral row into currentItem before any point is added, so
             // all four series read the same row.
-            ProductiveNeutral current = itemEnumerator.Current;
-            currentItem = current;
+            currentItem = itemEnumerator.Current;
             // Adds one point to each of the four series at the same X value, currentItem.dt. The
             // order is productive, unproductive, neutral, then idle minutes, which keeps the four
             // series aligned point for point. itemEnumerator must be on a valid row, and firstSeries to
@@ -362,8 +355,7 @@ namespace ObreLia.Utility
             fourthSeries.Points.AddXY((object)currentItem.dt, new object[] { currentItem.IdleMins });
             // Moves to the next row only after all four points are added. If a row remains, the
             // step is 1 * -2 + 75 = 73, which repeats the add; when the list is done, it is 75.
-            int val = Convert.ToInt32(itemEnumerator.MoveNext()) * -2 + 75;
-            next = val;
+            next = Convert.ToInt32(itemEnumerator.MoveNext()) * -2 + 75;
         }
 
         private static void ProductivityNextDate(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -371,14 +363,13 @@ namespace ObreLia.Utility
             // Advances the DateTime enumerator: if it has another value the step is 48, and when
             // it is exhausted the step is 50. Because the enumerator moves here, the caller must
             // not advance it a second time.
-            int val = Convert.ToInt32(dateEnumerator.MoveNext()) * -2 + 50;
-            next = val;
+            next = Convert.ToInt32(dateEnumerator.MoveNext()) * -2 + 50;
         }
 
         private static void ProductivityEndPointFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Only exit is written, to 3; next is left unchanged.
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         private static void ProductivityOpenContext(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -394,8 +385,7 @@ namespace ObreLia.Utility
             // This is the same running-maximum step as the one above, but it works on pointValue and maxValue of
             // the wider parameter set. Here it moves on to state 81 while points remain and to state
             // 84 once they are used up.
-            var yValue = currentPoint.YValues[0];
-            pointValue = yValue;
+            pointValue = currentPoint.YValues[0];
             maxValue = Math.Max(maxValue, pointValue);
             if (pointEnumerator.MoveNext())
             {
@@ -410,13 +400,13 @@ namespace ObreLia.Utility
         private static void ProductivityLeaveSeriesLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Like the step above, this sets two state slots: exit becomes 5 and resume becomes 93.
-            exit = 5;
+            exit = ChartLeave;
             resume = 93;
         }
 
         private static void ProductivityEndSeriesFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            exit = 3;
+            exit = ProductivityEndFinally;
         }
 
         private static void ProductivityAddSeriesToChart(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -448,8 +438,7 @@ namespace ObreLia.Utility
             // The enumerator is stored through the ref parameter so a later state can walk the
             // series and their points to find the highest value; it must be disposed once that
             // walk ends.
-            IEnumerator<Series> enumerator = chart.Series.GetEnumerator();
-            seriesEnumerator = enumerator;
+            seriesEnumerator = chart.Series.GetEnumerator();
             next = 78;
         }
 
@@ -469,7 +458,7 @@ namespace ObreLia.Utility
                 // Day n is the start plus n days, time of day kept; for example a start of 30
                 // April with n = 1 gives 1 May, since AddDays carries across month ends.
                 DateTime date = closure.ProductivityStartDate.AddDays(days);
-                exit = 0;
+                exit = ChartReturn;
                 return date;
             }
             static ProductivityRangeClosure() => FillProductivityRangeHandles();
@@ -482,13 +471,12 @@ namespace ObreLia.Utility
             private static bool IsRowDate(ref int next, ref int exit, ref int resume, ref DateTime date, ClassifiedMinutes entry, ProductivityItemClosure closure)
             {
                 DateTime entryDate = entry.Date;
-                DateTime rowDate = closure.DayItem.dt;
-                date = rowDate;
+                date = closure.DayItem.dt;
                 // The row's dt is written to the ref date before comparing, so the caller sees the
                 // row date even when the entry does not match. Only the row side is cut to .Date;
                 // an entry date with a time part never matches.
                 bool matches = entryDate == date.Date;
-                exit = 0;
+                exit = ChartReturn;
                 return matches;
             }
             static ProductivityItemClosure() => FillProductivityItemHandles();
@@ -504,25 +492,25 @@ namespace ObreLia.Utility
                 // be spelled exactly as stored to be counted; two null values also compare as
                 // equal.
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = 0;
+                exit = ChartReturn;
                 return matches;
             }
             private static bool MatchesClassificationSecond(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
             {
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = 0;
+                exit = ChartReturn;
                 return matches;
             }
             private static bool MatchesClassificationThird(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
             {
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = 0;
+                exit = ChartReturn;
                 return matches;
             }
             private static bool MatchesClassificationFourth(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
             {
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = 0;
+                exit = ChartReturn;
                 return matches;
             }
             static ProductivityLabelClosure() => FillProductivityLabelHandles();

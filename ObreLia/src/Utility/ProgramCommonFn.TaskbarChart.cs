@@ -21,16 +21,14 @@ namespace ObreLia.Utility
         {
             // A fresh closure holds the requested range so later query expressions can read the
             // start and end dates from it.
-            ProgramCommonFn.TaskbarRangeClosure closureInstance = new ProgramCommonFn.TaskbarRangeClosure();
-            closure = closureInstance;
+            closure = new ProgramCommonFn.TaskbarRangeClosure();
             // The start and end dates are captured before the context is created, as the queries
             // built from this closure compare against these fields.
             closure.RangeStart = startDate;
             closure.RangeEnd = endDate;
             // A new context is opened for each chart fill; the path that ends the work must
             // dispose it, as the disposal state elsewhere does.
-            NirvanaDbContext context = new NirvanaDbContext();
-            dbContext = context;
+            dbContext = new NirvanaDbContext();
             next = 1;
         }
 
@@ -39,8 +37,7 @@ namespace ObreLia.Utility
             // A true MoveNext gives 1 * -3 + 22 = 19, which continues the per-date loop; a false
             // one gives 22, which leaves it. Changing either constant changes the jump target for
             // both outcomes.
-            int nextState = (dayEnumerator.MoveNext() ? 1 : 0) * -3 + 22;
-            next = nextState;
+            next = (dayEnumerator.MoveNext() ? 1 : 0) * -3 + 22;
         }
 
         private static void TaskbarAddZeroForMissingDay(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -54,7 +51,7 @@ namespace ObreLia.Utility
 
         private static void TaskbarFinish(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref System.DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> values, ref System.Collections.Generic.List<System.DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
         {
-            exit = 45;
+            exit = TaskbarReturn;
         }
 
         private static void TaskbarOpenPointEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref System.DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> values, ref System.Collections.Generic.List<System.DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
@@ -62,8 +59,7 @@ namespace ObreLia.Utility
             // This starts a fresh walk over the points of the current series. It needs seriesEnumerator to
             // be positioned on a series, and it replaces any earlier pointEnumerator, so a walk that was in
             // progress over a previous series is dropped.
-            System.Collections.Generic.IEnumerator<DataPoint> enumerator = ((System.Collections.ObjectModel.Collection<System.Windows.Forms.DataVisualization.Charting.DataPoint>)seriesEnumerator.Current.Points).GetEnumerator();
-            pointEnumerator = enumerator;
+            pointEnumerator = ((System.Collections.ObjectModel.Collection<System.Windows.Forms.DataVisualization.Charting.DataPoint>)seriesEnumerator.Current.Points).GetEnumerator();
             // The next step goes straight to the point check, which reads pointEnumerator.Current. The step
             // reached first must call MoveNext on pointEnumerator before that read.
             next = 27;
@@ -71,7 +67,7 @@ namespace ObreLia.Utility
 
         private static void TaskbarLeaveDayLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref System.DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> values, ref System.Collections.Generic.List<System.DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
         {
-            exit = 48;
+            exit = TaskbarLeave;
             resume = 17;
         }
 
@@ -95,8 +91,7 @@ namespace ObreLia.Utility
             // This step is the same as the other date-collecting step except for the step it goes
             // to next. It reads dateEnumerator.Current before advancing, so dateEnumerator must already sit on a
             // valid date.
-            DateTime item = dateEnumerator.Current;
-            currentDate = item;
+            currentDate = dateEnumerator.Current;
             // Only the date part is added, so every time on one calendar day gives the same entry.
             dates.Add(currentDate.Date);
             int moved;
@@ -156,7 +151,7 @@ namespace ObreLia.Utility
             // Releases the date list enumerator. Execution then continues at step 49 through
             // exit.
             dayEnumerator.Dispose();
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         private static void TaskbarDayLoopHead(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -164,8 +159,7 @@ namespace ObreLia.Utility
             // The date list enumerator is a struct copied through ref, so MoveNext advances the
             // caller's copy. State 11 handles the current date, and state 15 follows once the list
             // is exhausted. An empty list goes straight to state 15.
-            int num = dayEnumerator.MoveNext() ? 11 : 15;
-            next = num;
+            next = dayEnumerator.MoveNext() ? 11 : 15;
         }
 
         private static void TaskbarCheckPointHasValue(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -177,8 +171,7 @@ namespace ObreLia.Utility
             // goes to state 29. Any later step that reads YValues[0] depends on this split,
             // because an empty YValues array would throw on that index.
             int num = point.YValues.Length != 0 ? 0 : 1;
-            int num2 = num * 1 + 29;
-            next = num2;
+            next = num * 1 + 29;
         }
 
         private static void TaskbarGoToDayLoopHead(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -206,7 +199,7 @@ namespace ObreLia.Utility
             ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, 
             ref Chart chart)
         {
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         /// <summary>
@@ -225,7 +218,7 @@ namespace ObreLia.Utility
             // Dispose must come before the state change, because state 49 is the value that marks
             // this path as finished.
             seriesEnumerator.Dispose();
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         /// <summary>
@@ -244,7 +237,7 @@ namespace ObreLia.Utility
             // This disposes only the point enumerator. The series enumerator has its own cleanup
             // step.
             pointEnumerator.Dispose();
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         /// <summary>
@@ -296,8 +289,7 @@ namespace ObreLia.Utility
         {
             // A new closure object is made for each day, so the predicate tests this day and not a
             // value left over from an earlier pass.
-            TaskbarCountDayClosure newClosure = new TaskbarCountDayClosure();
-            dayClosure = newClosure;
+            dayClosure = new TaskbarCountDayClosure();
             // Current is read from the struct enumerator held by ref. MoveNext must already have
             // returned true, or Current is undefined.
             dayClosure.CountDay = dayEnumerator.Current;
@@ -327,7 +319,7 @@ namespace ObreLia.Utility
             chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(maxValue + 10.0);
             // Both step values are set together; the code that reads them decides which one is
             // followed.
-            exit = 48;
+            exit = TaskbarLeave;
             resume = 44;
         }
 
@@ -359,7 +351,7 @@ namespace ObreLia.Utility
         {
             // Same pair as the axis-scaling step sets (48, 40 here against 48, 44 there); only the
             // second value differs.
-            exit = 48;
+            exit = TaskbarLeave;
             resume = 40;
         }
 
@@ -368,7 +360,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static void TaskbarEndSeriesFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref System.Linq.Expressions.ParameterExpression secondParameter, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         private static void TaskbarCheckPointEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -387,14 +379,14 @@ namespace ObreLia.Utility
         {
             // Only exit changes here; next and every other reference are left as they
             // came in.
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         private static void TaskbarEndPointFinally(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Only exit is written, to 49, the same value the earlier routine with this
             // parameter list sets.
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         private static void TaskbarCheckDateEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -414,8 +406,7 @@ namespace ObreLia.Utility
             // Each visit folds one data point's first Y value into the running maximum in maxValue. Because
             // maxValue is only raised by Math.Max, its starting value sets the floor. For example, a start
             // of 0 with points 3, 7 and 5 ends at 7.
-            var yValue = point.YValues[0];
-            pointValue = yValue;
+            pointValue = point.YValues[0];
             maxValue = Math.Max(maxValue, pointValue);
             // Sets the next state in next from whether another data point remains. State 28 handles the
             // next point and state 31 follows once the points run out.
@@ -446,7 +437,7 @@ namespace ObreLia.Utility
         private static void TaskbarLeavePointLoop(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // This writes both exit and resume, while most other steps in the flow set only next.
-            exit = 48;
+            exit = TaskbarLeave;
             resume = 35;
         }
 
@@ -465,7 +456,7 @@ namespace ObreLia.Utility
         {
             // Disposes the date enumerator dateEnumerator and then moves to state 49 through exit.
             dateEnumerator.Dispose();
-            exit = 49;
+            exit = TaskbarEndFinally;
         }
 
         private sealed partial class TaskbarRangeClosure
