@@ -20,8 +20,7 @@ namespace ObreLia.CustomControl
     {
         private static void SecondBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = sender as TextBox;
-            box = r;
+            box = sender as TextBox;
             int x;
             // A sender that is not a TextBox gives step 8, which stops the handler. A TextBox
             // gives step 9.
@@ -30,8 +29,7 @@ namespace ObreLia.CustomControl
                 x = 1;
             }
 
-            int s = x * 1 + 8;
-            next = s;
+            next = x * 1 + 8;
         }
 
         private Timer debounceTimer;
@@ -63,8 +61,7 @@ namespace ObreLia.CustomControl
             // caret. Restoring it keeps the user's typing position. If filtered characters sat
             // before the caret, the restored index points slightly further along the shortened
             // text.
-            int s = box.SelectionStart;
-            caret = s;
+            caret = box.SelectionStart;
             // The filter delegate is built once and cached in a static field. Later keystrokes
             // reuse it instead of allocating a new delegate each time.
             box.Text = string.Concat(box.Text.Where(CharFilters.MaxApplicationCountFilter ?? (CharFilters.MaxApplicationCountFilter = CharFilters.Instance.IsMaxApplicationCountDigit)));
@@ -109,8 +106,7 @@ namespace ObreLia.CustomControl
                 x = 1;
             }
 
-            int t = x * 1 + 5;
-            next = t;
+            next = x * 1 + 5;
         }
 
         private static void CheckDisposing(ref int next, ref int exit, ref int resume, bool disposing, UcMyGoals goals)
@@ -123,8 +119,7 @@ namespace ObreLia.CustomControl
                 r = 1;
             }
 
-            int s = r * 2 + 33;
-            next = s;
+            next = r * 2 + 33;
         }
 
         private static void SkipStepB(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
@@ -143,14 +138,12 @@ namespace ObreLia.CustomControl
                 x = 1;
             }
 
-            int t = x * 1 + 10;
-            next = t;
+            next = x * 1 + 10;
         }
 
         private static void StripAndRestartTimerB(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int s = box.SelectionStart;
-            caret = s;
+            caret = box.SelectionStart;
             // Same clean-and-debounce as the other boxes, but this box uses its own character
             // filter.
             box.Text = string.Concat(box.Text.Where(CharFilters.ProductivityPercentFilter ?? (CharFilters.ProductivityPercentFilter = CharFilters.Instance.IsProductivityPercentDigit)));
@@ -171,8 +164,7 @@ namespace ObreLia.CustomControl
                 r = 1;
             }
 
-            int s = r * 1 + 34;
-            next = s;
+            next = r * 1 + 34;
         }
 
         private static void SkipStepC(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
@@ -183,16 +175,14 @@ namespace ObreLia.CustomControl
         private Label label4;
         private static void ThirdBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = sender as TextBox;
-            box = r;
+            box = sender as TextBox;
             int x;
             if (box is null) x = 0; else
             {
                 x = 1;
             }
 
-            int s = x * 1 + 13;
-            next = s;
+            next = x * 1 + 13;
         }
 
         private Label label5;
@@ -205,8 +195,7 @@ namespace ObreLia.CustomControl
             scratch = s;
             ((char[])scratch)[0] = unchecked((char)(30u ^ 40u));
             r.Text = new string((char[])scratch);
-            int x = box.SelectionStart;
-            caret = x;
+            caret = box.SelectionStart;
             // The default is passed through the same filter as typed input, so it follows that
             // box's character rules.
             box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerDayFilter ?? (CharFilters.HoursPerDayFilter = CharFilters.Instance.IsHoursPerDayDigit)));
@@ -234,16 +223,14 @@ namespace ObreLia.CustomControl
 
         private static void FirstBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = sender as TextBox;
-            box = r;
+            box = sender as TextBox;
             int x;
             if (box is null) x = 0; else
             {
                 x = 1;
             }
 
-            int s = x * 1 + 3;
-            next = s;
+            next = x * 1 + 3;
         }
 
         private static void LoadAndClearFocus(ref int next, ref int exit, ref int resume, UcMyGoals goals)
@@ -295,8 +282,7 @@ namespace ObreLia.CustomControl
         private ErrorProvider errorProvider;
         private static void StripAndRestartTimerC(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int r = box.SelectionStart;
-            caret = r;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerDayFilter ?? (CharFilters.HoursPerDayFilter = CharFilters.Instance.IsHoursPerDayDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -315,16 +301,14 @@ namespace ObreLia.CustomControl
         public Panel panel11;
         private static void FourthBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = sender as TextBox;
-            box = r;
+            box = sender as TextBox;
             int x;
             if (box is null) x = 0; else
             {
                 x = 1;
             }
 
-            int s = x * 1 + 18;
-            next = s;
+            next = x * 1 + 18;
         }
 
         private static void FourthBoxCheckEmpty(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
@@ -338,16 +322,14 @@ namespace ObreLia.CustomControl
                 x = 1;
             }
 
-            int t = x * 1 + 20;
-            next = t;
+            next = x * 1 + 20;
         }
 
         private Panel panel3;
         private PictureBox pictureBox7;
         private static void StripAndRestartTimerD(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int r = box.SelectionStart;
-            caret = r;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerWeekFilter ?? (CharFilters.HoursPerWeekFilter = CharFilters.Instance.IsHoursPerWeekDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -367,29 +349,25 @@ namespace ObreLia.CustomControl
                 x = 1;
             }
 
-            int t = x * 1 + 15;
-            next = t;
+            next = x * 1 + 15;
         }
 
         private static nint[] StateHandles;
         private static void FifthBoxCastSender(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            TextBox r = sender as TextBox;
-            box = r;
+            box = sender as TextBox;
             int x;
             if (box is null) x = 0; else
             {
                 x = 1;
             }
 
-            int s = x * 1 + 23;
-            next = s;
+            next = x * 1 + 23;
         }
 
         private static void StripAndRestartTimerE(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
-            int r = box.SelectionStart;
-            caret = r;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerMonthFilter ?? (CharFilters.HoursPerMonthFilter = CharFilters.Instance.IsHoursPerMonthDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -409,16 +387,14 @@ namespace ObreLia.CustomControl
                 x = 1;
             }
 
-            int t = x * 1 + 25;
-            next = t;
+            next = x * 1 + 25;
         }
 
         private static void FillFromLoggedUser(ref int next, ref int exit, ref int resume, ref loggedUser user, ref int limit, UcMyGoals goals)
         {
             // The values come from the shared logged-in user object. The same Id is reused when
             // the edited copy is validated.
-            loggedUser r = staticCl.loggedUserObj;
-            user = r;
+            user = staticCl.loggedUserObj;
             int x = user.MaxApplicationCount;
             limit = x;
             // Each int limit is shown as its decimal string. The same strings are parsed back by
@@ -453,8 +429,7 @@ namespace ObreLia.CustomControl
             // An emptied box gets loggedUser's default for MaxApplicationCount.
             TextBox r = box;
             r.Text = "10";
-            int x = box.SelectionStart;
-            caret = x;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.MaxApplicationCountFilter ?? (CharFilters.MaxApplicationCountFilter = CharFilters.Instance.IsMaxApplicationCountDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -468,8 +443,7 @@ namespace ObreLia.CustomControl
             // An emptied box gets loggedUser's default for ProductivityPercentMinLimit.
             TextBox r = box;
             r.Text = "50";
-            int x = box.SelectionStart;
-            caret = x;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.ProductivityPercentFilter ?? (CharFilters.ProductivityPercentFilter = CharFilters.Instance.IsProductivityPercentDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -483,8 +457,7 @@ namespace ObreLia.CustomControl
             // An emptied box gets loggedUser's default for MinTotalHrPerWeekLimit.
             TextBox r = box;
             r.Text = "30";
-            int x = box.SelectionStart;
-            caret = x;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerWeekFilter ?? (CharFilters.HoursPerWeekFilter = CharFilters.Instance.IsHoursPerWeekDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -498,8 +471,7 @@ namespace ObreLia.CustomControl
             // An emptied box gets loggedUser's default for MinTotalHrPerMonthLimit.
             TextBox r = box;
             r.Text = "120";
-            int x = box.SelectionStart;
-            caret = x;
+            caret = box.SelectionStart;
             box.Text = string.Concat(box.Text.Where(CharFilters.HoursPerMonthFilter ?? (CharFilters.HoursPerMonthFilter = CharFilters.Instance.IsHoursPerMonthDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -598,10 +570,8 @@ namespace ObreLia.CustomControl
             {
                 // State and Owner are copied into locals for this pass. Steps compare the local
                 // copy e, and it must stay in step with k.State when either changes.
-                int r = machine.State;
-                currentState = r;
-                UcMyGoals s = machine.Owner;
-                goals = s;
+                currentState = machine.State;
+                goals = machine.Owner;
 
                 next = 1;
             }
@@ -629,14 +599,12 @@ namespace ObreLia.CustomControl
 
                 // When State is 0 or more (resuming) this gives (0-1)*-1*2+19 = 21. When State is
                 // -1 (first run) it gives 19.
-                int s = ((r + -1) * -1) * 2 + 19;
-                next = s;
+                next = ((r + -1) * -1) * 2 + 19;
             }
 
             private static void ResumeAndClearStatus(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                TaskAwaiter r = machine.Awaiter;
-                delayAwaiter = r;
+                delayAwaiter = machine.Awaiter;
                 // The stored awaiter is cleared after it is read, so the struct no longer holds
                 // the finished task. State returns to -1 (running) before GetResult can throw.
                 machine.Awaiter = default(TaskAwaiter);
@@ -695,8 +663,7 @@ namespace ObreLia.CustomControl
                     r = 0;
                 }
 
-                int s = r * 1 + 7;
-                next = s;
+                next = r * 1 + 7;
             }
 
             private static void ValidateInput(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -721,8 +688,7 @@ namespace ObreLia.CustomControl
                 // returned tuple is the pass or fail flag. Convert.ToInt32 throws FormatException
                 // on empty or non-numeric text and OverflowException above int.MaxValue. That is
                 // why the empty-box steps put a value back before the timer can reach this point.
-                int r = n * 4 + 9;
-                next = r;
+                next = n * 4 + 9;
             }
 
             private static void BranchOnSecondAwaitResume(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -735,8 +701,7 @@ namespace ObreLia.CustomControl
 
                 // State 1, meaning the second await, leads to step 15. Any other state leads to
                 // step 6.
-                int s = r * 9 + 6;
-                next = s;
+                next = r * 9 + 6;
             }
 
             private static void BranchOnDbContextNull(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -749,8 +714,7 @@ namespace ObreLia.CustomControl
                     n = 1;
                 }
 
-                int r = n * 1 + 20;
-                next = r;
+                next = n * 1 + 20;
             }
 
             private static void AwaitFirst(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -786,8 +750,7 @@ namespace ObreLia.CustomControl
 
                 // State 0, meaning the first await, leads to step 11. Any other state leads to
                 // step 5.
-                int r = n * 6 + 5;
-                next = r;
+                next = n * 6 + 5;
             }
 
             private static void BranchOnResumeState(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -802,8 +765,7 @@ namespace ObreLia.CustomControl
                 }
 
                 // A resume gives step 3 and a fresh start gives step 2.
-                int s = ((r + -1) * -1) * 1 + 2;
-                next = s;
+                next = ((r + -1) * -1) * 1 + 2;
             }
 
             private static void AwaitSecond(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -822,8 +784,7 @@ namespace ObreLia.CustomControl
 
             private static void ResumeAndRefreshUi(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                TaskAwaiter r = machine.Awaiter;
-                delayAwaiter = r;
+                delayAwaiter = machine.Awaiter;
                 machine.Awaiter = default(TaskAwaiter);
                 int s = -1;
                 currentState = s;
@@ -840,8 +801,7 @@ namespace ObreLia.CustomControl
 
             private static void CompleteWithException(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
-                Exception r = error;
-                caught = r;
+                caught = error;
                 machine.State = -2;
                 // With an async void builder, the exception is not handed to a caller. It is
                 // raised on the captured synchronization context, which here is the UI thread.
@@ -876,8 +836,7 @@ namespace ObreLia.CustomControl
                     n = 0;
                 }
 
-                int s = n * 2 + 10;
-                next = s;
+                next = n * 2 + 10;
             }
 
             private static void ShowWhyRefused(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
@@ -907,8 +866,7 @@ namespace ObreLia.CustomControl
                     n = 0;
                 }
 
-                int s = n * 2 + 14;
-                next = s;
+                next = n * 2 + 14;
             }
 
             static SaveGoalsStateMachine() => InitStateHandles();

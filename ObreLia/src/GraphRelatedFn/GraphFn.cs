@@ -65,8 +65,7 @@ namespace ObreLia.GraphRelatedFn
         {
             // If either list is empty, the average step returns zero for it and not null.
             var currentAvg = GetAverageTime(timeList);
-            var num = GetAverageTime(previousTimeList);
-            previousAvg = num;
+            previousAvg = GetAverageTime(previousTimeList);
             // The current-period average goes first and the earlier-period average second. The
             // consumers of this pair rely on that order.
             tuple = new(currentAvg, previousAvg);
@@ -81,8 +80,7 @@ namespace ObreLia.GraphRelatedFn
             // An empty list gives 0 and goes to step 33; any records give 1 and go to step 34.
             // This guard keeps the division by Count in the averaging step from ever seeing zero.
             var num = times.Count == 0 ? 0 : 1;
-            var num2 = num * 1 + 33;
-            next = num2;
+            next = num * 1 + 33;
             return default;
         }
         private static Tuple<TimeSpan?, TimeSpan?>? RangeContinue(ref int next, ref int exit, ref int resume, Exception? exception,
@@ -195,8 +193,7 @@ namespace ObreLia.GraphRelatedFn
             // another record picks step 11 and an exhausted list picks step 13. Current is read
             // before MoveNext, so the caller must have already moved onto a valid element before
             // this step runs.
-            var num = (enumerator.MoveNext() ? 1 : 0) * -2 + 13;
-            next = num;
+            next = (enumerator.MoveNext() ? 1 : 0) * -2 + 13;
             return default;
         }
         private static Tuple<TimeSpan?, TimeSpan?>? RangeOpenEnumerator(ref int next, ref int exit, ref int resume,
@@ -260,8 +257,7 @@ namespace ObreLia.GraphRelatedFn
             // A null context selects step 30 and a live one selects step 29. This lets the cleanup
             // step dispose only a context that was actually created.
             var num = context != null ? 0 : 1;
-            var num2 = num * 1 + 29;
-            next = num2;
+            next = num * 1 + 29;
             return default;
         }
         private static Tuple<TimeSpan?, TimeSpan?>? RangeCheckContext(ref int next, ref int exit, ref int resume,
@@ -278,8 +274,7 @@ namespace ObreLia.GraphRelatedFn
             // Cleanup branch for the range path. A non-null context goes to 23 to be disposed, and
             // a null one goes to 24 and skips Dispose.
             var num = context != null ? 0 : 1;
-            var num2 = num * 1 + 23;
-            next = num2;
+            next = num * 1 + 23;
             return default;
         }
         private static Tuple<TimeSpan?, TimeSpan?>? RangeGoToAverageLater(ref int next, ref int exit, ref int resume,
@@ -325,8 +320,7 @@ namespace ObreLia.GraphRelatedFn
             timeSpan = null;
             var value = timeSpan;
             timeSpan = null;
-            var tuple = new Tuple<TimeSpan?, TimeSpan?>(value, timeSpan);
-            pair = tuple;
+            pair = new Tuple<TimeSpan?, TimeSpan?>(value, timeSpan);
             exit = 12;
             resume = 7;
             return default;
@@ -365,8 +359,7 @@ namespace ObreLia.GraphRelatedFn
             // Cleanup branch for the single-day path. Step 5 disposes a created context and step 6
             // skips it when the context is null.
             var num = context != null ? 0 : 1;
-            var num2 = num * 1 + 5;
-            next = num2;
+            next = num * 1 + 5;
             return default;
         }
         private static string? TextCheckHasValue(ref int next, ref int exit, ref int resume,
@@ -375,8 +368,7 @@ namespace ObreLia.GraphRelatedFn
         {
             // Step 38 is taken when a value is present and step 37 when the span is null. The step
             // reached by 38 reads time.Value, so null must never reach it.
-            var num = (time.HasValue ? 1 : 0) * 1 + 37;
-            next = num;
+            next = (time.HasValue ? 1 : 0) * 1 + 37;
             return default;
         }
         private static TimeSpan? AverageOfEmpty(ref int next, ref int exit, ref int resume,
@@ -429,8 +421,7 @@ namespace ObreLia.GraphRelatedFn
             // This is the first MoveNext on the current-period enumerator. With the same
             // arithmetic as the collect step, 11 starts collecting and 13 skips the loop for an
             // empty list.
-            var num = (enumerator.MoveNext() ? 1 : 0) * -2 + 13;
-            next = num;
+            next = (enumerator.MoveNext() ? 1 : 0) * -2 + 13;
             return default;
         }
 
@@ -445,8 +436,7 @@ namespace ObreLia.GraphRelatedFn
             // for morning and 1 for afternoon or evening, so morning goes to step 39 and later
             // hours go to step 40. Hours is the hour component, 0 to 23, so 11:59 counts as
             // morning and 12:00 does not.
-            var num = ((span.Hours < 12 ? 1 : 0) + -1) * -1 * 1 + 39;
-            next = num;
+            next = ((span.Hours < 12 ? 1 : 0) + -1) * -1 * 1 + 39;
             return default;
         }
         private static Tuple<TimeSpan?, TimeSpan?>? RangeDisposeContext(ref int next, ref int exit, ref int resume,
@@ -509,8 +499,7 @@ namespace ObreLia.GraphRelatedFn
             // The loop continues at 17 while records remain and leaves at 19 once MoveNext reports
             // the end. Changing the base 19 here without also changing it in the first MoveNext
             // step would split the two exits.
-            var num = (enumerator.MoveNext() ? 1 : 0) * -2 + 19;
-            next = num;
+            next = (enumerator.MoveNext() ? 1 : 0) * -2 + 19;
             return default;
         }
 

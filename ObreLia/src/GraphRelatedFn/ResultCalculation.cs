@@ -16,8 +16,7 @@ namespace ObreLia.GraphRelatedFn
         /// </summary>
         private static List<ModelResult> DailyBegin(ref int next, ref int exit, ref int resume, Exception exception, ref List<ModelResult>.Enumerator enumerator, ref ModelResult current, ref object sync, List<ModelResult> results)
         {
-            var started = results.GetEnumerator();
-            enumerator = started;
+            enumerator = results.GetEnumerator();
             next = 1;
             return default(global::System.Collections.Generic.List<ObreLia.Model.ModelResult>);
         }
@@ -118,15 +117,12 @@ namespace ObreLia.GraphRelatedFn
             // Groups daily records by the start of their week and collapses each group into one
             // summary tuple. The selectors are created once and cached in static fields by ??=, so
             // later calls reuse the same delegates.
-            var grouped = results.GroupBy(Selectors.WeekKeySelector ?? (Selectors.WeekKeySelector = Selectors.Instance.ComputeWeekStart)).Select(Selectors.WeekSummarySelector ?? (Selectors.WeekSummarySelector = Selectors.Instance.BuildWeekSummary)).ToList();
-            weeks = grouped;
+            weeks = results.GroupBy(Selectors.WeekKeySelector ?? (Selectors.WeekKeySelector = Selectors.Instance.ComputeWeekStart)).Select(Selectors.WeekSummarySelector ?? (Selectors.WeekSummarySelector = Selectors.Instance.BuildWeekSummary)).ToList();
 
-            var created = new List<ModelResult>();
-            weeklyResults = created;
+            weeklyResults = new List<ModelResult>();
 
 
-            var started = weeks.GetEnumerator();
-            weekEnumerator = started;
+            weekEnumerator = weeks.GetEnumerator();
 
             next = 15;
 
@@ -201,11 +197,9 @@ namespace ObreLia.GraphRelatedFn
             var grouped = results.GroupBy(Selectors.MonthKeySelector ?? (Selectors.MonthKeySelector = Selectors.Instance.ComputeMonthKey)).Select(Selectors.MonthSummarySelector ?? (Selectors.MonthSummarySelector = Selectors.Instance.BuildMonthSummary)).ToList();
             // This list is created empty and is what MonthlyReturn hands back. The grouped
             // summaries are only reached through monthEnumerator.
-            var created = new List<ModelResult>();
-            monthlyResults = created;
+            monthlyResults = new List<ModelResult>();
 
-            var started = grouped.GetEnumerator();
-            monthEnumerator = started;
+            monthEnumerator = grouped.GetEnumerator();
 
             next = 8;
 
@@ -318,8 +312,7 @@ namespace ObreLia.GraphRelatedFn
                 value = day.Date;
                 day = value;
                 ref DateTime dayRef = ref day;
-                var current = target.dt;
-                stamp = current;
+                stamp = target.dt;
                 // The offset comes from the original timestamp, but DayOfWeek is the same with or
                 // without the time part, so mixing the two stays consistent.
                 var weekStart = dayRef.AddDays(-(int)stamp.DayOfWeek);
@@ -369,8 +362,7 @@ namespace ObreLia.GraphRelatedFn
                 value = day.Date;
                 day = value;
                 ref DateTime dayRef = ref day;
-                var current = match.Result.dt;
-                stamp = current;
+                stamp = match.Result.dt;
                 var same = weekStart == dayRef.AddDays(-(int)stamp.DayOfWeek);
                 exit = 0;
                 return (same);

@@ -25,13 +25,11 @@ namespace ObreLia.Utility
             // (3) gives (10 - 3) / 7 + 1 = 2. If day is smaller than the weekday index the
             // numerator is negative and C# division truncates toward zero, so small negatives
             // still yield 1.
-            int dayOrdinal = (dayNumber - (int)date.DayOfWeek) / 7 + 1;
-            week = dayOrdinal;
+            week = (dayNumber - (int)date.DayOfWeek) / 7 + 1;
             // Dispatch depends on whether the date falls Sunday through Wednesday (index below 4)
             // or Thursday through Saturday: the former goes to state 164, the latter to 163. The
             // caller's later states decide how that split adjusts the week figure.
-            int nextState = (((int)date.DayOfWeek < 4) ? 1 : 0) * 1 + 163;
-            next = nextState;
+            next = (((int)date.DayOfWeek < 4) ? 1 : 0) * 1 + 163;
             // The result travels through the week reference and the state value; the return value
             // itself is always the default of zero and carries nothing.
             return default;
@@ -109,8 +107,7 @@ namespace ObreLia.Utility
         private static int WeekNumberCheckFriday(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
             // Friday gives 1 + 160 = 161; any other day gives 160.
-            int result = ((date.DayOfWeek == DayOfWeek.Friday) ? 1 : 0) * 1 + 160;
-            next = result;
+            next = ((date.DayOfWeek == DayOfWeek.Friday) ? 1 : 0) * 1 + 160;
             return 0;
         }
 
@@ -122,8 +119,7 @@ namespace ObreLia.Utility
         {
             // Thursday gives 2 + 159 = 161, which is the same step the Friday test picks; any other
             // day gives 159.
-            int result = ((date.DayOfWeek == DayOfWeek.Thursday) ? 1 : 0) * 2 + 159;
-            next = result;
+            next = ((date.DayOfWeek == DayOfWeek.Thursday) ? 1 : 0) * 2 + 159;
             return 0;
         }
 
@@ -135,8 +131,7 @@ namespace ObreLia.Utility
         {
             // When week > 52 the flag is 1, so (1 - 1) * -1 = 0 and the step is 172. When week <= 52,
             // (0 - 1) * -1 = 1 and the step is 173. The value 52 itself takes 173.
-            int result = (((week > 52) ? 1 : 0) - 1) * (-1) * 1 + 172;
-            next = result;
+            next = (((week > 52) ? 1 : 0) - 1) * (-1) * 1 + 172;
             return 0;
         }
 
@@ -145,8 +140,7 @@ namespace ObreLia.Utility
             // Maps the count test to a step number: count below 32 gives 1 * 4 + 158 = 162,
             // otherwise 0 * 4 + 158 = 158. The return value is always zero and carries no result;
             // the outcome is only the value left in next.
-            int val = Convert.ToInt32(dayNumber < 32) * 4 + 158;
-            next = val;
+            next = Convert.ToInt32(dayNumber < 32) * 4 + 158;
             return default(int);
         }
 

@@ -132,20 +132,17 @@ namespace ObreLia.Utility
         {
             // Milliseconds since boot, kept in "uptime" for the caller; the idle figure below does
             // not use it.
-            long tickCount = GetTickCount64();
-            uptime = tickCount;
+            uptime = GetTickCount64();
             lastInput = new LASTINPUTINFO();
             // GetLastInputInfo returns nothing unless the size field matches the struct's
             // marshalled size, so it is measured here instead of hard-coded.
-            uint size = (uint)System.Runtime.InteropServices.Marshal.SizeOf<LASTINPUTINFO>(lastInput);
-            lastInput.cbSize = size;
+            lastInput.cbSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf<LASTINPUTINFO>(lastInput);
             GetLastInputInfo(ref lastInput);
             // Environment.TickCount is the 32-bit signed tick count, so it goes negative after
             // about 24.9 days of uptime; the difference below is taken in unsigned 32 bits, as
             // dwTime is, so it stays right across that point and the 49.7-day wrap.
             long now = System.Environment.TickCount;
-            ulong lastTick = lastInput.dwTime;
-            lastInputTick = lastTick;
+            lastInputTick = lastInput.dwTime;
             // Both ticks are in milliseconds since boot, so their difference is the idle time in
             // milliseconds.
             ulong idleMilliseconds = unchecked((uint)now - (uint)lastInputTick);
@@ -236,8 +233,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static void OpenLoadContext(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
-            NirvanaDbContext newContext = new NirvanaDbContext();
-            context = newContext;
+            context = new NirvanaDbContext();
             next = 11;
         }
 
@@ -257,12 +253,10 @@ namespace ObreLia.Utility
             DbSet<ExeDetail> exeDetails = context.ExeDetails;
             System.Type exeDetailType = typeof(ExeDetail);
             char[] parameterName = new char[1];
-            object boxed = parameterName;
-            buffer = boxed;
+            buffer = parameterName;
             ((char[])buffer)[0] = 'e';
             // Lambda parameter "e", as in e => new Row(e.Id, e.ExeName, ...).
-            ParameterExpression newParameter = System.Linq.Expressions.Expression.Parameter(exeDetailType, new string(parameterName));
-            parameter = newParameter;
+            parameter = System.Linq.Expressions.Expression.Parameter(exeDetailType, new string(parameterName));
 
             // The constructor is found by its exact six parameter types. If the row type or any of
             // these types changes, GetConstructor returns null and Expression.New throws.
@@ -302,8 +296,7 @@ namespace ObreLia.Utility
             System.Collections.Generic.List<ExeDetailRow<int, string, bool?, string, string, string>> rowList = System.Linq.Enumerable.ToList(rows);
             // The rows are materialized before the DataTable is built, so the table does not
             // depend on the context once it is disposed.
-            System.Data.DataTable dataTable = ToDataTable(rowList);
-            table = dataTable;
+            table = ToDataTable(rowList);
             exit = 10;
             // After leaving, the machine resumes at state 8, the disposal path.
             resume = 8;
@@ -331,16 +324,13 @@ namespace ObreLia.Utility
         /// </summary>
         private static System.DateTime AddMinutesToNextInterval(ref int next, ref int exit, ref int resume, ref System.TimeSpan timeOfDay, ref double remainder, ref double minutesToAdd, ref System.DateTime time, int interval)
         {
-            System.TimeSpan currentTimeOfDay = time.TimeOfDay;
-            timeOfDay = currentTimeOfDay;
+            timeOfDay = time.TimeOfDay;
             // Seconds count too: 10:07:30 gives a remainder of 7.5 and becomes exactly 10:15:00.
             // An interval of 0 makes the remainder NaN, and AddMinutes then throws.
-            double minutesPastInterval = timeOfDay.TotalMinutes % interval;
-            remainder = minutesPastInterval;
+            remainder = timeOfDay.TotalMinutes % interval;
             // A time already on a boundary has remainder 0, so it moves a full interval: 10:15
             // becomes 10:30.
-            double missingMinutes = interval - remainder;
-            minutesToAdd = missingMinutes;
+            minutesToAdd = interval - remainder;
             // The result can cross midnight, for example 23:50 with interval 15 becomes 00:00 of
             // the next day.
             System.DateTime rounded = time.AddMinutes(minutesToAdd);
@@ -448,8 +438,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static void CheckLoadContextExists(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
-            int target = ((context != null) ? 0 : 1) * 1 + 13;
-            next = target;
+            next = ((context != null) ? 0 : 1) * 1 + 13;
         }
 
         private static string GetZoneAndOrigingetKeyFile(ref int next, ref int exit, ref int resume, System.Exception error, ref object buffer, ref string result, ref System.Management.ManagementObjectCollection.ManagementObjectEnumerator enumerator, ref System.Management.ManagementObject managementObject, ref System.Exception caught)
@@ -596,8 +585,7 @@ namespace ObreLia.Utility
 
         private static System.Data.DataTable OpenTableContext(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
-            NirvanaDbContext newContext = new NirvanaDbContext();
-            context = newContext;
+            context = new NirvanaDbContext();
             next = 4;
             return null;
         }
@@ -790,8 +778,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static System.Data.DataTable CheckTableContextExists(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter, ref System.Data.DataTable table)
         {
-            int target = ((context != null) ? 0 : 1) * 1 + 6;
-            next = target;
+            next = ((context != null) ? 0 : 1) * 1 + 6;
             return null;
         }
 
