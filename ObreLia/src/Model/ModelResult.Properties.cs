@@ -24,13 +24,13 @@ namespace ObreLia.Model
         /// <summary>Checks the result against the logged user's goals: ProductivityPass and, for a known period, HourlyPass.</summary>
         public void CheckGoals()
         {
-            int state = 19, branch, reserved = 0;
+            int state = 19, exit, resume = 0;
             object context = null;
             while (true)
             {
-                branch = -1;
-                ((delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)stateTable[state])(ref state, ref branch, ref reserved, ref context, this);
-                if (branch == 0)
+                exit = -1;
+                ((delegate*<ref int, ref int, ref int, ref object, ModelResult, void>)stateTable[state])(ref state, ref exit, ref resume, ref context, this);
+                if (exit == 0)
                     return;
             }
         }
@@ -38,14 +38,14 @@ namespace ObreLia.Model
         /// <summary>Runs an accessor from its entry state; its one step reports an exit code and ends it.</summary>
         private T GetValue<T>(int state)
         {
-            int branch = -1, reserved = 0;
-            return ((delegate*<ref int, ref int, ref int, ModelResult, T>)stateTable[state])(ref state, ref branch, ref reserved, this);
+            int exit = -1, resume = 0;
+            return ((delegate*<ref int, ref int, ref int, ModelResult, T>)stateTable[state])(ref state, ref exit, ref resume, this);
         }
 
         private void SetValue<T>(int state, T value)
         {
-            int branch = -1, reserved = 0;
-            ((delegate*<ref int, ref int, ref int, ModelResult, T, void>)stateTable[state])(ref state, ref branch, ref reserved, this, value);
+            int exit = -1, resume = 0;
+            ((delegate*<ref int, ref int, ref int, ModelResult, T, void>)stateTable[state])(ref state, ref exit, ref resume, this, value);
         }
 
         private static void PassProductivityCheck(ref int next, ref int exit, ref int resume, ref object context, ModelResult target)

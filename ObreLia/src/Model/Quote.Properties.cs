@@ -14,14 +14,14 @@ namespace ObreLia.Model
         /// <summary>Runs an accessor from its entry state; its one step reports an exit code and ends it.</summary>
         private string GetValue(int state)
         {
-            int branch = -1, reserved = 0;
-            return ((delegate*<ref int, ref int, ref int, Quote, string>)stateTable[state])(ref state, ref branch, ref reserved, this);
+            int exit = -1, resume = 0;
+            return ((delegate*<ref int, ref int, ref int, Quote, string>)stateTable[state])(ref state, ref exit, ref resume, this);
         }
 
         private void SetValue(int state, string value)
         {
-            int branch = -1, reserved = 0;
-            ((delegate*<ref int, ref int, ref int, Quote, string, void>)stateTable[state])(ref state, ref branch, ref reserved, this, value);
+            int exit = -1, resume = 0;
+            ((delegate*<ref int, ref int, ref int, Quote, string, void>)stateTable[state])(ref state, ref exit, ref resume, this, value);
         }
 
         private static void FillQuoteStateTable()
