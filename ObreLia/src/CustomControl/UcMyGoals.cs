@@ -144,8 +144,8 @@ namespace ObreLia.CustomControl
         private static void StripAndRestartTimerB(ref int next, ref int exit, ref int resume, ref TextBox box, ref object scratch, ref int caret, object sender, UcMyGoals goals)
         {
             caret = box.SelectionStart;
-            // Same clean-and-debounce as the other boxes, but this box uses its own character
-            // filter.
+            // Same clean-and-debounce as the other boxes, through this box's own copy of the
+            // digit filter.
             box.Text = string.Concat(box.Text.Where(CharFilters.ProductivityPercentFilter ?? (CharFilters.ProductivityPercentFilter = CharFilters.Instance.IsProductivityPercentDigit)));
             box.SelectionStart = caret;
             goals.debounceTimer.Stop();
@@ -498,7 +498,7 @@ namespace ObreLia.CustomControl
             public static Func<char, bool> ProductivityPercentFilter;
             private static void InitInstance(ref int next, ref int exit, ref int resume)
             {
-                // The single instance supplies the IsAllowedChar methods that the cached filter
+                // The single instance supplies the Is...Digit methods that the cached filter
                 // delegates bind to.
                 Instance = new UcMyGoals.CharFilters();
                 exit = 2;
@@ -569,7 +569,7 @@ namespace ObreLia.CustomControl
             private static void LoadLocals(ref int next, ref int exit, ref int resume, Exception error, ref int currentState, ref UcMyGoals goals, ref DateTime savedAt, ref object scratch, ref TaskAwaiter delayAwaiter, ref Exception caught, ref UcMyGoals.SaveGoalsStateMachine machine)
             {
                 // State and Owner are copied into locals for this pass. Steps compare the local
-                // copy e, and it must stay in step with k.State when either changes.
+                // copy currentState, and it must stay in step with machine.State when either changes.
                 currentState = machine.State;
                 goals = machine.Owner;
 
@@ -597,8 +597,8 @@ namespace ObreLia.CustomControl
                     r = 1;
                 }
 
-                // When State is 0 or more (resuming) this gives (0-1)*-1*2+19 = 21. When State is
-                // -1 (first run) it gives 19.
+                // When State is 0 or more (suspended at an await) this gives (0-1)*-1*2+19 = 21. When State is
+                // -1 (running) it gives 19.
                 next = ((r + -1) * -1) * 2 + 19;
             }
 
@@ -684,7 +684,7 @@ namespace ObreLia.CustomControl
                     n = 1;
                 }
 
-                // a becomes 9 when the goals pass validation and 13 when they fail. Item1 of the
+                // next becomes 9 when the goals pass validation and 13 when they fail. Item1 of the
                 // returned tuple is the pass or fail flag. Convert.ToInt32 throws FormatException
                 // on empty or non-numeric text and OverflowException above int.MaxValue. That is
                 // why the empty-box steps put a value back before the timer can reach this point.

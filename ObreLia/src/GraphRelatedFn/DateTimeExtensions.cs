@@ -3,7 +3,7 @@ using System;
 namespace ObreLia.GraphRelatedFn
 {
     /// <summary>
-    /// Вспомогательные методы для вычисления начала недели и месяца.
+    /// Helper methods for computing the start of the week and of the month.
     /// </summary>
     public static partial class DateTimeExtensions
     {

@@ -24,8 +24,8 @@ namespace ObreLia.GraphRelatedFn
                                                                       ref int averageMinutes, ref string label, ref TimeSpan span, ref int totalHours, ref int totalExtraMinutes, ref int averageHours,
                                                                       ref int averageExtraMinutes, ref int unused, ref Tuple<string, string> pair, DateTime start, DateTime end)
         {
-            // The text-range context is released here before n 3 continues toward returning the
-            // label pair.
+            // The text-range context is released here before exit code 3 ends the finally block
+            // and control goes on toward returning the label pair.
             context.Dispose();
             exit = 3;
             return default;
@@ -47,8 +47,8 @@ namespace ObreLia.GraphRelatedFn
             recordTs = previous.RoundedRecordTs;
             recordDateTime = recordTs.Value;
             pair = new(tsNow, new TimeSpan?(recordDateTime.TimeOfDay));
-            // After building the pair, n and resume hand control to the cleanup path, with the
-            // result held in tuple until the return step. The context must be disposed before
+            // After building the pair, exit and resume hand control to the cleanup path, with the
+            // result held in pair until the return step. The context must be disposed before
             // DayReturnResult hands the pair back.
             exit = 12;
             resume = 7;
@@ -91,7 +91,7 @@ namespace ObreLia.GraphRelatedFn
                                                                    ref DateTime? recordTs, ref TaskbarCount current, ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> tuple,
                                                                    DateTime start, DateTime end)
         {
-            // Step 12 returns to the current-list loop head, which performs the next MoveNext.
+            // Step 12 is the current-list loop head, which performs the first MoveNext.
             next = 12;
             return default;
         }
@@ -109,7 +109,7 @@ namespace ObreLia.GraphRelatedFn
                                                                             ref Tuple<TimeSpan?, TimeSpan?> tuple, DateTime start, DateTime end)
         {
             // List enumerators hold no unmanaged resources, but Dispose is still called so the
-            // cleanup path matches the foreach pattern. n 4 then continues to context cleanup.
+            // cleanup path matches the foreach pattern. Exit code 4 then ends the finally block.
             enumerator.Dispose();
             exit = 4;
             return default;
@@ -146,8 +146,8 @@ namespace ObreLia.GraphRelatedFn
            ref TimeSpan? previousAvg, ref Tuple<TimeSpan?, TimeSpan?> tuple, DateTime start,
            DateTime end)
         {
-            // Control jumps to the averaging stage at resume point 15, after the current list has
-            // been collected.
+            // Control leaves the loop for resume point 15, which opens the previous list, after the
+            // current list has been collected.
             exit = 6;
             resume = 15;
             return default;
@@ -206,7 +206,7 @@ namespace ObreLia.GraphRelatedFn
             // The enumerator variable is reused for the previous list. The current-list enumerator
             // must already be finished and disposed before this assignment replaces it.
             enumerator = previousList.GetEnumerator();
-            // Step 16 performs the first MoveNext on the previous-list enumerator.
+            // Step 16 leads to step 18, which performs the first MoveNext on the previous-list enumerator.
             next = 16;
             return default;
         }
@@ -390,7 +390,7 @@ namespace ObreLia.GraphRelatedFn
         {
             var tuple = pair;
             exit = 8;
-            // The pair is returned as is, so a null pair from the empty branch reaches the caller
+            // The pair is returned as is, so the pair of nulls from the empty branch reaches the caller
             // unchanged.
             return tuple;
         }

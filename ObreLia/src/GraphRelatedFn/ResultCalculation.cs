@@ -12,7 +12,7 @@ namespace ObreLia.GraphRelatedFn
         /// <summary>
         /// Starts the daily pass: the enumerator is handed back through the ref parameter so later
         /// steps can advance and dispose the same instance. The returned list is only a
-        /// placeholder; nextState 1 picks the next step.
+        /// placeholder; next = 1 picks the next step.
         /// </summary>
         private static List<ModelResult> DailyBegin(ref int next, ref int exit, ref int resume, Exception exception, ref List<ModelResult>.Enumerator enumerator, ref ModelResult current, ref object sync, List<ModelResult> results)
         {
@@ -61,7 +61,7 @@ namespace ObreLia.GraphRelatedFn
 
         private static List<ModelResult> WeeklyLeave(ref int next, ref int exit, ref int resume, Exception exception, ref List<WeekTotals<DateTime, int, int, double>> weeks, ref List<ModelResult> weeklyResults, ref List<WeekTotals<DateTime, int, int, double>>.Enumerator weekEnumerator, ref WeekTotals<DateTime, int, int, double> currentWeek, ref object sync, ref ModelResult currentResult, List<ModelResult> results)
         {
-            // Sets both the exit code and the state that runs the cleanup step, so the week
+            // Sets both the exit code that runs the cleanup step and the resume state, so the week
             // enumerator is disposed before the weekly list is returned.
             exit = 4;
             resume = 20;
@@ -175,7 +175,7 @@ namespace ObreLia.GraphRelatedFn
             result.dt = date;
             result.TotMins = totalMinutes;
             result.ProdMins = productiveMinutes;
-            // Same rule as for daily records, applied to summed week or month totals. Example: 900
+            // Same rule as for daily records, without the zero check, applied to summed week or month totals. Example: 900
             // productive of 1,500 total gives 60 and passes both checks.
             result.ProdPercent = (int)Math.Floor((((double)productiveMinutes) / totalMinutes) * 100);
             result.ProductivityPass = ((double)productiveMinutes / totalMinutes) > 0.5;

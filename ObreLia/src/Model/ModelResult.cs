@@ -117,7 +117,7 @@ namespace ObreLia.Model
             exit = 0;
         }
         /// <summary>
-        /// Unlike the other accessors in this class, this getter reports branch 1 rather than 0.
+        /// Unlike the other accessors in this class, this getter reports exit code 1 rather than 0.
         /// </summary>
         private static DateTime GetStoredTime(ref int next, ref int exit, ref int resume, ModelResult target)
         {

@@ -28,7 +28,7 @@ namespace ObreLia.Model
         private static int GetStoredNumber(ref int next, ref int exit, ref int resume, ProductivityClassificationHardCoded target)
         {
             int result = target.storedNumber;
-            // This getter reports branch 2, where every other accessor in this class reports 0.
+            // This getter reports exit code 2, where every other accessor in this class reports 0.
             exit = 2;
             return result;
         }

@@ -33,7 +33,7 @@ namespace ObreLia.Model
             exit = 0;
         }
         /// <summary>
-        /// Only this getter reports branch 1. The other Quote accessors report 0.
+        /// Only this getter reports exit code 1. The other Quote accessors report 0.
         /// </summary>
         private static string GetQuoteText(ref int next, ref int exit, ref int resume, Quote target)
         {

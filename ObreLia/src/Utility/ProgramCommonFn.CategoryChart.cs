@@ -26,7 +26,7 @@ namespace ObreLia.Utility
             // so the tallest bar never touches the top edge. Example: maxValue 42.3 gives a
             // maximum of Math.Ceiling(52.3) = 53. With no category (no point) the maximum is 10.
             chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(Math.Max(maxValue, 0) + 10);
-            // Handler 5 with branch 152 chooses where execution resumes after the axis range is
+            // ChartLeave with resume 152 chooses where execution resumes after the axis range is
             // set.
             exit = ChartLeave;
             resume = 152;
@@ -48,7 +48,7 @@ namespace ObreLia.Utility
             // running maximum, including values that are zero or negative.
             maxValue = double.MinValue;
             // The series enumerator is stored by reference so later states can keep walking it to
-            // find the maximum; the state that exhausts it is responsible for disposing it.
+            // find the maximum; the finally block at 145 disposes it.
             seriesEnumerator = chart.Series.GetEnumerator();
             next = 133;
         }
@@ -62,7 +62,7 @@ namespace ObreLia.Utility
 
         private static void CategoryEndSeriesFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Selects handler 4 as the cleanup path for the steps that follow.
+            // Ends this finally block (exit CategoryEndFinally).
             exit = CategoryEndFinally;
         }
 
@@ -122,7 +122,7 @@ namespace ObreLia.Utility
 
         /// <summary>
         /// One step of the chart-building state machine for the name-based series. Each step reads and
-        /// writes the shared locals by reference and picks the next step by setting state.
+        /// writes the shared locals by reference and picks the next step by setting next.
         /// </summary>
         private static void CategoryCheckContext(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime>? dates, ref TimeSpan span, ref Func<int, DateTime>? dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -139,7 +139,7 @@ namespace ObreLia.Utility
         private static void CategoryDisposeNameEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime>? dates, ref TimeSpan span, ref Func<int, DateTime>? dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             nameEnumerator.Dispose();
-            // Records where to continue once this cleanup has finished, rather than jumping there
+            // Ends this finally block; the dispatcher picks where to continue, rather than jumping there
             // directly.
             exit = CategoryEndFinally;
         }
@@ -184,7 +184,7 @@ namespace ObreLia.Utility
                 CategoryStartDate = startDate,
                 CategoryEndDate = endDate
             };
-            // Creates a fresh database context for this build. The step at 21 later checks it against
+            // Creates a fresh database context for this build. The step at 149 later checks it against
             // null to decide whether it must be released.
             dbContext = new NirvanaDbContext();
             next = 99;
@@ -224,7 +224,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static void CategoryLeaveNameLoop(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // This step changes only the two secondary state values and leaves state as it is.
+            // This step changes only exit and resume and leaves next as it is.
             // exit becomes 5 and resume becomes 105, so the outer dispatcher is the one that
             // decides where to go next.
             exit = ChartLeave;
@@ -240,7 +240,7 @@ namespace ObreLia.Utility
         private static void CategoryCheckDateEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Same null split for the date enumerator: null goes to state 112, and non-null goes
-            // to state 111. This lets the next step dispose or walk the enumerator only when one
+            // to state 111. This lets the next step dispose the enumerator only when one
             // exists.
             int num = dateEnumerator != null ? 0 : 1;
             next = num * 1 + 111;
@@ -272,7 +272,7 @@ namespace ObreLia.Utility
 
         /// <summary>
         /// One step of the named-series fill. It adds a zero point for the current day to the
-        /// series matched by the row closure, then advances the name enumerator.
+        /// series matched by cellClosure, then advances the name enumerator.
         /// </summary>
         private static void CategoryAddZeroPoint(ref int next,
             ref int exit, ref int resume,
@@ -309,7 +309,7 @@ namespace ObreLia.Utility
 
         /// <summary>
         /// Final cleanup for the named-series build. It disposes the database context and then sets
-        /// state 4.
+        /// exit to CategoryEndFinally.
         /// </summary>
         private static void CategoryDisposeContext(ref int next,
                           ref int exit, ref int resume,
@@ -326,7 +326,7 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Starts one pass over the name list for the date taken from enumerator3; the next step is
+        /// Starts one pass over the name list for the date taken from dayEnumerator; the next step is
         /// 116.
         /// </summary>
         private static void CategoryStartDay(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref System.Linq.Expressions.ParameterExpression secondParameter, ref List<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
@@ -338,7 +338,7 @@ namespace ObreLia.Utility
             // the enumerator moves on.
             dayClosure.CategoryDay = dayEnumerator.Current;
             // List<T>.Enumerator is a struct and is kept through a ref parameter, so later MoveNext
-            // calls advance this same copy. Assigning it again restarts the walk over list from the
+            // calls advance this same copy. Assigning it again restarts the walk over names from the
             // first entry.
             nameEnumerator = names.GetEnumerator();
             next = 116;
@@ -346,7 +346,7 @@ namespace ObreLia.Utility
 
         private static void CategoryLeaveCellLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref System.Linq.Expressions.ParameterExpression secondParameter, ref List<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.CategoryDayClosure dayClosure, ref ProgramCommonFn.CategoryCellClosure cellClosure, ref IEnumerable<GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Sets both step values together.
+            // Sets exit and resume together.
             exit = ChartLeave;
             resume = 123;
         }
@@ -371,8 +371,8 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Disposes the DataPoint enumerator held in enumerator4 and then sets isInStateH to 4, so
-        /// release happens before the state value changes.
+        /// Disposes the DataPoint enumerator held in pointEnumerator and then sets exit to CategoryEndFinally, so
+        /// release happens before the exit code changes.
         /// </summary>
         private static void CategoryDisposePointEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<String> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -384,7 +384,7 @@ namespace ObreLia.Utility
 
         private static void CategoryLeaveSeriesScan(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<String> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Sets both state values together, exit to 5 and resume to 148; the
+            // Sets exit and resume together, exit to 5 and resume to 148; the
             // matching routine further down uses 5 and 132, so the second value tells the two
             // paths apart.
             exit = ChartLeave;
@@ -431,7 +431,7 @@ namespace ObreLia.Utility
 
         private static void CategoryDisposeDayEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Disposes the date-list enumerator dayEnumerator before moving to state 4. Skipping this step would
+            // Disposes the date-list enumerator dayEnumerator before ending the finally block. Skipping this step would
             // leave the enumerator undisposed when its loop ends.
             dayEnumerator.Dispose();
             exit = CategoryEndFinally;
@@ -453,7 +453,7 @@ namespace ObreLia.Utility
 
         private static void CategoryDisposeSeriesListEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<ObreLia.GraphRelatedFn.DayCategoryMinutes<DateTime, string, int>> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Disposes the series-list enumerator seriesListEnumerator once its loop is over, then moves to state 4.
+            // Disposes the series-list enumerator seriesListEnumerator once its loop is over, then ends the finally block.
             seriesListEnumerator.Dispose();
             exit = CategoryEndFinally;
         }
@@ -474,8 +474,8 @@ namespace ObreLia.Utility
         private static void CategoryNextCellName(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             // Same pattern for categories: 117 while a category is left, 121 when the category
-            // list is exhausted. An empty category list goes straight to 121 without building any
-            // series.
+            // list is exhausted. An empty category list goes straight to 121 without adding any
+            // point.
             next = (nameEnumerator.MoveNext() ? 1 : 0) * -4 + 121;
         }
 
@@ -503,7 +503,7 @@ namespace ObreLia.Utility
                 // Day n is the start plus n days, time of day kept; AddDays throws
                 // ArgumentOutOfRangeException if the result passes DateTime.MaxValue.
                 DateTime date = closure.CategoryStartDate.AddDays(days);
-                exit = ChartReturn;
+                exit = 0;
                 return date;
             }
             static CategoryRangeClosure() => CategoryFillRangeHandles();
@@ -524,7 +524,7 @@ namespace ObreLia.Utility
             private static bool MatchesCellDay(ref int next, ref int exit, ref int resume, CategoryMinutes item, CategoryCellClosure closure)
             {
                 // A matching day selects state 2 and any other day selects 3. The comparison uses
-                // the .Date of the stored start value, so its time of day is ignored, while
+                // the .Date of the stored day, so its time of day is ignored, while
                 // item.Date is compared as it stands; a time part on the item therefore gives no
                 // match.
                 next = (item.Date == closure.CellDayClosure.CategoryDay.Date ? 0 : 1) * 1 + 2;
@@ -533,7 +533,7 @@ namespace ObreLia.Utility
             private static bool RejectCell(ref int next, ref int exit, ref int resume, CategoryMinutes item, CategoryCellClosure closure)
             {
                 bool matches = false;
-                exit = ChartReturn;
+                exit = 0;
                 return matches;
             }
         }

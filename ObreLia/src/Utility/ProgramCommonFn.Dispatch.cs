@@ -31,7 +31,7 @@ namespace ObreLia.Utility
         private static void FillStepTable()
         {
             var table = new nint[174];
-            // Family A (LoadDailyTaskbarChart), states 0-44.
+            // LoadDailyTaskbarChart, states 0-44.
             table[0] = TaskbarStep(&TaskbarOpenContextForRange);
             table[1] = TaskbarStep(&QueryTaskbarDays);
             table[2] = TaskbarStep(&GoToDateLoopHead);
@@ -77,7 +77,7 @@ namespace ObreLia.Utility
             table[42] = TaskbarStep(&DisposeTaskbarContext);
             table[43] = TaskbarStep(&TaskbarEndContextFinally);
             table[44] = TaskbarStep(&TaskbarFinish);
-            // Family B (LoadDailyProductivityChart), states 45-97.
+            // LoadDailyProductivityChart, states 45-97.
             table[45] = ProductivityStep(&ProductivityOpenContext);
             table[46] = ProductivityStep(&QueryClassifiedMinutes);
             table[47] = ProductivityStep(&ProductivityGoToDateLoopHead);
@@ -131,7 +131,7 @@ namespace ObreLia.Utility
             table[95] = ProductivityStep(&ProductivityDisposeContext);
             table[96] = ProductivityStep(&EndProductivityFinally);
             table[97] = ProductivityStep(&ProductivityReturn);
-            // Family C (LoadDailyCategoryChart), states 98-152.
+            // LoadDailyCategoryChart, states 98-152.
             table[98] = CategoryStep(&CategoryOpenContext);
             table[99] = CategoryStep(&QueryCategoryNames);
             table[100] = CategoryStep(&GoToNameLoopHead);
@@ -187,7 +187,7 @@ namespace ObreLia.Utility
             table[150] = CategoryStep(&CategoryDisposeContext);
             table[151] = CategoryStep(&EndCategoryFinally);
             table[152] = CategoryStep(&CategoryReturn);
-            // Family D (GetWeekNumber), states 153-173.
+            // GetWeekNumber, states 153-173.
             table[153] = WeekStep(&TakeThursdayDayNumber);
             table[154] = WeekStep(&TakeThursdayYearShift);
             table[155] = WeekStep(&MoveToMonday);
@@ -378,7 +378,7 @@ namespace ObreLia.Utility
             }
         }
 
-        // ---- Family A: the remaining steps ----
+        // ---- LoadDailyTaskbarChart: the remaining steps ----
 
         private static void QueryTaskbarDays(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<DayValue> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<DayValue> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -442,7 +442,7 @@ namespace ObreLia.Utility
             exit = TaskbarEndFinally;
         }
 
-        // ---- Family B: the remaining steps ----
+        // ---- LoadDailyProductivityChart: the remaining steps ----
 
         private static void QueryClassifiedMinutes(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -545,7 +545,7 @@ namespace ObreLia.Utility
 
         private static void EndProductivityFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ClassifiedMinutes> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ClassifiedMinutes> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ClassifiedMinutes> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart) => exit = ProductivityEndFinally;
 
-        // ---- Family C: the remaining steps ----
+        // ---- LoadDailyCategoryChart: the remaining steps ----
 
         private static void QueryCategoryNames(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -617,7 +617,7 @@ namespace ObreLia.Utility
 
         private static void EndCategoryFinally(ref int next, ref int exit, ref int resume, Exception exception, ref CategoryRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref DateTime day, ref ParameterExpression firstParameter, ref List<string> names, ref List<Series> seriesList, ref List<string>.Enumerator nameEnumerator, ref Series series, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ParameterExpression secondParameter, ref List<CategoryMinutes> rows, ref List<DateTime>.Enumerator dayEnumerator, ref CategoryDayClosure dayClosure, ref CategoryCellClosure cellClosure, ref IEnumerable<CategoryMinutes> cellRows, ref List<Series>.Enumerator seriesListEnumerator, ref Series currentSeries, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart) => exit = CategoryEndFinally;
 
-        // ---- Family D: the entry and the returns ----
+        // ---- GetWeekNumber: the entry and the returns ----
 
         // The week is counted on its Thursday: the day number of that Thursday in its year...
         private static int TakeThursdayDayNumber(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)

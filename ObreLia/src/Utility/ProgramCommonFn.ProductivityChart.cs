@@ -19,7 +19,7 @@ namespace ObreLia.Utility
     {
         private static void ProductivityReturn(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Clears any pending handler so the next step runs with no cleanup path queued.
+            // ChartReturn makes the dispatcher return.
             exit = ChartReturn;
         }
 
@@ -44,8 +44,7 @@ namespace ObreLia.Utility
             // The context is released once the data has been read; nothing after this point may
             // query through it.
             dbContext.Dispose();
-            // Handler 3 follows disposal so the next step does not dispose the context a second
-            // time.
+            // ProductivityEndFinally ends this finally block after disposal.
             exit = ProductivityEndFinally;
         }
 
@@ -59,14 +58,14 @@ namespace ObreLia.Utility
 
         private static void ProductivityLeavePlotLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Handler 5 with branch 77 chooses where execution resumes after this step.
+            // ChartLeave with resume 77 chooses where execution resumes after this step.
             exit = ChartLeave;
             resume = 77;
         }
 
         private static void ProductivityCheckPointValues(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref System.DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref System.Linq.IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<System.DateTime, string, int>> query, ref System.Collections.Generic.List<ProductiveNeutral> items, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayProductivityMinutes<System.DateTime, string, int>> rows, ref System.Collections.Generic.List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayProductivityMinutes<System.DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint currentPoint, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
         {
-            // This has the same rule as the other point check: it reads the current point of
+            // This has the same rule as CategoryCheckPointValues: it reads the current point of
             // pointEnumerator, which must have been advanced first.
             currentPoint = pointEnumerator.Current;
             int flag;
@@ -77,7 +76,7 @@ namespace ObreLia.Utility
                 flag = 1;
             }
             // A point with values leads to step 82 and an empty point to step 83. This differs
-            // from the other point check only in the step numbers it targets.
+            // from CategoryCheckPointValues only in the step numbers it targets.
             next = flag * 1 + 82;
         }
 
@@ -113,7 +112,7 @@ namespace ObreLia.Utility
         private static void ProductivityDisposePointEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime>? dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
             pointEnumerator.Dispose();
-            // After the point enumerator is released, control resumes at step 3.
+            // After the point enumerator is released, ProductivityEndFinally ends this finally block.
             exit = ProductivityEndFinally;
         }
 
@@ -156,18 +155,18 @@ namespace ObreLia.Utility
 
         private static void ProductivitySumIdleAndNextLabel(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // IdleMins is rebuilt from the whole of list on every pass, filtered by the labelClosure
+            // IdleMins is rebuilt from the whole of dayRows on every pass, filtered by the labelClosure
             // predicate, so it replaces any earlier value rather than adding to it. An empty match
             // gives a sum of zero, not an error. The projection delegate is cached in a static
             // field on first use and reused afterwards, so the delegate is created only once.
             itemClosure.DayItem.IdleMins = Enumerable.Sum(dayRows.Where<DayProductivityMinutes<DateTime, string, int>>(labelClosure.IsPersonal), MinuteSelectors.SelectIdleMinutes ?? (MinuteSelectors.SelectIdleMinutes = new Func<DayProductivityMinutes<DateTime, string, int>, int>(MinuteSelectors.Instance.IdleMinutesOf)));
             // The index is advanced before the bounds test, so the test always sees the next
-            // file's position and not the one just handled.
+            // label's position and not the one just handled.
             int num = index + 1;
             index = num;
-            // The loop continues at state 57 while i is still a valid index into labels, and
-            // leaves through state 68 once it has run past the end. For example, with three log
-            // files, i takes the values 1 and 2 and goes to 57, then reaches 3 and goes to 68. An
+            // The loop continues at state 57 while index is still a valid index into labels, and
+            // leaves through state 68 once it has run past the end. For example, with four
+            // labels, index takes the values 1 to 3 and goes to 57, then reaches 4 and goes to 68. An
             // empty array never reaches this step with a valid index, so the bounds check has to
             // stay after the increment.
             next = num < labels.Length ? 57 : 68;
@@ -196,9 +195,9 @@ namespace ObreLia.Utility
 
         private static void ProductivitySumProductiveMinutes(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // ProductiveMins is set the same way as IdleMins: a fresh sum over the entries of list
+            // ProductiveMins is set the same way as IdleMins: a fresh sum over the entries of dayRows
             // that pass the labelClosure predicate, with the projection delegate cached in a static
-            // field after the first call. A window with no matching entries gets zero. The next
+            // field after the first call. A day with no matching entries gets zero. The next
             // step is state 66 no matter what the sum is.
             itemClosure.DayItem.ProductiveMins = Enumerable.Sum(dayRows.Where<DayProductivityMinutes<DateTime, string, int>>(labelClosure.IsHighlyProductive), MinuteSelectors.SelectProductiveMinutes ?? (MinuteSelectors.SelectProductiveMinutes = new Func<DayProductivityMinutes<DateTime, string, int>, int>(MinuteSelectors.Instance.ProductiveMinutesOf)));
             next = 66;
@@ -206,7 +205,7 @@ namespace ObreLia.Utility
 
         private static void ProductivityOpenPlotItems(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // The enumerator is a struct, so it is stored into the ref field itemEnumerator right
+            // The enumerator is a struct, so it is stored into the ref parameter itemEnumerator right
             // away. Later steps then advance this stored copy, and the local is discarded. Calling
             // GetEnumerator again would restart the walk from the first item.
             List<ProductiveNeutral>.Enumerator enumerator = items.GetEnumerator();
@@ -217,8 +216,8 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Cleanup step for the four-series chart build. It releases the usage-entry enumerator and
-        /// sets state 3.
+        /// Cleanup step for the four-series chart build. It releases itemEnumerator and
+        /// ends this finally block (ProductivityEndFinally).
         /// </summary>
         private static void ProductivityDisposeMinutesEnumerator(ref int next,
             ref int exit, ref int resume,
@@ -238,8 +237,8 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Sets the four-series build to state 5 and records 54 as the block to resume at when the
-        /// pending step ends.
+        /// Sets the four-series build's exit code to ChartLeave and records 54 as the state to resume at
+        /// when the finally blocks end.
         /// </summary>
         private static void ProductivityLeaveDateLoop(ref int next,
                    ref int exit, ref int resume,
@@ -252,15 +251,15 @@ namespace ObreLia.Utility
                    ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate,
                    ref Chart chart)
         {
-            // State 5 only takes effect together with resume. Set both, or control resumes at
+            // ChartLeave only takes effect together with resume. Set both, or control resumes at
             // a stale block.
             exit = ChartLeave;
             resume = 54;
         }
 
         /// <summary>
-        /// Cleanup step for the four-series build. It releases the series enumerator and sets state
-        /// 3.
+        /// Cleanup step for the four-series build. It releases the series enumerator and ends this
+        /// finally block (ProductivityEndFinally).
         /// </summary>
         private static void ProductivityDisposeSeriesEnumerator(ref int next,
                    ref int exit, ref int resume,
@@ -278,8 +277,8 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Cleanup step for the four-series build. It releases the usage-entry enumerator, the same
-        /// work as the first step in this file.
+        /// Cleanup step for the four-series build. It releases itemEnumerator, the same
+        /// work as ProductivityDisposeMinutesEnumerator.
         /// </summary>
         private static void ProductivityDisposePlotEnumerator(ref int next,
                            ref int exit, ref int resume,
@@ -293,13 +292,13 @@ namespace ObreLia.Utility
                            ref Chart chart)
         {
             // This must run even when the loop stops early. Otherwise the enumerator over the
-            // entry list is never released.
+            // items list is never released.
             itemEnumerator.Dispose();
             exit = ProductivityEndFinally;
         }
 
         /// <summary>
-        /// Only num2 changes here; num and num3 keep whatever values they already held.
+        /// Only exit changes here; next and resume keep whatever values they already held.
         /// </summary>
         private static void ProductivityEndDateFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref System.Linq.Expressions.ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProgramCommonFn.ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProgramCommonFn.ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -382,7 +381,7 @@ namespace ObreLia.Utility
 
         private static void ProductivityRaiseMaximum(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // This is the same running-maximum step as the one above, but it works on pointValue and maxValue of
+            // This is the same running-maximum step as TaskbarRaiseMaximum, but it works on pointValue and maxValue of
             // the wider parameter set. Here it moves on to state 81 while points remain and to state
             // 84 once they are used up.
             pointValue = currentPoint.YValues[0];
@@ -399,7 +398,7 @@ namespace ObreLia.Utility
 
         private static void ProductivityLeaveSeriesLoop(ref int next, ref int exit, ref int resume, Exception exception, ref ProductivityRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref Series thirdSeries, ref Series fourthSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref IQueryable<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> query, ref List<ProductiveNeutral> items, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref ProductiveNeutral minutesItem, ref string[] parts, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> rows, ref List<ProductiveNeutral>.Enumerator itemEnumerator, ref ProductivityItemClosure itemClosure, ref List<ObreLia.GraphRelatedFn.DayProductivityMinutes<DateTime, string, int>> dayRows, ref string[] labels, ref int index, ref ProductivityLabelClosure labelClosure, ref string label, ref ProductiveNeutral currentItem, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint currentPoint, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Like the step above, this sets two state slots: exit becomes 5 and resume becomes 93.
+            // This sets exit to ChartLeave and resume to 93.
             exit = ChartLeave;
             resume = 93;
         }
@@ -419,17 +418,17 @@ namespace ObreLia.Utility
             chart.Series.Add(secondSeries);
             chart.Series.Add(fourthSeries);
 
-            // この行を追加してX軸タイプを日時に変更
+            // Added this line to change the X axis type to date-time
             chart.Series[0].XValueType = ChartValueType.DateTime;
 
             // With Interval 1 and IntervalType Days, the X axis puts one label and grid step per
             // calendar day; this holds only because XValueType above makes X values DateTime,
             // otherwise the interval counts plain numbers instead of days.
-            chart.ChartAreas[0].AxisX.Interval = 1; // 日単位に変更 
+            chart.ChartAreas[0].AxisX.Interval = 1; // Changed to day units 
             chart.ChartAreas[0].AxisX.IntervalType = DateTimeIntervalType.Days;
             // IntervalOffset of 1 moves the first label one interval (one day) past the axis
             // minimum, so labels sit on day boundaries rather than on the raw minimum.
-            chart.ChartAreas[0].AxisX.IntervalOffset = 1; // 最初から1日表示
+            chart.ChartAreas[0].AxisX.IntervalOffset = 1; // Show 1 day from the start
             // Starting at double.MinValue instead of zero lets any point value, including negative
             // or zero totals, replace it on the first comparison. If no series holds any point,
             // maxValue stays at double.MinValue, so a caller using it for an axis maximum has to
@@ -455,10 +454,10 @@ namespace ObreLia.Utility
             private static nint[] handles;
             private static DateTime AddDaysToStart(ref int next, ref int exit, ref int resume, ProductivityRangeClosure closure, int days)
             {
-                // Day n is the start plus n days, time of day kept; for example a start of 30
-                // April with n = 1 gives 1 May, since AddDays carries across month ends.
+                // The day at offset days is the start plus that many days, time of day kept; for example a start of 30
+                // April with days = 1 gives 1 May, since AddDays carries across month ends.
                 DateTime date = closure.ProductivityStartDate.AddDays(days);
-                exit = ChartReturn;
+                exit = 0;
                 return date;
             }
             static ProductivityRangeClosure() => FillProductivityRangeHandles();
@@ -476,7 +475,7 @@ namespace ObreLia.Utility
                 // row date even when the entry does not match. Only the row side is cut to .Date;
                 // an entry date with a time part never matches.
                 bool matches = entryDate == date.Date;
-                exit = ChartReturn;
+                exit = 0;
                 return matches;
             }
             static ProductivityItemClosure() => FillProductivityItemHandles();
@@ -492,25 +491,25 @@ namespace ObreLia.Utility
                 // be spelled exactly as stored to be counted; two null values also compare as
                 // equal.
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = ChartReturn;
+                exit = 0;
                 return matches;
             }
             private static bool MatchesClassificationSecond(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
             {
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = ChartReturn;
+                exit = 0;
                 return matches;
             }
             private static bool MatchesClassificationThird(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
             {
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = ChartReturn;
+                exit = 0;
                 return matches;
             }
             private static bool MatchesClassificationFourth(ref int next, ref int exit, ref int resume, ClassifiedMinutes entry, ProductivityLabelClosure closure)
             {
                 bool matches = entry.ProductivityClassification == closure.ClassLabel;
-                exit = ChartReturn;
+                exit = 0;
                 return matches;
             }
             static ProductivityLabelClosure() => FillProductivityLabelHandles();

@@ -60,8 +60,8 @@ namespace ObreLia.Utility
             // be positioned on a series, and it replaces any earlier pointEnumerator, so a walk that was in
             // progress over a previous series is dropped.
             pointEnumerator = ((System.Collections.ObjectModel.Collection<System.Windows.Forms.DataVisualization.Charting.DataPoint>)seriesEnumerator.Current.Points).GetEnumerator();
-            // The next step goes straight to the point check, which reads pointEnumerator.Current. The step
-            // reached first must call MoveNext on pointEnumerator before that read.
+            // The next step hops to the loop head, which calls MoveNext on pointEnumerator before the
+            // point check reads pointEnumerator.Current.
             next = 27;
         }
 
@@ -74,8 +74,8 @@ namespace ObreLia.Utility
         private static void TaskbarCheckSeriesEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref System.DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> values, ref System.Collections.Generic.List<System.DateTime> dates, ref TimeSpan span, ref System.Func<int, DateTime> dateSelector, ref System.Collections.Generic.IEnumerator<System.DateTime> dateEnumerator, ref DateTime currentDate, ref System.Collections.Generic.List<System.DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref System.Collections.Generic.List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, System.Nullable<double>>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.Series> seriesEnumerator, ref System.Collections.Generic.IEnumerator<System.Windows.Forms.DataVisualization.Charting.DataPoint> pointEnumerator, ref System.Windows.Forms.DataVisualization.Charting.DataPoint point, ref double pointValue, System.DateTime startDate, System.DateTime endDate, ref Chart chart)
         {
             int flag;
-            // seriesEnumerator is null when no series enumerator was ever created. In that case the walk
-            // over series is skipped rather than failing on a null enumerator.
+            // seriesEnumerator is null when no series enumerator was ever created. In that case its
+            // disposal is skipped rather than failing on a null enumerator.
             if (seriesEnumerator != null)
                 flag = 0;
             else
@@ -148,7 +148,7 @@ namespace ObreLia.Utility
         /// </summary>
         private static void TaskbarDisposeDayEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime>? dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Releases the date list enumerator. Execution then continues at step 49 through
+            // Releases the date list enumerator. The finally block then ends through
             // exit.
             dayEnumerator.Dispose();
             exit = TaskbarEndFinally;
@@ -188,7 +188,7 @@ namespace ObreLia.Utility
 
         /// <summary>
         /// Completion marker for the two-series chart build. It releases nothing and only sets
-        /// state 49.
+        /// exit to TaskbarEndFinally.
         /// </summary>
         private static void TaskbarEndContextFinally(ref int next,
             ref int exit, ref int resume,
@@ -215,7 +215,7 @@ namespace ObreLia.Utility
             ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, 
             ref Chart chart)
         {
-            // Dispose must come before the state change, because state 49 is the value that marks
+            // Dispose must come before exit is set, because TaskbarEndFinally is the value that marks
             // this path as finished.
             seriesEnumerator.Dispose();
             exit = TaskbarEndFinally;
@@ -300,7 +300,7 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Chooses the next step from whether another series remains in enumerator3.
+        /// Chooses the next step from whether another series remains in seriesEnumerator.
         /// </summary>
         private static void TaskbarSeriesLoopHead(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref System.Linq.Expressions.ParameterExpression secondParameter, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -317,8 +317,8 @@ namespace ObreLia.Utility
             // number. For example, maxValue = 72.3 gives Math.Ceiling(82.3) = 83. ChartAreas[0] needs the
             // chart to have at least one area, otherwise the indexer throws.
             chart.ChartAreas[0].AxisY.Maximum = Math.Ceiling(maxValue + 10.0);
-            // Both step values are set together; the code that reads them decides which one is
-            // followed.
+            // Exit and resume are set together: the dispatcher leaves the protected region and goes
+            // on at resume.
             exit = TaskbarLeave;
             resume = 44;
         }
@@ -356,7 +356,7 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Only num2 is set; num and num3 are left as they were.
+        /// Only exit is set; next and resume are left as they were.
         /// </summary>
         private static void TaskbarEndSeriesFinally(ref int next, ref int exit, ref int resume, Exception exception, ref ProgramCommonFn.TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref System.Linq.Expressions.ParameterExpression firstParameter, ref System.Linq.Expressions.ParameterExpression secondParameter, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref ProgramCommonFn.TaskbarCountDayClosure dayClosure, ref List<GraphRelatedFn.DayTabCount<DateTime, double?>> secondValues, ref ProgramCommonFn.TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
@@ -454,7 +454,7 @@ namespace ObreLia.Utility
 
         private static void TaskbarDisposeDateEnumerator(ref int next, ref int exit, ref int resume, Exception exception, ref TaskbarRangeClosure closure, ref NirvanaDbContext dbContext, ref object lockObject, ref Series firstSeries, ref Series secondSeries, ref DateTime day, ref ParameterExpression firstParameter, ref ParameterExpression secondParameter, ref List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, double?>> values, ref List<DateTime> dates, ref TimeSpan span, ref Func<int, DateTime> dateSelector, ref IEnumerator<DateTime> dateEnumerator, ref DateTime currentDate, ref List<DateTime>.Enumerator dayEnumerator, ref TaskbarCountDayClosure dayClosure, ref List<ObreLia.GraphRelatedFn.DayTabCount<DateTime, double?>> secondValues, ref TaskbarUniqueCountDayClosure valueClosure, ref double maxValue, ref IEnumerator<Series> seriesEnumerator, ref IEnumerator<DataPoint> pointEnumerator, ref DataPoint point, ref double pointValue, DateTime startDate, DateTime endDate, ref Chart chart)
         {
-            // Disposes the date enumerator dateEnumerator and then moves to state 49 through exit.
+            // Disposes the date enumerator dateEnumerator and then ends the finally block through exit.
             dateEnumerator.Dispose();
             exit = TaskbarEndFinally;
         }

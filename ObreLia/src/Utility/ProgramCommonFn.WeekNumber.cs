@@ -20,9 +20,9 @@ namespace ObreLia.Utility
         private static int WeekNumberCountWeeks(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
             // Counts how many Sundays-aligned weeks precede this day: subtracting the weekday
-            // index (Sunday = 0) moves day back to the start of its week, then integer division by
-            // 7 gives the number of whole weeks before it. Example: day 10 falling on a Wednesday
-            // (3) gives (10 - 3) / 7 + 1 = 2. If day is smaller than the weekday index the
+            // index (Sunday = 0) moves dayNumber back to the start of its week, then integer division by
+            // 7 gives the number of whole weeks before it. Example: dayNumber 10 falling on a Wednesday
+            // (3) gives (10 - 3) / 7 + 1 = 2. If dayNumber is smaller than the weekday index the
             // numerator is negative and C# division truncates toward zero, so small negatives
             // still yield 1.
             week = (dayNumber - (int)date.DayOfWeek) / 7 + 1;
@@ -47,7 +47,7 @@ namespace ObreLia.Utility
         /// <summary>
         /// December branch test. Only the month of date is read; the three int values are passed
         /// through untouched, and the return value is always the default, so callers rely only on
-        /// state.
+        /// next.
         /// </summary>
         private static int WeekNumberCheckDecember(
             ref int next, ref int exit, ref int resume,
@@ -78,7 +78,7 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Entry step for the date walk. It always returns 1 and resets state to 0.
+        /// Step of the date walk. It always returns 1 and sets exit.
         /// </summary>
         private static int WeekNumberReturnWeekOne(ref int next, ref int exit, ref int resume, ref int yearShift,
             ref int dayNumber, ref int week, ref DateTime date)
@@ -102,7 +102,7 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Weekday test: the result goes into num, and the return value is always 0.
+        /// Weekday test: the result goes into next, and the return value is always 0.
         /// </summary>
         private static int WeekNumberCheckFriday(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
@@ -113,7 +113,7 @@ namespace ObreLia.Utility
 
         /// <summary>
         /// Weekday test shaped like the Friday one. Its return value is also always 0, and the step is
-        /// written into num.
+        /// written into next.
         /// </summary>
         private static int WeekNumberCheckThursday(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
@@ -137,7 +137,7 @@ namespace ObreLia.Utility
 
         private static int WeekNumberCheckJanuaryThursday(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
-            // Maps the count test to a step number: count below 32 gives 1 * 4 + 158 = 162,
+            // Maps the dayNumber test to a step number: dayNumber below 32 gives 1 * 4 + 158 = 162,
             // otherwise 0 * 4 + 158 = 158. The return value is always zero and carries no result;
             // the outcome is only the value left in next.
             next = Convert.ToInt32(dayNumber < 32) * 4 + 158;
@@ -146,7 +146,7 @@ namespace ObreLia.Utility
 
         private static int WeekNumberReturnWeek53(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
-            // Clears exit and returns 53 as the next state. WeekNumberWrapToWeekOne follows the same pattern but
+            // Clears exit and returns 53. WeekNumberWrapToWeekOne follows the same pattern but
             // returns 1.
             exit = 0;
             return 53;
@@ -189,9 +189,9 @@ namespace ObreLia.Utility
 
         private static int WeekNumberCheckWeek53(ref int next, ref int exit, ref int resume, ref int yearShift, ref int dayNumber, ref int week, ref DateTime date)
         {
-            // A code of 53 selects state 169; every other code, including zero or a negative one,
+            // A week of 53 selects state 169; every other week, including zero or a negative one,
             // selects 168. The return value is always default and callers must read the chosen
-            // branch from state, not from the result.
+            // branch from next, not from the result.
             next = (week == 53 ? 1 : 0) * 1 + 168;
             return default;
         }

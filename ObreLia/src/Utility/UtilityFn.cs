@@ -255,7 +255,7 @@ namespace ObreLia.Utility
             char[] parameterName = new char[1];
             buffer = parameterName;
             ((char[])buffer)[0] = 'e';
-            // Lambda parameter "e", as in e => new Row(e.Id, e.ExeName, ...).
+            // Lambda parameter "e", as in e => new ExeDetailRow(e.Id, e.ExeName, ...).
             parameter = System.Linq.Expressions.Expression.Parameter(exeDetailType, new string(parameterName));
 
             // The constructor is found by its exact six parameter types. If the row type or any of
@@ -298,7 +298,7 @@ namespace ObreLia.Utility
             // depend on the context once it is disposed.
             table = ToDataTable(rowList);
             exit = 10;
-            // After leaving, the machine resumes at state 8, the disposal path.
+            // After leaving, the machine resumes at state 8, which returns the table.
             resume = 8;
             return null;
         }
@@ -816,7 +816,7 @@ namespace ObreLia.Utility
         }
 
         /// <summary>
-        /// Family B's body: the names of all tracked applications become staticCl.liExe.
+        /// The try body: the names of all tracked applications become staticCl.liExe.
         /// </summary>
         private static void LoadExeNamesIntoList(ref int next, ref int exit, ref int resume, System.Exception error, ref NirvanaDbContext context, ref object buffer, ref ParameterExpression parameter)
         {
