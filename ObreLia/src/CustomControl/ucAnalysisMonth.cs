@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox;
 
 namespace ObreLia.CustomControl;
 

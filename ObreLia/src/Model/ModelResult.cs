@@ -53,7 +53,7 @@ namespace ObreLia.Model
         {
             // Percentage of total minutes that were productive, rounded to the nearest whole
             // number. Example: 45 of 60 minutes gives 75. No minutes at all give 0.
-            target.ProdPercent = target.TotMins == 0 ? 0 : (int)Math.Round((double)target.ProdMins / (double)target.TotMins * 100);
+            target.ProdPercent = target.TotMins == 0 ? 0 : (int)Math.Round((double)target.ProdMins / target.TotMins * 100);
             // Chooses the next state without a branch. Below the user's minimum percent, (1 - 1) *
             // -1 gives 0, so next is 20; otherwise (0 - 1) * -1 gives 1, so next is 21. Reading
             // loggedUserObj throws if no user is logged in.

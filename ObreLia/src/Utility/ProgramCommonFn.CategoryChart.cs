@@ -285,7 +285,7 @@ namespace ObreLia.Utility
             // The zero value keeps each day present on the date axis even with no usage rows for
             // it. If no series matches the predicate, FirstOrDefault yields null and this call
             // throws a NullReferenceException.
-            seriesList.FirstOrDefault(cellClosure.IsCellSeries).Points.AddXY(cellClosure.CellDayClosure.CategoryDay.Date, new object[] { 0 });
+            seriesList.FirstOrDefault(cellClosure.IsCellSeries).Points.AddXY(cellClosure.CellDayClosure.CategoryDay.Date, 0);
             // MoveNext true gives 1 * -4 + 121 = 117, which continues the loop over names. False
             // gives 121, which leaves the loop.
             next = System.Convert.ToInt32(nameEnumerator.MoveNext()) * -4 + 121;

@@ -348,10 +348,10 @@ namespace ObreLia.Utility
             // order is productive, unproductive, neutral, then idle minutes, which keeps the four
             // series aligned point for point. itemEnumerator must be on a valid row, and firstSeries to
             // fourthSeries must be non-null.
-            firstSeries.Points.AddXY((object)currentItem.dt, new object[] { currentItem.ProductiveMins });
-            secondSeries.Points.AddXY((object)currentItem.dt, new object[] { currentItem.UnProductiveMins });
-            thirdSeries.Points.AddXY((object)currentItem.dt, new object[] { currentItem.NeutralMins });
-            fourthSeries.Points.AddXY((object)currentItem.dt, new object[] { currentItem.IdleMins });
+            firstSeries.Points.AddXY(currentItem.dt, currentItem.ProductiveMins);
+            secondSeries.Points.AddXY(currentItem.dt, currentItem.UnProductiveMins);
+            thirdSeries.Points.AddXY(currentItem.dt, currentItem.NeutralMins);
+            fourthSeries.Points.AddXY(currentItem.dt, currentItem.IdleMins);
             // Moves to the next row only after all four points are added. If a row remains, the
             // step is 1 * -2 + 75 = 73, which repeats the add; when the list is done, it is 75.
             next = Convert.ToInt32(itemEnumerator.MoveNext()) * -2 + 75;
