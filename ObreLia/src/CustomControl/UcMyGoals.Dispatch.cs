@@ -26,19 +26,19 @@ namespace ObreLia.CustomControl
         }
 
         /// <summary>Runs a one-step handler (Load, debounce tick, checkbox) from its state; code 0 returns.</summary>
-        private void RunHandler(int a)
+        private void RunHandler(int state)
         {
-            int b, c = 0;
-            do { b = -1; ((delegate*<ref int, ref int, ref int, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, this); } while (b != 0);
+            int exit, resume = 0;
+            do { exit = -1; ((delegate*<ref int, ref int, ref int, UcMyGoals, void>)StateHandles[state])(ref state, ref exit, ref resume, this); } while (exit != 0);
         }
 
         /// <summary>Runs a box's TextChanged chain (cast, empty check, default or filter) from its entry state.</summary>
-        private void RunBoxHandler(int a, object sender)
+        private void RunBoxHandler(int state, object sender)
         {
-            int b, c = 0, caret = 0;
+            int exit, resume = 0, caret = 0;
             TextBox box = null;
             object scratch = null;
-            do { b = -1; ((delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, ref box, ref scratch, ref caret, sender, this); } while (b != 0);
+            do { exit = -1; ((delegate*<ref int, ref int, ref int, ref TextBox, ref object, ref int, object, UcMyGoals, void>)StateHandles[state])(ref state, ref exit, ref resume, ref box, ref scratch, ref caret, sender, this); } while (exit != 0);
         }
 
         private void txtMaxApplicationCount_TextChanged(object sender, EventArgs e) => RunBoxHandler(2, sender);
@@ -64,22 +64,22 @@ namespace ObreLia.CustomControl
 
         public void LoadMyData()
         {
-            int a = 29, b, c = 0, value = 0;
+            int state = 29, exit, resume = 0, value = 0;
             loggedUser user = null;
-            do { b = -1; ((delegate*<ref int, ref int, ref int, ref loggedUser, ref int, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, ref user, ref value, this); } while (b != 0);
+            do { exit = -1; ((delegate*<ref int, ref int, ref int, ref loggedUser, ref int, UcMyGoals, void>)StateHandles[state])(ref state, ref exit, ref resume, ref user, ref value, this); } while (exit != 0);
         }
 
         private void SaveGoals()
         {
-            int a = 30, b, c = 0;
+            int state = 30, exit, resume = 0;
             SaveGoalsStateMachine machine = default;
-            do { b = -1; ((delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, ref machine, this); } while (b != 0);
+            do { exit = -1; ((delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, UcMyGoals, void>)StateHandles[state])(ref state, ref exit, ref resume, ref machine, this); } while (exit != 0);
         }
 
         protected override void Dispose(bool disposing)
         {
-            int a = 32, b, c = 0;
-            do { b = -1; ((delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)StateHandles[a])(ref a, ref b, ref c, disposing, this); } while (b != 0);
+            int state = 32, exit, resume = 0;
+            do { exit = -1; ((delegate*<ref int, ref int, ref int, bool, UcMyGoals, void>)StateHandles[state])(ref state, ref exit, ref resume, disposing, this); } while (exit != 0);
         }
 
         /// <summary>The base control's Dispose, for the static dispose steps (a call to Dispose would re-enter the override).</summary>
@@ -136,8 +136,8 @@ namespace ObreLia.CustomControl
             static CharFilters()
             {
                 MethodHandles = new nint[] { (nint)(delegate*<ref int, ref int, ref int, void>)&InitInstance };
-                int a = 0, b, c = 0;
-                do { b = -1; ((delegate*<ref int, ref int, ref int, void>)MethodHandles[a])(ref a, ref b, ref c); } while (b != 2);
+                int state = 0, exit, resume = 0;
+                do { exit = -1; ((delegate*<ref int, ref int, ref int, void>)MethodHandles[state])(ref state, ref exit, ref resume); } while (exit != 2);
             }
 
             // The boxes are read back with Convert.ToInt32, so each keeps the ASCII digits only.
@@ -162,44 +162,44 @@ namespace ObreLia.CustomControl
             /// </summary>
             public void MoveNext()
             {
-                int a = 0, b, c = 0, e = 0, target = 0;
-                UcMyGoals f = null;
-                DateTime g = default;
-                object h = null;
-                TaskAwaiter i = default;
-                Exception d = null, j = null, pending = null;
+                int state = 0, exit, resume = 0, currentState = 0, target = 0;
+                UcMyGoals goals = null;
+                DateTime savedAt = default;
+                object scratch = null;
+                TaskAwaiter delayAwaiter = default;
+                Exception error = null, caught = null, pending = null;
                 while (true)
                 {
-                    int at = a;
-                    b = -1;
+                    int at = state;
+                    exit = -1;
                     try
                     {
-                        ((delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)StateHandles[a])(ref a, ref b, ref c, d, ref e, ref f, ref g, ref h, ref i, ref j, ref this);
+                        ((delegate*<ref int, ref int, ref int, Exception, ref int, ref UcMyGoals, ref DateTime, ref object, ref TaskAwaiter, ref Exception, ref SaveGoalsStateMachine, void>)StateHandles[state])(ref state, ref exit, ref resume, error, ref currentState, ref goals, ref savedAt, ref scratch, ref delayAwaiter, ref caught, ref this);
                     }
                     catch (Exception x) when (at >= 1 && at <= 22)
                     {
-                        if (at >= 4 && at <= 17) { pending = x; a = 18; }
-                        else { d = x; a = 23; }
+                        if (at >= 4 && at <= 17) { pending = x; state = 18; }
+                        else { error = x; state = 23; }
                         continue;
                     }
-                    if (b == 26) return;
-                    if (b == 27)
+                    if (exit == 26) return;
+                    if (exit == 27)
                     {
-                        if (at >= 4 && at <= 17 && (c < 4 || c > 17)) { target = c; a = 18; }
-                        else a = c;
+                        if (at >= 4 && at <= 17 && (resume < 4 || resume > 17)) { target = resume; state = 18; }
+                        else state = resume;
                     }
-                    else if (b == 30)
+                    else if (exit == 30)
                     {
-                        if (pending != null) { d = pending; pending = null; a = 23; }
-                        else a = target;
+                        if (pending != null) { error = pending; pending = null; state = 23; }
+                        else state = target;
                     }
                 }
             }
 
             public void SetStateMachine(IAsyncStateMachine stateMachine)
             {
-                int a = 26, b, c = 0;
-                do { b = -1; ((delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, IAsyncStateMachine, void>)StateHandles[a])(ref a, ref b, ref c, ref this, stateMachine); } while (b != 0);
+                int state = 26, exit, resume = 0;
+                do { exit = -1; ((delegate*<ref int, ref int, ref int, ref SaveGoalsStateMachine, IAsyncStateMachine, void>)StateHandles[state])(ref state, ref exit, ref resume, ref this, stateMachine); } while (exit != 0);
             }
 
             /// <summary>States 0-25 MoveNext (9 and 13 written for the valid and invalid paths), 26 SetStateMachine.</summary>

@@ -238,24 +238,24 @@ namespace ObreLia.Utility
             IEnumerator<DataPoint> pointEnumerator = default;
             DataPoint point = default;
             double pointValue = default;
-            int state = 0, code, branch = 0;
+            int state = 0, exit, resume = 0;
             var unwinding = new Unwinding(TaskbarRegions);
             while (true)
             {
                 int at = state;
-                code = -1;
+                exit = -1;
                 try
                 {
-                    ((delegate*<ref int, ref int, ref int, Exception, ref TaskbarRangeClosure, ref NirvanaDbContext, ref object, ref Series, ref Series, ref DateTime, ref ParameterExpression, ref ParameterExpression, ref List<DayValue>, ref List<DateTime>, ref TimeSpan, ref Func<int, DateTime>, ref IEnumerator<DateTime>, ref DateTime, ref List<DateTime>.Enumerator, ref TaskbarCountDayClosure, ref List<DayValue>, ref TaskbarUniqueCountDayClosure, ref double, ref IEnumerator<Series>, ref IEnumerator<DataPoint>, ref DataPoint, ref double, DateTime, DateTime, ref Chart, void>)StepTable[state])(ref state, ref code, ref branch, null, ref closure, ref dbContext, ref lockObject, ref firstSeries, ref secondSeries, ref day, ref firstParameter, ref secondParameter, ref values, ref dates, ref span, ref dateSelector, ref dateEnumerator, ref currentDate, ref dayEnumerator, ref dayClosure, ref secondValues, ref valueClosure, ref maxValue, ref seriesEnumerator, ref pointEnumerator, ref point, ref pointValue, startDate, endDate, ref chart);
+                    ((delegate*<ref int, ref int, ref int, Exception, ref TaskbarRangeClosure, ref NirvanaDbContext, ref object, ref Series, ref Series, ref DateTime, ref ParameterExpression, ref ParameterExpression, ref List<DayValue>, ref List<DateTime>, ref TimeSpan, ref Func<int, DateTime>, ref IEnumerator<DateTime>, ref DateTime, ref List<DateTime>.Enumerator, ref TaskbarCountDayClosure, ref List<DayValue>, ref TaskbarUniqueCountDayClosure, ref double, ref IEnumerator<Series>, ref IEnumerator<DataPoint>, ref DataPoint, ref double, DateTime, DateTime, ref Chart, void>)StepTable[state])(ref state, ref exit, ref resume, null, ref closure, ref dbContext, ref lockObject, ref firstSeries, ref secondSeries, ref day, ref firstParameter, ref secondParameter, ref values, ref dates, ref span, ref dateSelector, ref dateEnumerator, ref currentDate, ref dayEnumerator, ref dayClosure, ref secondValues, ref valueClosure, ref maxValue, ref seriesEnumerator, ref pointEnumerator, ref point, ref pointValue, startDate, endDate, ref chart);
                 }
                 catch (Exception e) when (unwinding.Protects(at))
                 {
                     state = unwinding.Unwind(at, e);
                     continue;
                 }
-                if (code == TaskbarLeave) state = unwinding.Leave(at, branch);
-                else if (code == TaskbarEndFinally) state = unwinding.EndFinally();
-                else if (code == TaskbarReturn) return;
+                if (exit == TaskbarLeave) state = unwinding.Leave(at, resume);
+                else if (exit == TaskbarEndFinally) state = unwinding.EndFinally();
+                else if (exit == TaskbarReturn) return;
             }
         }
 
@@ -294,24 +294,24 @@ namespace ObreLia.Utility
             IEnumerator<DataPoint> pointEnumerator = default;
             DataPoint point = default;
             double pointValue = default;
-            int state = 45, code, branch = 0;
+            int state = 45, exit, resume = 0;
             var unwinding = new Unwinding(ProductivityRegions);
             while (true)
             {
                 int at = state;
-                code = -1;
+                exit = -1;
                 try
                 {
-                    ((delegate*<ref int, ref int, ref int, Exception, ref ProductivityRangeClosure, ref NirvanaDbContext, ref object, ref Series, ref Series, ref Series, ref Series, ref DateTime, ref ParameterExpression, ref ParameterExpression, ref IQueryable<ClassifiedMinutes>, ref List<ProductiveNeutral>, ref TimeSpan, ref Func<int, DateTime>, ref IEnumerator<DateTime>, ref DateTime, ref ProductiveNeutral, ref string[], ref List<ClassifiedMinutes>, ref List<ProductiveNeutral>.Enumerator, ref ProductivityItemClosure, ref List<ClassifiedMinutes>, ref string[], ref int, ref ProductivityLabelClosure, ref string, ref ProductiveNeutral, ref double, ref IEnumerator<Series>, ref IEnumerator<DataPoint>, ref DataPoint, ref double, DateTime, DateTime, ref Chart, void>)StepTable[state])(ref state, ref code, ref branch, null, ref closure, ref dbContext, ref lockObject, ref firstSeries, ref secondSeries, ref thirdSeries, ref fourthSeries, ref day, ref firstParameter, ref secondParameter, ref query, ref items, ref span, ref dateSelector, ref dateEnumerator, ref currentDate, ref item, ref parts, ref rows, ref itemEnumerator, ref itemClosure, ref dayRows, ref labels, ref index, ref labelClosure, ref label, ref currentItem, ref maxValue, ref seriesEnumerator, ref pointEnumerator, ref point, ref pointValue, startDate, endDate, ref chart);
+                    ((delegate*<ref int, ref int, ref int, Exception, ref ProductivityRangeClosure, ref NirvanaDbContext, ref object, ref Series, ref Series, ref Series, ref Series, ref DateTime, ref ParameterExpression, ref ParameterExpression, ref IQueryable<ClassifiedMinutes>, ref List<ProductiveNeutral>, ref TimeSpan, ref Func<int, DateTime>, ref IEnumerator<DateTime>, ref DateTime, ref ProductiveNeutral, ref string[], ref List<ClassifiedMinutes>, ref List<ProductiveNeutral>.Enumerator, ref ProductivityItemClosure, ref List<ClassifiedMinutes>, ref string[], ref int, ref ProductivityLabelClosure, ref string, ref ProductiveNeutral, ref double, ref IEnumerator<Series>, ref IEnumerator<DataPoint>, ref DataPoint, ref double, DateTime, DateTime, ref Chart, void>)StepTable[state])(ref state, ref exit, ref resume, null, ref closure, ref dbContext, ref lockObject, ref firstSeries, ref secondSeries, ref thirdSeries, ref fourthSeries, ref day, ref firstParameter, ref secondParameter, ref query, ref items, ref span, ref dateSelector, ref dateEnumerator, ref currentDate, ref item, ref parts, ref rows, ref itemEnumerator, ref itemClosure, ref dayRows, ref labels, ref index, ref labelClosure, ref label, ref currentItem, ref maxValue, ref seriesEnumerator, ref pointEnumerator, ref point, ref pointValue, startDate, endDate, ref chart);
                 }
                 catch (Exception e) when (unwinding.Protects(at))
                 {
                     state = unwinding.Unwind(at, e);
                     continue;
                 }
-                if (code == ChartLeave) state = unwinding.Leave(at, branch);
-                else if (code == ProductivityEndFinally) state = unwinding.EndFinally();
-                else if (code == ChartReturn) return;
+                if (exit == ChartLeave) state = unwinding.Leave(at, resume);
+                else if (exit == ProductivityEndFinally) state = unwinding.EndFinally();
+                else if (exit == ChartReturn) return;
             }
         }
 
@@ -345,36 +345,36 @@ namespace ObreLia.Utility
             IEnumerator<DataPoint> pointEnumerator = default;
             DataPoint point = default;
             double pointValue = default;
-            int state = 98, code, branch = 0;
+            int state = 98, exit, resume = 0;
             var unwinding = new Unwinding(CategoryRegions);
             while (true)
             {
                 int at = state;
-                code = -1;
+                exit = -1;
                 try
                 {
-                    ((delegate*<ref int, ref int, ref int, Exception, ref CategoryRangeClosure, ref NirvanaDbContext, ref object, ref DateTime, ref ParameterExpression, ref List<string>, ref List<Series>, ref List<string>.Enumerator, ref Series, ref List<DateTime>, ref TimeSpan, ref Func<int, DateTime>, ref IEnumerator<DateTime>, ref DateTime, ref ParameterExpression, ref List<CategoryMinutes>, ref List<DateTime>.Enumerator, ref CategoryDayClosure, ref CategoryCellClosure, ref IEnumerable<CategoryMinutes>, ref List<Series>.Enumerator, ref Series, ref double, ref IEnumerator<Series>, ref IEnumerator<DataPoint>, ref DataPoint, ref double, DateTime, DateTime, ref Chart, void>)StepTable[state])(ref state, ref code, ref branch, null, ref closure, ref dbContext, ref lockObject, ref day, ref firstParameter, ref names, ref seriesList, ref nameEnumerator, ref series, ref dates, ref span, ref dateSelector, ref dateEnumerator, ref currentDate, ref secondParameter, ref rows, ref dayEnumerator, ref dayClosure, ref cellClosure, ref cellRows, ref seriesListEnumerator, ref currentSeries, ref maxValue, ref seriesEnumerator, ref pointEnumerator, ref point, ref pointValue, startDate, endDate, ref chart);
+                    ((delegate*<ref int, ref int, ref int, Exception, ref CategoryRangeClosure, ref NirvanaDbContext, ref object, ref DateTime, ref ParameterExpression, ref List<string>, ref List<Series>, ref List<string>.Enumerator, ref Series, ref List<DateTime>, ref TimeSpan, ref Func<int, DateTime>, ref IEnumerator<DateTime>, ref DateTime, ref ParameterExpression, ref List<CategoryMinutes>, ref List<DateTime>.Enumerator, ref CategoryDayClosure, ref CategoryCellClosure, ref IEnumerable<CategoryMinutes>, ref List<Series>.Enumerator, ref Series, ref double, ref IEnumerator<Series>, ref IEnumerator<DataPoint>, ref DataPoint, ref double, DateTime, DateTime, ref Chart, void>)StepTable[state])(ref state, ref exit, ref resume, null, ref closure, ref dbContext, ref lockObject, ref day, ref firstParameter, ref names, ref seriesList, ref nameEnumerator, ref series, ref dates, ref span, ref dateSelector, ref dateEnumerator, ref currentDate, ref secondParameter, ref rows, ref dayEnumerator, ref dayClosure, ref cellClosure, ref cellRows, ref seriesListEnumerator, ref currentSeries, ref maxValue, ref seriesEnumerator, ref pointEnumerator, ref point, ref pointValue, startDate, endDate, ref chart);
                 }
                 catch (Exception e) when (unwinding.Protects(at))
                 {
                     state = unwinding.Unwind(at, e);
                     continue;
                 }
-                if (code == ChartLeave) state = unwinding.Leave(at, branch);
-                else if (code == CategoryEndFinally) state = unwinding.EndFinally();
-                else if (code == ChartReturn) return;
+                if (exit == ChartLeave) state = unwinding.Leave(at, resume);
+                else if (exit == CategoryEndFinally) state = unwinding.EndFinally();
+                else if (exit == ChartReturn) return;
             }
         }
 
         /// <summary>The week of the year of the date (weeks from Monday, counted in the year that holds their Thursday).</summary>
         public static int GetWeekNumber(DateTime date)
         {
-            int state = 153, code, branch = 0, yearShift = 0, dayNumber = 0, week = 0;
+            int state = 153, exit, resume = 0, yearShift = 0, dayNumber = 0, week = 0;
             while (true)
             {
-                code = -1;
-                int result = ((delegate*<ref int, ref int, ref int, ref int, ref int, ref int, ref DateTime, int>)StepTable[state])(ref state, ref code, ref branch, ref yearShift, ref dayNumber, ref week, ref date);
-                if (code == 0) return result;
+                exit = -1;
+                int result = ((delegate*<ref int, ref int, ref int, ref int, ref int, ref int, ref DateTime, int>)StepTable[state])(ref state, ref exit, ref resume, ref yearShift, ref dayNumber, ref week, ref date);
+                if (exit == 0) return result;
             }
         }
 
